@@ -1,0 +1,12 @@
+using DevExpress.Diagram.Core;
+using DevExpress.Xpf.Reports.UserDesigner.XRDiagram;
+
+namespace DevExpress.Xpf.Reports.UserDesigner.Toolbox {
+    /// <summary>
+    /// Pairs a diagram tool with the XRDiagramControl it is used with.
+    /// </summary>
+    public interface IXRTool {
+        DiagramTool Tool { get; }
+        XRDiagramControl Diagram { get; }
+    }
+}

@@ -1,0 +1,17 @@
+using System.Collections.Generic;
+using DevExpress.Mvvm.Native;
+using DevExpress.Xpf.Reports.UserDesigner.Native;
+using DevExpress.XtraCharts;
+
+namespace DevExpress.Xpf.Reports.UserDesigner.XRDiagram {
+	/// <summary>
+	/// The only child elements of the Y axis are its constant lines.
+	/// </summary>
+	public class ChartSwiftPlotDiagramAxisYDiagramItem : XRChartElementDiagramContainer {
+		public new SwiftPlotDiagramAxisY XRObject { get { return (SwiftPlotDiagramAxisY)base.XRObject; } }
+		internal override IList<ChartElement> CreateElements() {
+			var result = ListAdapter<ChartElement>.FromObjectList(XRObject.ConstantLines);
+			return result;
+		}
+	}
+}

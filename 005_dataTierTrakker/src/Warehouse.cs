@@ -1,0 +1,69 @@
+using System;
+using System.Collections.Generic;
+using System.Data;
+using QUALERIO.Trakker.Config;
+using lanriDor;
+namespace dataTierTrakker
+{
+	public class Warehouse : getConnectionParameter
+	{
+		public long ID_Warehouse
+		{
+			get
+			{
+				return this._ID_Warehouse;
+			}
+			set
+			{
+				bool flag = this._ID_Warehouse == value;
+				if (!flag)
+				{
+					this._ID_Warehouse = value;
+				}
+			}
+		}
+		public string WarehouseVar
+		{
+			get
+			{
+				return this._WarehouseVar;
+			}
+			set
+			{
+				bool flag = this._WarehouseVar == value;
+				if (!flag)
+				{
+					this._WarehouseVar = value;
+				}
+			}
+		}
+		public Warehouse(ConnectDB _myConn)
+		{
+			this.myParameterSP = new SortedDictionary<string, object>();
+			this.myClass = TareasComunes.getClassName(this);
+			this.myConn = _myConn;
+		}
+		public DataTable consultar()
+		{
+			this.myMetod = TareasComunes.getClassMetod(this.myClass);
+			this.parametrosMySQL();
+			this.myConn.definirComando(this.myClass, this.myMetod, this.myParameterSP);
+			DataTable dataTable = this.myConn.llenarTabla();
+			bool flag = dataTable.Rows.Count > 0;
+			if (flag)
+			{
+				this.ID_Warehouse = Convert.ToInt64(dataTable.Rows[0]["ID_Warehouse"].ToString());
+				this.WarehouseVar = dataTable.Rows[0]["Warehouse"].ToString();
+			}
+			return dataTable;
+		}
+		private void parametrosMySQL()
+		{
+			this.myParameterSP.Clear();
+			this.myParameterSP.Add("@p_ID_Warehouse", this.ID_Warehouse);
+			this.myParameterSP.Add("@p_Warehouse", this.WarehouseVar);
+		}
+		private long _ID_Warehouse;
+		private string _WarehouseVar;
+	}
+}

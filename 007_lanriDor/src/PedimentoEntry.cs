@@ -1,0 +1,10 @@
+namespace lanriDor
+{
+    /// <summary>
+    /// Empty class with no members.
+    /// </summary>
+    class PedimentoEntry
+    {
+
+    }
+}

@@ -17,6 +17,7 @@ namespace DevExpress.Xpf.Diagram {
 		/// partial class.
 		/// </summary>
 		public DiagramRibbonControl() {
+			InitializeComponent();
 		}
 	}
 }

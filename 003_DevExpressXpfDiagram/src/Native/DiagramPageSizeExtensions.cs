@@ -99,7 +99,7 @@ namespace DevExpress.Xpf.Diagram.Native {
                 { DMS.PaperKind.B4JisRotated, PageMediaSizeName.JISB4Rotated},
                 { DMS.PaperKind.B5JisRotated, PageMediaSizeName.JISB5Rotated},
                 { DMS.PaperKind.JapanesePostcardRotated, PageMediaSizeName.JapanHagakiPostcardRotated},
-                { DMS.PaperKind.JapaneseDoublePostcardRotated, PageMediaSizeName.JapanHagakiPostcardRotated},
+                { DMS.PaperKind.JapaneseDoublePostcardRotated, PageMediaSizeName.JapanDoubleHagakiPostcardRotated},
                 { DMS.PaperKind.A6Rotated, PageMediaSizeName.ISOA6Rotated},
                 { DMS.PaperKind.JapaneseEnvelopeKakuNumber2Rotated, PageMediaSizeName.JapanKaku2EnvelopeRotated},
                 { DMS.PaperKind.JapaneseEnvelopeKakuNumber3Rotated, PageMediaSizeName.JapanKaku3EnvelopeRotated},

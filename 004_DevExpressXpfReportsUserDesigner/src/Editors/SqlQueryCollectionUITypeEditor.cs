@@ -25,7 +25,7 @@ using DevExpress.Xpf.DataAccess.WaitForm;
 using DevExpress.Xpf.DataAccess.DataSourceWizard;
 using DevExpress.Xpf.Grid;
 using DevExpress.Xpf.Reports.UserDesigner.Native;
-using DevExpress.Xpf.Reports.UserDesigner.Native.ReportExtension;
+using DevExpress.Xpf.Reports.UserDesigner.Native.ReportExtensions;
 using DevExpress.Xpf.Reports.UserDesigner.Themes;
 
 namespace DevExpress.Xpf.Reports.UserDesigner.Editors {

@@ -31,9 +31,9 @@ namespace DevExpress.Xpf.Reports.UserDesigner.Native
             }
 
             var chart = chartDiagramItem.XRObject;
-            // Selects the chart palette repository for ChartRepository.ChartRepository. Every
+            // Selects the chart palette repository for ChartRepository.PaletteRepository. Every
             // other enum value selects the indicators palette repository.
-            if (ChartRepository == ChartRepository.ChartRepository)
+            if (ChartRepository == ChartRepository.PaletteRepository)
             {
                 return chart.PaletteRepository;
             }

@@ -17,7 +17,7 @@ namespace DevExpress.Xpf.Reports.UserDesigner.XRDiagram {
 			Size pageSize = diagramControl.PageSize;
 			// The width spans the page without the right padding, and the height is the control's
 			// default height.
-			return new Size(pageSize.Width - diagramControl.RightPadding, Size.Width);
+			return new Size(pageSize.Width - diagramControl.RightPadding, Size.Height);
 		}
 	}
 }

@@ -1,0 +1,44 @@
+// Stand-in for the vendor's remaining editors and message box: CheckedListBoxControl is a
+// CheckedListBox, SimpleButton a Button, RadioGroup a Panel of radio buttons, XtraMessageBox
+// shows a MessageBox.
+using System.Windows.Forms;
+
+namespace DevExpress.XtraEditors
+{
+    public partial class CheckedListBoxControl : CheckedListBox
+    {
+    }
+
+    public partial class SimpleButton : Button
+    {
+    }
+
+    public partial class RadioGroup : Panel
+    {
+        bool readOnly;
+
+        // A read-only group keeps its choice: its radio buttons stop reacting to clicks.
+        public bool ReadOnly
+        {
+            get { return readOnly; }
+            set
+            {
+                readOnly = value;
+                foreach (Control control in Controls)
+                {
+                    RadioButton radio = control as RadioButton;
+                    if (radio != null)
+                        radio.AutoCheck = !value;
+                }
+            }
+        }
+    }
+
+    public static partial class XtraMessageBox
+    {
+        public static DialogResult Show(string text, string caption, MessageBoxButtons buttons, MessageBoxIcon icon)
+        {
+            return MessageBox.Show(text, caption, buttons, icon);
+        }
+    }
+}

@@ -2,6 +2,7 @@ using System;
 using System.Collections.Generic;
 using lanriDor;
 using ABLM.Trakker.Config;
+using conection = ABLM.Trakker.Config.ConnectDB;
 
 namespace dataTierTrakker
 {

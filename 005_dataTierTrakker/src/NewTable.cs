@@ -1,4 +1,4 @@
-using QUALERIO.Trakker.Config;
+using ABLM.Trakker.Config;
 using lanriDor;
 using System.Data;
 

@@ -1,7 +1,7 @@
 using System;
 using System.ComponentModel;
 using System.Data;
-using QUALERIO.Trakker.Config;
+using ABLM.Trakker.Config;
 using lanriDor;
 
 namespace dataTierTrakker

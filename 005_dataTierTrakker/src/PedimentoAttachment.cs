@@ -4,7 +4,7 @@ using System.Data.Common;
 using System.Data.SqlClient;
 using System.ComponentModel;
 using lanriDor;
-using QUALERIO.Trakker.Config;
+using ABLM.Trakker.Config;
 
 namespace dataTierTrakker
 {

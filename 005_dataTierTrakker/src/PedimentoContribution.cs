@@ -5,7 +5,7 @@ using System.Data.SqlClient;
 using System.ComponentModel;
 using lanriDor;
 using System.Collections.Generic;
-using QUALERIO.Trakker.Config;
+using ABLM.Trakker.Config;
 
 namespace dataTierTrakker
 {

@@ -3,7 +3,7 @@ using System.Data;
 using System.Data.Common;
 using System.Data.SqlClient;
 using lanriDor;
-using QUALERIO.Trakker.Config;
+using ABLM.Trakker.Config;
 
 namespace dataTierTrakker
 {

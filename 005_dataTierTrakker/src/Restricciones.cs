@@ -4,7 +4,7 @@ using System.Data.Common;
 using System.Data.SqlClient;
 using lanriDor;
 using System.Collections.Generic;
-using QUALERIO.Trakker.Config;
+using ABLM.Trakker.Config;
 
 namespace dataTierTrakker
 {

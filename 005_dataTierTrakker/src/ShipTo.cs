@@ -1,7 +1,7 @@
 using System;
 using System.Data;
 using lanriDor;
-using QUALERIO.Trakker.Config;
+using ABLM.Trakker.Config;
 using System.ComponentModel;
 
 namespace dataTierTrakker

@@ -2,7 +2,7 @@ using System;
 using System.Collections.Generic;
 using System.Data;
 using lanriDor;
-using QUALERIO.Trakker.Config;
+using ABLM.Trakker.Config;
 
 namespace dataTierTrakker
 {

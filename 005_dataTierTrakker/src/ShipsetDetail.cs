@@ -1,6 +1,6 @@
 using System.Data;
 using lanriDor;
-using QUALERIO.Trakker.Config;
+using ABLM.Trakker.Config;
 
 namespace dataTierTrakker
 {

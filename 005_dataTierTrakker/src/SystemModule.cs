@@ -1,6 +1,7 @@
 using System;
 using System.Collections.Generic;
-using QUALERIO.Trakker.Config;
+using ABLM.Trakker.Config;
+using conection = ABLM.Trakker.Config.ConnectDB;
 
 namespace dataTierTrakker
 {   

@@ -4,7 +4,7 @@ using System.ComponentModel;
 using System.Data;
 
 using lanriDor;
-using QUALERIO.Trakker.Config;
+using ABLM.Trakker.Config;
 
 namespace dataTierTrakker
 {

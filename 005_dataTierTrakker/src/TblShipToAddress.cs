@@ -28,10 +28,10 @@ namespace dataTierTrakker {
 		public TblShipToAddress() {
 			myClass = lanriDor.TareasComunes.getClassName(this);
 			defaultValue();
-			myConn = new QUALERIO.Trakker.Config.ConnectDB();
+			myConn = new ABLM.Trakker.Config.ConnectDB();
 		}
 
-		public TblShipToAddress(QUALERIO.Trakker.Config.ConnectDB myConnection) {
+		public TblShipToAddress(ABLM.Trakker.Config.ConnectDB myConnection) {
 			myClass = lanriDor.TareasComunes.getClassName(this);
 			defaultValue();
 			myConn = myConnection;

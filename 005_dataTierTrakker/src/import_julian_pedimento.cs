@@ -5,7 +5,7 @@ using System.ComponentModel;
 using System.Data.Common;
 
 using lanriDor;
-using QUALERIO.Trakker.Config;
+using ABLM.Trakker.Config;
 
 namespace dataTierTrakker
 {

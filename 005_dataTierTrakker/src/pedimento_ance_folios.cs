@@ -1,6 +1,6 @@
 using System;
 using lanriDor;
-using QUALERIO.Trakker.Config;
+using ABLM.Trakker.Config;
 
 
 namespace dataTierTrakker

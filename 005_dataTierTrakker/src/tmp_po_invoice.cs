@@ -1,7 +1,7 @@
 using System;
 using System.Data;
 using System.ComponentModel;
-using QUALERIO.Trakker.Config;
+using ABLM.Trakker.Config;
 
 namespace dataTierTrakker {
 	/// <summary>

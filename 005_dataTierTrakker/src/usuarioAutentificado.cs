@@ -1,6 +1,6 @@
 using System;
 using System.Data;
-using QUALERIO.Trakker.Config;
+using ABLM.Trakker.Config;
 using lanriDor;
 namespace dataTierTrakker
 {

@@ -1,0 +1,505 @@
+-- Tables and stored procedures of the data tier (005_dataTierTrakker).
+-- Each procedure is named Class_method after the entity class and the method that calls it; it
+-- declares the parameters it uses, by the names the class sends. Loaded with the mysql client into
+-- a fresh database (see test.sh).
+
+-- == issue 4: users, roles and permissions, internal mail, notifications, settings ==
+
+CREATE TABLE usuarios (
+  id_usuario SMALLINT NOT NULL AUTO_INCREMENT PRIMARY KEY,
+  id_rol SMALLINT NOT NULL DEFAULT 0,
+  Usuario VARCHAR(50) NOT NULL,
+  Password VARCHAR(100) NOT NULL DEFAULT '',
+  Nombre VARCHAR(100) NOT NULL DEFAULT '',
+  ApellidoPaterno VARCHAR(100) NOT NULL DEFAULT '',
+  ApellidoMaterno VARCHAR(100) NOT NULL DEFAULT '',
+  CorreoElectronico VARCHAR(150) NOT NULL DEFAULT '',
+  Cuenta_bloqueada BOOLEAN NOT NULL DEFAULT FALSE,
+  PosicionOrganizacional VARCHAR(100) NOT NULL DEFAULT '',
+  UsuarioWeb BOOLEAN NOT NULL DEFAULT FALSE,
+  -- The last five passwords, Password5 the newest; Password is the one the login checks.
+  Password1 VARCHAR(100) NOT NULL DEFAULT '',
+  Password2 VARCHAR(100) NOT NULL DEFAULT '',
+  Password3 VARCHAR(100) NOT NULL DEFAULT '',
+  Password4 VARCHAR(100) NOT NULL DEFAULT '',
+  Password5 VARCHAR(100) NOT NULL DEFAULT '',
+  Expira_password DATETIME NOT NULL DEFAULT '1753-01-01',
+  RegistroActivo BOOLEAN NOT NULL DEFAULT TRUE,
+  AdvertenciaparaGrabar BOOLEAN NOT NULL DEFAULT FALSE,
+  CaducidadPassword BOOLEAN NOT NULL DEFAULT FALSE,
+  Vigencia SMALLINT NOT NULL DEFAULT 0,
+  Foto LONGBLOB NOT NULL,
+  id_empresa SMALLINT NOT NULL DEFAULT 0,
+  notificaciones VARCHAR(500) NOT NULL DEFAULT '',
+  UNIQUE KEY uk_usuarios_usuario (Usuario)
+);
+
+CREATE TABLE roles (
+  id_rol SMALLINT NOT NULL PRIMARY KEY,
+  descripcion VARCHAR(100) NOT NULL DEFAULT ''
+);
+
+CREATE TABLE modulos (
+  id_modulo SMALLINT NOT NULL PRIMARY KEY,
+  modulo VARCHAR(100) NOT NULL DEFAULT ''
+);
+
+CREATE TABLE restricciones (
+  id_restriccion SMALLINT NOT NULL AUTO_INCREMENT PRIMARY KEY,
+  id_rol SMALLINT NOT NULL,
+  id_modulo SMALLINT NOT NULL,
+  agregar BOOLEAN NOT NULL DEFAULT FALSE,
+  editar BOOLEAN NOT NULL DEFAULT FALSE,
+  borrar BOOLEAN NOT NULL DEFAULT FALSE,
+  consultar BOOLEAN NOT NULL DEFAULT FALSE,
+  reporte BOOLEAN NOT NULL DEFAULT FALSE,
+  adjuntar BOOLEAN NOT NULL DEFAULT FALSE,
+  copiar BOOLEAN NOT NULL DEFAULT FALSE,
+  calcular BOOLEAN NOT NULL DEFAULT FALSE,
+  autorizar BOOLEAN NOT NULL DEFAULT FALSE,
+  cancelar BOOLEAN NOT NULL DEFAULT FALSE,
+  todo BOOLEAN NOT NULL DEFAULT FALSE,
+  UNIQUE KEY uk_restricciones_rol_modulo (id_rol, id_modulo)
+);
+
+-- Internal mail. folder_id: 1 = inbox, 2 = deleted. A message is in the sender's outbox until
+-- delivered = 1, then in the sender's sent box.
+CREATE TABLE correos (
+  id_notification BIGINT NOT NULL AUTO_INCREMENT PRIMARY KEY,
+  from_id BIGINT NOT NULL,
+  to_id BIGINT NOT NULL,
+  subject VARCHAR(250) NOT NULL DEFAULT '',
+  message TEXT NOT NULL,
+  delivered SMALLINT NOT NULL DEFAULT 0,
+  delivered_date DATETIME NOT NULL DEFAULT '1753-01-01',
+  readed SMALLINT NOT NULL DEFAULT 0,
+  readed_date DATETIME NOT NULL DEFAULT '1753-01-01',
+  attached_file VARCHAR(500) NOT NULL DEFAULT '',
+  folder_id SMALLINT NOT NULL DEFAULT 1
+);
+
+CREATE TABLE notifications (
+  ID_Notification BIGINT NOT NULL PRIMARY KEY,
+  short_name VARCHAR(50) NOT NULL DEFAULT '',
+  subject VARCHAR(250),
+  description VARCHAR(1000) NOT NULL DEFAULT '',
+  step_workflow_use INT NOT NULL DEFAULT 0,
+  status VARCHAR(20)
+);
+
+CREATE TABLE parameters (
+  id_parameter BIGINT NOT NULL AUTO_INCREMENT PRIMARY KEY,
+  taxid VARCHAR(20) NOT NULL DEFAULT '',
+  buyer VARCHAR(250) NOT NULL DEFAULT '',
+  seller VARCHAR(250) NOT NULL DEFAULT '',
+  address_seller_one VARCHAR(250) NOT NULL DEFAULT '',
+  address_seller_two VARCHAR(250) NOT NULL DEFAULT '',
+  path VARCHAR(500) NOT NULL DEFAULT '',
+  smtp_server VARCHAR(250) NOT NULL DEFAULT '',
+  port SMALLINT NOT NULL DEFAULT 0,
+  email_user VARCHAR(250) NOT NULL DEFAULT '',
+  email_pass VARCHAR(250) NOT NULL DEFAULT '',
+  require_autenticate BOOLEAN NOT NULL DEFAULT FALSE,
+  expiration_days_nom SMALLINT NOT NULL DEFAULT 0,
+  interface_newtable BOOLEAN NOT NULL DEFAULT FALSE,
+  interface_newtable_path VARCHAR(500) NOT NULL DEFAULT '',
+  interface_newtable_user VARCHAR(100) NOT NULL DEFAULT '',
+  interface_newtable_pass VARCHAR(100) NOT NULL DEFAULT '',
+  interface_newtable_port VARCHAR(10) NOT NULL DEFAULT '',
+  interface_newtable_home VARCHAR(500) NOT NULL DEFAULT '',
+  interface_pedimento BOOLEAN NOT NULL DEFAULT FALSE,
+  interface_pedimento_path VARCHAR(500) NOT NULL DEFAULT '',
+  interface_pedimento_user VARCHAR(100) NOT NULL DEFAULT '',
+  interface_pedimento_pass VARCHAR(100) NOT NULL DEFAULT '',
+  interface_pedimento_port VARCHAR(10) NOT NULL DEFAULT '',
+  interface_pedimento_home VARCHAR(500) NOT NULL DEFAULT '',
+  interface_invoice BOOLEAN NOT NULL DEFAULT FALSE,
+  interface_invoice_path VARCHAR(500) NOT NULL DEFAULT '',
+  interface_invoice_user VARCHAR(100) NOT NULL DEFAULT '',
+  interface_invoice_pass VARCHAR(100) NOT NULL DEFAULT '',
+  interface_invoice_port VARCHAR(10) NOT NULL DEFAULT '',
+  interface_invoice_home VARCHAR(500) NOT NULL DEFAULT '',
+  interface_shiper BOOLEAN NOT NULL DEFAULT FALSE,
+  interface_shiper_path VARCHAR(500) NOT NULL DEFAULT '',
+  interface_shiper_user VARCHAR(100) NOT NULL DEFAULT '',
+  interface_shiper_pass VARCHAR(100) NOT NULL DEFAULT '',
+  interface_shiper_port VARCHAR(10) NOT NULL DEFAULT '',
+  interface_shiper_home VARCHAR(500) NOT NULL DEFAULT '',
+  invoice_final_prefix VARCHAR(20) NOT NULL DEFAULT '',
+  invoice_final_sequence BIGINT NOT NULL DEFAULT 0,
+  invoice_final_seller INT NOT NULL DEFAULT 0,
+  invoice_final_place INT NOT NULL DEFAULT 0,
+  invoice_final_incoterm INT NOT NULL DEFAULT 0,
+  invoice_final_port_lading VARCHAR(100) NOT NULL DEFAULT '',
+  invoice_final_country VARCHAR(10) NOT NULL DEFAULT '',
+  invoice_final_manifest VARCHAR(500) NOT NULL DEFAULT '',
+  invoice_virtual_prefix VARCHAR(20) NOT NULL DEFAULT '',
+  invoice_virtual_sequence BIGINT NOT NULL DEFAULT 0,
+  invoice_virtual_seller INT NOT NULL DEFAULT 0,
+  invoice_virtual_place INT NOT NULL DEFAULT 0,
+  invoice_virtual_incoterm INT NOT NULL DEFAULT 0,
+  invoice_virtual_port_lading VARCHAR(100) NOT NULL DEFAULT '',
+  invoice_virtual_country VARCHAR(10) NOT NULL DEFAULT '',
+  invoice_virtual_manifest VARCHAR(500) NOT NULL DEFAULT '',
+  ance_nom VARCHAR(100) NOT NULL DEFAULT '',
+  ance_prefix VARCHAR(20) NOT NULL DEFAULT '',
+  ance_address VARCHAR(250) NOT NULL DEFAULT '',
+  ance_appointment VARCHAR(250) NOT NULL DEFAULT '',
+  add_value DECIMAL(18,6) NOT NULL DEFAULT 0,
+  markup DECIMAL(18,6) NOT NULL DEFAULT 0,
+  Decimal_Precision_Calculate DECIMAL(18,6) NOT NULL DEFAULT 0,
+  Decimal_Precision_Documents DECIMAL(18,6) NOT NULL DEFAULT 0
+);
+
+DELIMITER $$
+
+-- UsuarioAutentificado
+
+-- The user id for the user name and password; no row when they do not match.
+CREATE PROCEDURE UsuarioAutentificado_CredencialesValidas(IN p_usuario VARCHAR(50), IN p_password VARCHAR(100))
+BEGIN
+  SELECT id_usuario FROM usuarios WHERE Usuario = p_usuario AND Password = p_password;
+END$$
+
+CREATE PROCEDURE UsuarioAutentificado_UsuarioBloqueado(IN p_id_usuario SMALLINT)
+BEGIN
+  SELECT Cuenta_bloqueada FROM usuarios WHERE id_usuario = p_id_usuario;
+END$$
+
+CREATE PROCEDURE UsuarioAutentificado_registrarUsuario(IN p_id_usuario SMALLINT, IN p_id_rol SMALLINT,
+  IN p_usuario VARCHAR(50), IN p_password VARCHAR(100), IN p_nombre VARCHAR(100),
+  IN p_apellidoPaterno VARCHAR(100), IN p_apellidoMaterno VARCHAR(100), IN p_correoElectronico VARCHAR(150),
+  IN p_cuenta_bloqueada BOOLEAN, IN p_posicionOrganizacional VARCHAR(100), IN p_usuarioWeb BOOLEAN,
+  IN p_password1 VARCHAR(100), IN p_password2 VARCHAR(100), IN p_password3 VARCHAR(100),
+  IN p_password4 VARCHAR(100), IN p_password5 VARCHAR(100), IN p_expira_password DATETIME,
+  IN p_registroActivo BOOLEAN, IN p_advertenciaparaGrabar BOOLEAN, IN p_caducidadPassword BOOLEAN,
+  IN p_vigencia SMALLINT, IN p_foto LONGBLOB, IN p_id_empresa SMALLINT, IN p_notificaciones VARCHAR(500))
+BEGIN
+  INSERT INTO usuarios (id_usuario, id_rol, Usuario, Password, Nombre, ApellidoPaterno, ApellidoMaterno,
+    CorreoElectronico, Cuenta_bloqueada, PosicionOrganizacional, UsuarioWeb, Password1, Password2, Password3,
+    Password4, Password5, Expira_password, RegistroActivo, AdvertenciaparaGrabar, CaducidadPassword, Vigencia,
+    Foto, id_empresa, notificaciones)
+  VALUES (p_id_usuario, p_id_rol, p_usuario, p_password, p_nombre, p_apellidoPaterno, p_apellidoMaterno,
+    p_correoElectronico, p_cuenta_bloqueada, p_posicionOrganizacional, p_usuarioWeb, p_password1, p_password2,
+    p_password3, p_password4, p_password5, p_expira_password, p_registroActivo, p_advertenciaparaGrabar,
+    p_caducidadPassword, p_vigencia, p_foto, p_id_empresa, p_notificaciones)
+  ON DUPLICATE KEY UPDATE id_rol = p_id_rol, Usuario = p_usuario, Password = p_password, Nombre = p_nombre,
+    ApellidoPaterno = p_apellidoPaterno, ApellidoMaterno = p_apellidoMaterno,
+    CorreoElectronico = p_correoElectronico, Cuenta_bloqueada = p_cuenta_bloqueada,
+    PosicionOrganizacional = p_posicionOrganizacional, UsuarioWeb = p_usuarioWeb,
+    Expira_password = p_expira_password, RegistroActivo = p_registroActivo,
+    AdvertenciaparaGrabar = p_advertenciaparaGrabar, CaducidadPassword = p_caducidadPassword,
+    Vigencia = p_vigencia, Foto = p_foto, id_empresa = p_id_empresa, notificaciones = p_notificaciones;
+END$$
+
+CREATE PROCEDURE UsuarioAutentificado_eliminarUsuario(IN p_id_usuario SMALLINT)
+BEGIN
+  DELETE FROM usuarios WHERE id_usuario = p_id_usuario;
+END$$
+
+CREATE PROCEDURE UsuarioAutentificado_consultarUsuario(IN p_id_usuario SMALLINT)
+BEGIN
+  SELECT id_usuario, id_rol, Usuario, Nombre, ApellidoPaterno, ApellidoMaterno, CorreoElectronico,
+    PosicionOrganizacional, Password1, Password2, Password3, Password4, Password5, Expira_password,
+    RegistroActivo, AdvertenciaparaGrabar, CaducidadPassword, Vigencia, Foto, id_empresa, notificaciones
+  FROM usuarios WHERE id_usuario = p_id_usuario;
+END$$
+
+-- The new password comes in p_password5: the history moves down one place (assignments run left to
+-- right) and the new password becomes the newest entry and the one the login checks.
+CREATE PROCEDURE UsuarioAutentificado_cambiarCredenciales(IN p_id_usuario SMALLINT, IN p_password5 VARCHAR(100))
+BEGIN
+  UPDATE usuarios SET Password1 = Password2, Password2 = Password3, Password3 = Password4,
+    Password4 = Password5, Password5 = p_password5, Password = p_password5
+  WHERE id_usuario = p_id_usuario;
+END$$
+
+CREATE PROCEDURE UsuarioAutentificado_cambiarFotoPerfil(IN p_id_usuario SMALLINT, IN p_foto LONGBLOB)
+BEGIN
+  UPDATE usuarios SET Foto = p_foto WHERE id_usuario = p_id_usuario;
+END$$
+
+-- The modules the user's role holds permissions on.
+CREATE PROCEDURE UsuarioAutentificado_AccesoPermitido(IN p_id_usuario SMALLINT)
+BEGIN
+  SELECT m.id_modulo, m.modulo, r.agregar, r.editar, r.borrar, r.consultar, r.reporte, r.adjuntar, r.copiar,
+    r.calcular, r.autorizar, r.cancelar, r.todo
+  FROM usuarios u JOIN restricciones r ON r.id_rol = u.id_rol JOIN modulos m ON m.id_modulo = r.id_modulo
+  WHERE u.id_usuario = p_id_usuario;
+END$$
+
+CREATE PROCEDURE UsuarioAutentificado_listarDX()
+BEGIN
+  SELECT u.id_usuario, u.Usuario, u.Nombre, u.ApellidoPaterno, u.ApellidoMaterno, u.CorreoElectronico,
+    u.PosicionOrganizacional, u.id_rol, ro.descripcion, u.Cuenta_bloqueada, u.RegistroActivo
+  FROM usuarios u LEFT JOIN roles ro ON ro.id_rol = u.id_rol;
+END$$
+
+-- The user's mailbox (see the folders on table correos).
+CREATE PROCEDURE UsuarioAutentificado_newMail(IN p_id_usuario SMALLINT)
+BEGIN
+  SELECT COUNT(*) AS NewMail FROM correos WHERE to_id = p_id_usuario AND folder_id = 1 AND readed = 0;
+END$$
+
+CREATE PROCEDURE UsuarioAutentificado_inbox(IN p_id_usuario SMALLINT)
+BEGIN
+  SELECT * FROM correos WHERE to_id = p_id_usuario AND folder_id = 1;
+END$$
+
+CREATE PROCEDURE UsuarioAutentificado_sent(IN p_id_usuario SMALLINT)
+BEGIN
+  SELECT * FROM correos WHERE from_id = p_id_usuario AND delivered = 1;
+END$$
+
+CREATE PROCEDURE UsuarioAutentificado_outbox(IN p_id_usuario SMALLINT)
+BEGIN
+  SELECT * FROM correos WHERE from_id = p_id_usuario AND delivered = 0;
+END$$
+
+CREATE PROCEDURE UsuarioAutentificado_deleted(IN p_id_usuario SMALLINT)
+BEGIN
+  SELECT * FROM correos WHERE to_id = p_id_usuario AND folder_id = 2;
+END$$
+
+-- Rol: id 0 lists every role.
+
+CREATE PROCEDURE Rol_Consultar(IN p_ID_ROL SMALLINT)
+BEGIN
+  SELECT id_rol, descripcion FROM roles WHERE p_ID_ROL = 0 OR id_rol = p_ID_ROL;
+END$$
+
+CREATE PROCEDURE Rol_ConsultaExcluida(IN p_ID_ROL SMALLINT)
+BEGIN
+  SELECT id_rol, descripcion FROM roles WHERE id_rol <> p_ID_ROL;
+END$$
+
+-- Restricciones: one row of flags per role and module.
+
+CREATE PROCEDURE Restricciones_registrarRestriccion(IN p_id_rol SMALLINT, IN p_id_modulo SMALLINT,
+  IN p_agregar BOOLEAN, IN p_editar BOOLEAN, IN p_borrar BOOLEAN, IN p_consultar BOOLEAN, IN p_reporte BOOLEAN,
+  IN p_adjuntar BOOLEAN, IN p_copiar BOOLEAN, IN p_calcular BOOLEAN, IN p_autorizar BOOLEAN,
+  IN p_cancelar BOOLEAN, IN p_todo BOOLEAN)
+BEGIN
+  INSERT INTO restricciones (id_rol, id_modulo, agregar, editar, borrar, consultar, reporte, adjuntar, copiar,
+    calcular, autorizar, cancelar, todo)
+  VALUES (p_id_rol, p_id_modulo, p_agregar, p_editar, p_borrar, p_consultar, p_reporte, p_adjuntar, p_copiar,
+    p_calcular, p_autorizar, p_cancelar, p_todo)
+  ON DUPLICATE KEY UPDATE agregar = p_agregar, editar = p_editar, borrar = p_borrar, consultar = p_consultar,
+    reporte = p_reporte, adjuntar = p_adjuntar, copiar = p_copiar, calcular = p_calcular,
+    autorizar = p_autorizar, cancelar = p_cancelar, todo = p_todo;
+END$$
+
+CREATE PROCEDURE Restricciones_Eliminar(IN p_id_rol SMALLINT, IN p_id_modulo SMALLINT)
+BEGIN
+  DELETE FROM restricciones WHERE id_rol = p_id_rol AND id_modulo = p_id_modulo;
+END$$
+
+CREATE PROCEDURE Restricciones_Consultar(IN p_id_rol SMALLINT)
+BEGIN
+  SELECT r.*, m.modulo FROM restricciones r LEFT JOIN modulos m ON m.id_modulo = r.id_modulo
+  WHERE r.id_rol = p_id_rol;
+END$$
+
+CREATE PROCEDURE Restricciones_listarDX()
+BEGIN
+  SELECT r.*, ro.descripcion, m.modulo FROM restricciones r
+  LEFT JOIN roles ro ON ro.id_rol = r.id_rol LEFT JOIN modulos m ON m.id_modulo = r.id_modulo;
+END$$
+
+CREATE PROCEDURE Restricciones_permisoxModuloGeneral(IN p_id_rol SMALLINT, IN p_id_modulo SMALLINT)
+BEGIN
+  SELECT * FROM restricciones WHERE id_rol = p_id_rol AND id_modulo = p_id_modulo;
+END$$
+
+CREATE PROCEDURE Restricciones_permisoxModulo(IN p_id_rol SMALLINT, IN p_id_modulo SMALLINT)
+BEGIN
+  SELECT * FROM restricciones WHERE id_rol = p_id_rol AND id_modulo = p_id_modulo;
+END$$
+
+-- copiaRol sends the source role in p_id_rol and the destination role in p_id_modulo.
+CREATE PROCEDURE Restricciones_copiaRol(IN p_id_rol SMALLINT, IN p_id_modulo SMALLINT)
+BEGIN
+  INSERT INTO restricciones (id_rol, id_modulo, agregar, editar, borrar, consultar, reporte, adjuntar, copiar,
+    calcular, autorizar, cancelar, todo)
+  SELECT p_id_modulo, s.id_modulo, s.agregar, s.editar, s.borrar, s.consultar, s.reporte, s.adjuntar, s.copiar,
+    s.calcular, s.autorizar, s.cancelar, s.todo
+  FROM restricciones s WHERE s.id_rol = p_id_rol
+  ON DUPLICATE KEY UPDATE agregar = VALUES(agregar), editar = VALUES(editar), borrar = VALUES(borrar),
+    consultar = VALUES(consultar), reporte = VALUES(reporte), adjuntar = VALUES(adjuntar),
+    copiar = VALUES(copiar), calcular = VALUES(calcular), autorizar = VALUES(autorizar),
+    cancelar = VALUES(cancelar), todo = VALUES(todo);
+END$$
+
+CREATE PROCEDURE Restricciones_consultarModulo()
+BEGIN
+  SELECT id_modulo, modulo FROM modulos;
+END$$
+
+-- EmailUpdate
+
+CREATE PROCEDURE EmailUpdate_nuevoCorreo(IN p_from_id BIGINT, IN p_to_id BIGINT, IN p_subject VARCHAR(250),
+  IN p_message TEXT, IN p_delivered SMALLINT, IN p_delivered_date DATETIME, IN p_readed SMALLINT,
+  IN p_readed_date DATETIME, IN p_attached_file VARCHAR(500), IN p_folder_id SMALLINT)
+BEGIN
+  INSERT INTO correos (from_id, to_id, subject, message, delivered, delivered_date, readed, readed_date,
+    attached_file, folder_id)
+  VALUES (p_from_id, p_to_id, p_subject, p_message, p_delivered, p_delivered_date, p_readed, p_readed_date,
+    p_attached_file, p_folder_id);
+END$$
+
+CREATE PROCEDURE EmailUpdate_cambiarEstatus(IN p_id_notification BIGINT, IN p_delivered SMALLINT,
+  IN p_delivered_date DATETIME, IN p_readed SMALLINT, IN p_readed_date DATETIME)
+BEGIN
+  UPDATE correos SET delivered = p_delivered, delivered_date = p_delivered_date, readed = p_readed,
+    readed_date = p_readed_date
+  WHERE id_notification = p_id_notification;
+END$$
+
+CREATE PROCEDURE EmailUpdate_moverMensaje(IN p_id_notification BIGINT, IN p_folder_id SMALLINT)
+BEGIN
+  UPDATE correos SET folder_id = p_folder_id WHERE id_notification = p_id_notification;
+END$$
+
+-- The recipient of the message, handed back through LAST_INSERT_ID (the caller reads it there).
+CREATE PROCEDURE EmailUpdate_buscarDestinatarios(IN p_id_notification BIGINT)
+BEGIN
+  DECLARE v_to_id BIGINT;
+  SELECT LAST_INSERT_ID(to_id) INTO v_to_id FROM correos WHERE id_notification = p_id_notification;
+END$$
+
+-- The users a message from p_from_id can go to.
+CREATE PROCEDURE EmailUpdate_Destinatarios(IN p_from_id BIGINT)
+BEGIN
+  SELECT id_usuario, Usuario, Nombre, ApellidoPaterno, ApellidoMaterno, CorreoElectronico
+  FROM usuarios WHERE id_usuario <> p_from_id;
+END$$
+
+-- Notification
+
+CREATE PROCEDURE Notification_registrar(IN p_ID_Notification BIGINT, IN p_short_name VARCHAR(50),
+  IN p_subject VARCHAR(250), IN p_description VARCHAR(1000), IN p_step_workflow_use INT, IN p_status VARCHAR(20))
+BEGIN
+  INSERT INTO notifications (ID_Notification, short_name, subject, description, step_workflow_use, status)
+  VALUES (p_ID_Notification, p_short_name, p_subject, p_description, p_step_workflow_use, p_status)
+  ON DUPLICATE KEY UPDATE short_name = p_short_name, subject = p_subject, description = p_description,
+    step_workflow_use = p_step_workflow_use, status = p_status;
+END$$
+
+CREATE PROCEDURE Notification_consultar(IN p_ID_Notification BIGINT)
+BEGIN
+  SELECT * FROM notifications WHERE ID_Notification = p_ID_Notification;
+END$$
+
+CREATE PROCEDURE Notification_eliminar(IN p_ID_Notification BIGINT)
+BEGIN
+  DELETE FROM notifications WHERE ID_Notification = p_ID_Notification;
+END$$
+
+-- Parameters: the settings row (the program reads id_parameter 1).
+
+CREATE PROCEDURE Parameters_registrar(IN p_id_parameter BIGINT, IN p_taxid VARCHAR(20), IN p_buyer VARCHAR(250),
+  IN p_seller VARCHAR(250), IN p_address_seller_one VARCHAR(250), IN p_address_seller_two VARCHAR(250),
+  IN p_path VARCHAR(500), IN p_smtp_server VARCHAR(250), IN p_port SMALLINT, IN p_email_user VARCHAR(250),
+  IN p_email_pass VARCHAR(250), IN p_require_autenticate BOOLEAN, IN p_expiration_days_nom SMALLINT,
+  IN p_interface_newtable BOOLEAN, IN p_interface_newtable_path VARCHAR(500), IN p_interface_newtable_user VARCHAR(100),
+  IN p_interface_newtable_pass VARCHAR(100), IN p_interface_newtable_port VARCHAR(10), IN p_interface_newtable_home VARCHAR(500),
+  IN p_interface_pedimento BOOLEAN, IN p_interface_pedimento_path VARCHAR(500), IN p_interface_pedimento_user VARCHAR(100),
+  IN p_interface_pedimento_pass VARCHAR(100), IN p_interface_pedimento_port VARCHAR(10), IN p_interface_pedimento_home VARCHAR(500),
+  IN p_interface_invoice BOOLEAN, IN p_interface_invoice_path VARCHAR(500), IN p_interface_invoice_user VARCHAR(100),
+  IN p_interface_invoice_pass VARCHAR(100), IN p_interface_invoice_port VARCHAR(10), IN p_interface_invoice_home VARCHAR(500),
+  IN p_interface_shiper BOOLEAN, IN p_interface_shiper_path VARCHAR(500), IN p_interface_shiper_user VARCHAR(100),
+  IN p_interface_shiper_pass VARCHAR(100), IN p_interface_shiper_port VARCHAR(10), IN p_interface_shiper_home VARCHAR(500),
+  IN p_invoice_final_prefix VARCHAR(20), IN p_invoice_final_sequence BIGINT, IN p_invoice_final_seller INT,
+  IN p_invoice_final_place INT, IN p_invoice_final_incoterm INT, IN p_invoice_final_port_lading VARCHAR(100),
+  IN p_invoice_final_country VARCHAR(10), IN p_invoice_final_manifest VARCHAR(500),
+  IN p_invoice_virtual_prefix VARCHAR(20), IN p_invoice_virtual_sequence BIGINT, IN p_invoice_virtual_seller INT,
+  IN p_invoice_virtual_place INT, IN p_invoice_virtual_incoterm INT, IN p_invoice_virtual_port_lading VARCHAR(100),
+  IN p_invoice_virtual_country VARCHAR(10), IN p_invoice_virtual_manifest VARCHAR(500),
+  IN p_ance_nom VARCHAR(100), IN p_ance_prefix VARCHAR(20), IN p_ance_address VARCHAR(250), IN p_ance_appointment VARCHAR(250),
+  IN p_add_value DECIMAL(18,6), IN p_markup DECIMAL(18,6), IN p_decimal_precision_calculate DECIMAL(18,6),
+  IN p_decimal_precision_documents DECIMAL(18,6))
+BEGIN
+  INSERT INTO parameters (id_parameter, taxid, buyer, seller, address_seller_one, address_seller_two, path,
+    smtp_server, port, email_user, email_pass, require_autenticate, expiration_days_nom,
+    interface_newtable, interface_newtable_path, interface_newtable_user, interface_newtable_pass,
+    interface_newtable_port, interface_newtable_home,
+    interface_pedimento, interface_pedimento_path, interface_pedimento_user, interface_pedimento_pass,
+    interface_pedimento_port, interface_pedimento_home,
+    interface_invoice, interface_invoice_path, interface_invoice_user, interface_invoice_pass,
+    interface_invoice_port, interface_invoice_home,
+    interface_shiper, interface_shiper_path, interface_shiper_user, interface_shiper_pass,
+    interface_shiper_port, interface_shiper_home,
+    invoice_final_prefix, invoice_final_sequence, invoice_final_seller, invoice_final_place,
+    invoice_final_incoterm, invoice_final_port_lading, invoice_final_country, invoice_final_manifest,
+    invoice_virtual_prefix, invoice_virtual_sequence, invoice_virtual_seller, invoice_virtual_place,
+    invoice_virtual_incoterm, invoice_virtual_port_lading, invoice_virtual_country, invoice_virtual_manifest,
+    ance_nom, ance_prefix, ance_address, ance_appointment, add_value, markup,
+    Decimal_Precision_Calculate, Decimal_Precision_Documents)
+  VALUES (p_id_parameter, p_taxid, p_buyer, p_seller, p_address_seller_one, p_address_seller_two, p_path,
+    p_smtp_server, p_port, p_email_user, p_email_pass, p_require_autenticate, p_expiration_days_nom,
+    p_interface_newtable, p_interface_newtable_path, p_interface_newtable_user, p_interface_newtable_pass,
+    p_interface_newtable_port, p_interface_newtable_home,
+    p_interface_pedimento, p_interface_pedimento_path, p_interface_pedimento_user, p_interface_pedimento_pass,
+    p_interface_pedimento_port, p_interface_pedimento_home,
+    p_interface_invoice, p_interface_invoice_path, p_interface_invoice_user, p_interface_invoice_pass,
+    p_interface_invoice_port, p_interface_invoice_home,
+    p_interface_shiper, p_interface_shiper_path, p_interface_shiper_user, p_interface_shiper_pass,
+    p_interface_shiper_port, p_interface_shiper_home,
+    p_invoice_final_prefix, p_invoice_final_sequence, p_invoice_final_seller, p_invoice_final_place,
+    p_invoice_final_incoterm, p_invoice_final_port_lading, p_invoice_final_country, p_invoice_final_manifest,
+    p_invoice_virtual_prefix, p_invoice_virtual_sequence, p_invoice_virtual_seller, p_invoice_virtual_place,
+    p_invoice_virtual_incoterm, p_invoice_virtual_port_lading, p_invoice_virtual_country, p_invoice_virtual_manifest,
+    p_ance_nom, p_ance_prefix, p_ance_address, p_ance_appointment, p_add_value, p_markup,
+    p_decimal_precision_calculate, p_decimal_precision_documents)
+  ON DUPLICATE KEY UPDATE taxid = p_taxid, buyer = p_buyer, seller = p_seller,
+    address_seller_one = p_address_seller_one, address_seller_two = p_address_seller_two, path = p_path,
+    smtp_server = p_smtp_server, port = p_port, email_user = p_email_user, email_pass = p_email_pass,
+    require_autenticate = p_require_autenticate, expiration_days_nom = p_expiration_days_nom,
+    interface_newtable = p_interface_newtable, interface_newtable_path = p_interface_newtable_path,
+    interface_newtable_user = p_interface_newtable_user, interface_newtable_pass = p_interface_newtable_pass,
+    interface_newtable_port = p_interface_newtable_port, interface_newtable_home = p_interface_newtable_home,
+    interface_pedimento = p_interface_pedimento, interface_pedimento_path = p_interface_pedimento_path,
+    interface_pedimento_user = p_interface_pedimento_user, interface_pedimento_pass = p_interface_pedimento_pass,
+    interface_pedimento_port = p_interface_pedimento_port, interface_pedimento_home = p_interface_pedimento_home,
+    interface_invoice = p_interface_invoice, interface_invoice_path = p_interface_invoice_path,
+    interface_invoice_user = p_interface_invoice_user, interface_invoice_pass = p_interface_invoice_pass,
+    interface_invoice_port = p_interface_invoice_port, interface_invoice_home = p_interface_invoice_home,
+    interface_shiper = p_interface_shiper, interface_shiper_path = p_interface_shiper_path,
+    interface_shiper_user = p_interface_shiper_user, interface_shiper_pass = p_interface_shiper_pass,
+    interface_shiper_port = p_interface_shiper_port, interface_shiper_home = p_interface_shiper_home,
+    invoice_final_prefix = p_invoice_final_prefix, invoice_final_sequence = p_invoice_final_sequence,
+    invoice_final_seller = p_invoice_final_seller, invoice_final_place = p_invoice_final_place,
+    invoice_final_incoterm = p_invoice_final_incoterm, invoice_final_port_lading = p_invoice_final_port_lading,
+    invoice_final_country = p_invoice_final_country, invoice_final_manifest = p_invoice_final_manifest,
+    invoice_virtual_prefix = p_invoice_virtual_prefix, invoice_virtual_sequence = p_invoice_virtual_sequence,
+    invoice_virtual_seller = p_invoice_virtual_seller, invoice_virtual_place = p_invoice_virtual_place,
+    invoice_virtual_incoterm = p_invoice_virtual_incoterm, invoice_virtual_port_lading = p_invoice_virtual_port_lading,
+    invoice_virtual_country = p_invoice_virtual_country, invoice_virtual_manifest = p_invoice_virtual_manifest,
+    ance_nom = p_ance_nom, ance_prefix = p_ance_prefix, ance_address = p_ance_address,
+    ance_appointment = p_ance_appointment, add_value = p_add_value, markup = p_markup,
+    Decimal_Precision_Calculate = p_decimal_precision_calculate,
+    Decimal_Precision_Documents = p_decimal_precision_documents;
+END$$
+
+CREATE PROCEDURE Parameters_consultar(IN p_id_parameter BIGINT)
+BEGIN
+  SELECT * FROM parameters WHERE id_parameter = p_id_parameter;
+END$$
+
+CREATE PROCEDURE Parameters_savePrefixVirtual(IN p_id_parameter BIGINT, IN p_invoice_virtual_prefix VARCHAR(20))
+BEGIN
+  UPDATE parameters SET invoice_virtual_prefix = p_invoice_virtual_prefix WHERE id_parameter = p_id_parameter;
+END$$
+
+CREATE PROCEDURE Parameters_update_final_sequence(IN p_id_parameter BIGINT, IN p_invoice_final_sequence BIGINT)
+BEGIN
+  UPDATE parameters SET invoice_final_sequence = p_invoice_final_sequence WHERE id_parameter = p_id_parameter;
+END$$
+
+CREATE PROCEDURE Parameters_update_virtual_sequence(IN p_id_parameter BIGINT, IN p_invoice_virtual_sequence BIGINT)
+BEGIN
+  UPDATE parameters SET invoice_virtual_sequence = p_invoice_virtual_sequence WHERE id_parameter = p_id_parameter;
+END$$
+
+DELIMITER ;
+

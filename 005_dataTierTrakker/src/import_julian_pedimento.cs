@@ -193,6 +193,7 @@ namespace dataTierTrakker
 
                     Pedimento my_ped = new Pedimento()
                     {
+                        myConn = this.myConn,
                         pedimentoNo = this.pedimentoNo,
                         origin_julian_file = input_julian_file
                     };

@@ -503,3 +503,174 @@ END$$
 
 DELIMITER ;
 
+-- == issue 5: lookup catalogues, item master and pricing, NOM certificates ==
+-- Tables are named after the classes. Keys 0 on registrar/saveData insert a new row (AUTO_INCREMENT).
+
+CREATE TABLE Country (
+  country VARCHAR(10) NOT NULL PRIMARY KEY,
+  country_name VARCHAR(100) NOT NULL DEFAULT ''
+);
+
+CREATE TABLE CvePedimento (
+  ID SMALLINT NOT NULL AUTO_INCREMENT PRIMARY KEY,
+  cve_ped VARCHAR(10) NOT NULL DEFAULT '',
+  description VARCHAR(250) NOT NULL DEFAULT '',
+  active BOOLEAN NOT NULL DEFAULT TRUE
+);
+
+CREATE TABLE AduanaSeccion (
+  id_aduana SMALLINT NOT NULL AUTO_INCREMENT PRIMARY KEY,
+  aduana_sec VARCHAR(10) NOT NULL DEFAULT '',
+  description VARCHAR(250) NOT NULL DEFAULT '',
+  active BOOLEAN NOT NULL DEFAULT TRUE
+);
+
+CREATE TABLE Incoterms (
+  id_term INT NOT NULL AUTO_INCREMENT PRIMARY KEY,
+  term VARCHAR(10) NOT NULL DEFAULT '',
+  description VARCHAR(250) NOT NULL DEFAULT '',
+  active BOOLEAN NOT NULL DEFAULT TRUE
+);
+
+CREATE TABLE UnitMeasure (
+  ID SMALLINT NOT NULL AUTO_INCREMENT PRIMARY KEY,
+  id_um VARCHAR(10) NOT NULL,
+  unit_measure VARCHAR(100) NOT NULL DEFAULT '',
+  active BOOLEAN NOT NULL DEFAULT TRUE,
+  UNIQUE KEY uk_unitmeasure_id_um (id_um)
+);
+
+CREATE TABLE Location (
+  id_Loc SMALLINT NOT NULL PRIMARY KEY,
+  Location VARCHAR(100) NOT NULL DEFAULT ''
+);
+
+CREATE TABLE Warehouse (
+  ID_Warehouse BIGINT NOT NULL PRIMARY KEY,
+  Warehouse VARCHAR(100) NOT NULL DEFAULT ''
+);
+
+CREATE TABLE Destination (
+  ID_Dest SMALLINT NOT NULL AUTO_INCREMENT PRIMARY KEY,
+  add1 VARCHAR(250) NOT NULL DEFAULT ''
+);
+
+CREATE TABLE TblContribution (
+  id BIGINT NOT NULL AUTO_INCREMENT PRIMARY KEY,
+  `key` VARCHAR(10) NOT NULL DEFAULT '',
+  contribution VARCHAR(100) NOT NULL DEFAULT '',
+  abreviacion VARCHAR(20) NOT NULL DEFAULT '',
+  level VARCHAR(20) NOT NULL DEFAULT '',
+  default_value DECIMAL(18,6) NOT NULL DEFAULT 0,
+  default_payment_type BIGINT NOT NULL DEFAULT 0,
+  show_in_settlement_box BOOLEAN NOT NULL DEFAULT FALSE
+);
+
+CREATE TABLE TblPaymentMetod (
+  id BIGINT NOT NULL AUTO_INCREMENT PRIMARY KEY,
+  `key` VARCHAR(10) NOT NULL DEFAULT '',
+  description VARCHAR(250) NOT NULL DEFAULT ''
+);
+
+CREATE TABLE Account_sat_product (
+  id BIGINT NOT NULL AUTO_INCREMENT PRIMARY KEY,
+  code VARCHAR(20) NOT NULL DEFAULT '',
+  name VARCHAR(250) NOT NULL DEFAULT ''
+);
+
+CREATE TABLE Account_sat_product_uom (
+  id BIGINT NOT NULL AUTO_INCREMENT PRIMARY KEY,
+  code VARCHAR(20) NOT NULL DEFAULT '',
+  name VARCHAR(250) NOT NULL DEFAULT ''
+);
+
+CREATE TABLE AdjustInventory (
+  id_adjust INT NOT NULL AUTO_INCREMENT PRIMARY KEY,
+  description VARCHAR(250) NOT NULL DEFAULT '',
+  type_movement VARCHAR(20) NOT NULL DEFAULT ''
+);
+
+CREATE TABLE Commodity (
+  id_commodity INT NOT NULL AUTO_INCREMENT PRIMARY KEY,
+  commodity VARCHAR(100) NOT NULL DEFAULT ''
+);
+
+-- Item master: one row per cicode (item code).
+CREATE TABLE NewTable (
+  id_cicode BIGINT NOT NULL AUTO_INCREMENT PRIMARY KEY,
+  cicode VARCHAR(50) NOT NULL,
+  description VARCHAR(250) NOT NULL DEFAULT '',
+  um VARCHAR(10) NOT NULL DEFAULT '',
+  price DECIMAL(18,6) NOT NULL DEFAULT 0,
+  commodity_id INT NOT NULL DEFAULT 0,
+  country_id VARCHAR(10) NOT NULL DEFAULT '',
+  certificate VARCHAR(100) NOT NULL DEFAULT '',
+  tvc DECIMAL(18,6) NOT NULL DEFAULT 0,
+  tvc_extended DECIMAL(18,6) NOT NULL DEFAULT 0,
+  tvc_markup DECIMAL(18,6) NOT NULL DEFAULT 0,
+  price_mxp DECIMAL(18,6) NOT NULL DEFAULT 0,
+  expiration_date DATETIME NOT NULL DEFAULT '1753-01-01',
+  spanish_description VARCHAR(250) NOT NULL DEFAULT '',
+  weight_lbs DECIMAL(18,6) NOT NULL DEFAULT 0,
+  weight_kgs DECIMAL(18,6) NOT NULL DEFAULT 0,
+  label VARCHAR(100) NOT NULL DEFAULT '',
+  reasons VARCHAR(250) NOT NULL DEFAULT '',
+  htsus VARCHAR(20) NOT NULL DEFAULT '',
+  maintenance VARCHAR(100) NOT NULL DEFAULT '',
+  watts VARCHAR(20) NOT NULL DEFAULT '',
+  hertz VARCHAR(20) NOT NULL DEFAULT '',
+  volts VARCHAR(20) NOT NULL DEFAULT '',
+  color VARCHAR(50) NOT NULL DEFAULT '',
+  conductor VARCHAR(50) NOT NULL DEFAULT '',
+  active BOOLEAN NOT NULL DEFAULT TRUE,
+  product_sat_code_id INT NOT NULL DEFAULT 0,
+  uom_sat_code_id INT NOT NULL DEFAULT 0,
+  product_sat_for_commodity BOOLEAN NOT NULL DEFAULT FALSE,
+  uom_sat_for_commodity BOOLEAN NOT NULL DEFAULT FALSE,
+  UNIQUE KEY uk_newtable_cicode (cicode)
+);
+
+-- Cost factor changes of an item (ChangeTVCFactor).
+CREATE TABLE ChangeTVCFactor (
+  id_tvc_historic BIGINT NOT NULL AUTO_INCREMENT PRIMARY KEY,
+  cicode_id BIGINT NOT NULL,
+  tvc DECIMAL(18,6) NOT NULL DEFAULT 0,
+  tvc_extended DECIMAL(18,6) NOT NULL DEFAULT 0,
+  tvc_markup DECIMAL(18,6) NOT NULL DEFAULT 0,
+  price_mxp DECIMAL(18,6) NOT NULL DEFAULT 0,
+  source VARCHAR(50),
+  created_by BIGINT NOT NULL DEFAULT 0,
+  created_date DATETIME NOT NULL,
+  authorized_by BIGINT NOT NULL DEFAULT 0,
+  authorized_date DATETIME NOT NULL
+);
+
+-- Price-change requests. estatus is the caller's (e.g. pending, authorized, declined, cancelled).
+CREATE TABLE HistoryPrice (
+  id_historyprice BIGINT NOT NULL AUTO_INCREMENT PRIMARY KEY,
+  tvc_factor DECIMAL(18,6) NOT NULL DEFAULT 0,
+  rate_change DECIMAL(18,6) NOT NULL DEFAULT 0,
+  addValue DECIMAL(18,6) NOT NULL DEFAULT 0,
+  markUp DECIMAL(18,6) NOT NULL DEFAULT 0,
+  newDate_rate DATETIME NOT NULL DEFAULT '1753-01-01',
+  applied_to VARCHAR(250) NOT NULL DEFAULT '',
+  created_by BIGINT NOT NULL DEFAULT 0,
+  create_date DATETIME NOT NULL DEFAULT CURRENT_TIMESTAMP,
+  cancelled_by BIGINT NOT NULL DEFAULT 0,
+  cancelled_date DATETIME NOT NULL DEFAULT '1753-01-01',
+  authorized_by BIGINT NOT NULL DEFAULT 0,
+  authorized_date DATETIME NOT NULL DEFAULT '1753-01-01',
+  obs VARCHAR(500) NOT NULL DEFAULT '',
+  estatus SMALLINT NOT NULL DEFAULT 0
+);
+
+-- NOM certificates; an item names its certificate in NewTable.certificate.
+CREATE TABLE CertificateNOM (
+  id BIGINT NOT NULL AUTO_INCREMENT PRIMARY KEY,
+  certificate VARCHAR(100) NOT NULL,
+  expiration_date DATETIME NOT NULL DEFAULT '1753-01-01',
+  created_date DATETIME NOT NULL DEFAULT '1753-01-01',
+  active BOOLEAN NOT NULL DEFAULT TRUE,
+  release_date DATETIME NOT NULL DEFAULT '1753-01-01'
+);
+

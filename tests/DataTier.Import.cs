@@ -73,8 +73,8 @@ namespace Tests
 
             var ped = new Pedimento(number, conn);
             ped.consultar();
-            Assert.Equal(((short)5, aduana, "A1", 17.5m, 100.25m, 170.50m, new DateTime(2020, 2, 1), path),
-                (ped.status_id, ped.aduana_id, ped.cveped, ped.rate_change, ped.value_us_dlls, ped.value_contrib, ped.pedimentoDate, ped.origin_julian_file));
+            Assert.Equal(((short)5, aduana, "A1", 17.5m, 100.25m, 1754.375m, 170.50m, new DateTime(2020, 2, 1), path),
+                (ped.status_id, ped.aduana_id, ped.cveped, ped.rate_change, ped.value_us_dlls, ped.customs_value, ped.value_contrib, ped.pedimentoDate, ped.origin_julian_file));
             var saved = new PedimentoContribution(conn) { id_pedimento = ped.id_pedimento }.getList();
             Assert.Equal(new[] { (duties[0], payment, 150m), (duties[1], payment, 20.50m) }, saved.Select(c => (c.contribution, c.payment_type, c.amount)));
 

@@ -189,7 +189,7 @@ namespace dataTierTrakker
                 {
                     // Status 5 is set on every declaration this import saves.
                     this.status_id = 5;
-                    this.customs_value = total_value * rate_change;
+                    this.customs_value = this.value_us_dlls * rate_change;
 
                     Pedimento my_ped = new Pedimento()
                     {

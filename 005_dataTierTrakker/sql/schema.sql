@@ -674,3 +674,553 @@ CREATE TABLE CertificateNOM (
   release_date DATETIME NOT NULL DEFAULT '1753-01-01'
 );
 
+DELIMITER $$
+
+-- Country
+
+CREATE PROCEDURE Country_registrar(IN p_country VARCHAR(10), IN p_country_name VARCHAR(100))
+BEGIN
+  INSERT INTO Country (country, country_name) VALUES (p_country, p_country_name)
+  ON DUPLICATE KEY UPDATE country_name = p_country_name;
+END$$
+
+CREATE PROCEDURE Country_consultar(IN p_country VARCHAR(10))
+BEGIN
+  SELECT country, country_name FROM Country WHERE country = p_country;
+END$$
+
+CREATE PROCEDURE Country_eliminar(IN p_country VARCHAR(10))
+BEGIN
+  DELETE FROM Country WHERE country = p_country;
+END$$
+
+CREATE PROCEDURE Country_listarDX()
+BEGIN
+  SELECT country, country_name FROM Country ORDER BY country;
+END$$
+
+-- CvePedimento
+
+CREATE PROCEDURE CvePedimento_registrar(IN p_ID SMALLINT, IN p_cve_ped VARCHAR(10), IN p_description VARCHAR(250),
+  IN p_active BOOLEAN)
+BEGIN
+  INSERT INTO CvePedimento (ID, cve_ped, description, active) VALUES (p_ID, p_cve_ped, p_description, p_active)
+  ON DUPLICATE KEY UPDATE cve_ped = p_cve_ped, description = p_description, active = p_active;
+END$$
+
+CREATE PROCEDURE CvePedimento_consultar(IN p_ID SMALLINT)
+BEGIN
+  SELECT ID, cve_ped, description, active FROM CvePedimento WHERE ID = p_ID;
+END$$
+
+CREATE PROCEDURE CvePedimento_listarDX()
+BEGIN
+  SELECT ID, cve_ped, description, active FROM CvePedimento ORDER BY cve_ped;
+END$$
+
+CREATE PROCEDURE CvePedimento_Estatus(IN p_ID SMALLINT, IN p_active BOOLEAN)
+BEGIN
+  UPDATE CvePedimento SET active = p_active WHERE ID = p_ID;
+END$$
+
+-- AduanaSeccion
+
+CREATE PROCEDURE AduanaSeccion_registrar(IN p_id_aduana SMALLINT, IN p_aduana_sec VARCHAR(10),
+  IN p_description VARCHAR(250), IN p_active BOOLEAN)
+BEGIN
+  INSERT INTO AduanaSeccion (id_aduana, aduana_sec, description, active)
+  VALUES (p_id_aduana, p_aduana_sec, p_description, p_active)
+  ON DUPLICATE KEY UPDATE aduana_sec = p_aduana_sec, description = p_description, active = p_active;
+END$$
+
+CREATE PROCEDURE AduanaSeccion_consultar(IN p_id_aduana SMALLINT)
+BEGIN
+  SELECT id_aduana, aduana_sec, description, active FROM AduanaSeccion WHERE id_aduana = p_id_aduana;
+END$$
+
+CREATE PROCEDURE AduanaSeccion_listarDx()
+BEGIN
+  SELECT id_aduana, aduana_sec, description, active FROM AduanaSeccion ORDER BY aduana_sec;
+END$$
+
+CREATE PROCEDURE AduanaSeccion_Estatus(IN p_id_aduana SMALLINT, IN p_active BOOLEAN)
+BEGIN
+  UPDATE AduanaSeccion SET active = p_active WHERE id_aduana = p_id_aduana;
+END$$
+
+-- Incoterms: id 0 on consultar lists every term (cargaGral.consultaTerminoVenta).
+
+CREATE PROCEDURE Incoterms_registrar(IN p_id_term INT, IN p_term VARCHAR(10), IN p_description VARCHAR(250),
+  IN p_active BOOLEAN)
+BEGIN
+  INSERT INTO Incoterms (id_term, term, description, active) VALUES (p_id_term, p_term, p_description, p_active)
+  ON DUPLICATE KEY UPDATE term = p_term, description = p_description, active = p_active;
+END$$
+
+CREATE PROCEDURE Incoterms_Estatus(IN p_id_term INT, IN p_active BOOLEAN)
+BEGIN
+  UPDATE Incoterms SET active = p_active WHERE id_term = p_id_term;
+END$$
+
+CREATE PROCEDURE Incoterms_consultar(IN p_id_term INT)
+BEGIN
+  SELECT id_term, term, description, active FROM Incoterms WHERE p_id_term = 0 OR id_term = p_id_term;
+END$$
+
+CREATE PROCEDURE Incoterms_listarDX()
+BEGIN
+  SELECT id_term, term, description, active FROM Incoterms ORDER BY term;
+END$$
+
+-- UnitMeasure: keyed by id_um.
+
+CREATE PROCEDURE UnitMeasure_registrar(IN p_id_um VARCHAR(10), IN p_unit_measure VARCHAR(100), IN p_active BOOLEAN)
+BEGIN
+  INSERT INTO UnitMeasure (id_um, unit_measure, active) VALUES (p_id_um, p_unit_measure, p_active)
+  ON DUPLICATE KEY UPDATE unit_measure = p_unit_measure, active = p_active;
+END$$
+
+CREATE PROCEDURE UnitMeasure_consultar(IN p_id_um VARCHAR(10))
+BEGIN
+  SELECT ID, id_um, unit_measure, active FROM UnitMeasure WHERE id_um = p_id_um;
+END$$
+
+CREATE PROCEDURE UnitMeasure_eliminar(IN p_id_um VARCHAR(10))
+BEGIN
+  DELETE FROM UnitMeasure WHERE id_um = p_id_um;
+END$$
+
+CREATE PROCEDURE UnitMeasure_Estatus(IN p_id_um VARCHAR(10), IN p_active BOOLEAN)
+BEGIN
+  UPDATE UnitMeasure SET active = p_active WHERE id_um = p_id_um;
+END$$
+
+CREATE PROCEDURE UnitMeasure_listarDX()
+BEGIN
+  SELECT ID, id_um, unit_measure, active FROM UnitMeasure ORDER BY id_um;
+END$$
+
+-- Location and Warehouse (read only here)
+
+CREATE PROCEDURE Location_consultar(IN p_id_Loc SMALLINT)
+BEGIN
+  SELECT id_Loc, Location FROM Location WHERE id_Loc = p_id_Loc;
+END$$
+
+CREATE PROCEDURE Location_listarDX()
+BEGIN
+  SELECT id_Loc, Location FROM Location ORDER BY id_Loc;
+END$$
+
+CREATE PROCEDURE Warehouse_consultar(IN p_ID_Warehouse BIGINT)
+BEGIN
+  SELECT ID_Warehouse, Warehouse FROM Warehouse WHERE ID_Warehouse = p_ID_Warehouse;
+END$$
+
+-- Destination: the address is its first line, add1.
+
+CREATE PROCEDURE Destination_consultar(IN p_ID_Dest SMALLINT)
+BEGIN
+  SELECT ID_Dest, add1, add1 AS address FROM Destination WHERE ID_Dest = p_ID_Dest;
+END$$
+
+CREATE PROCEDURE Destination_listarDX()
+BEGIN
+  SELECT ID_Dest, add1, add1 AS address FROM Destination ORDER BY ID_Dest;
+END$$
+
+CREATE PROCEDURE Destination_saveData(IN p_ID_Dest SMALLINT, IN p_add1 VARCHAR(250))
+BEGIN
+  INSERT INTO Destination (ID_Dest, add1) VALUES (p_ID_Dest, p_add1) ON DUPLICATE KEY UPDATE add1 = p_add1;
+END$$
+
+-- TblContribution
+
+CREATE PROCEDURE TblContribution_saveData(IN p_id BIGINT, IN p_key VARCHAR(10), IN p_contribution VARCHAR(100),
+  IN p_abreviacion VARCHAR(20), IN p_level VARCHAR(20), IN p_default_value DECIMAL(18,6),
+  IN p_default_payment_type BIGINT, IN p_show_in_settlement_box BOOLEAN)
+BEGIN
+  INSERT INTO TblContribution (id, `key`, contribution, abreviacion, level, default_value, default_payment_type,
+    show_in_settlement_box)
+  VALUES (p_id, p_key, p_contribution, p_abreviacion, p_level, p_default_value, p_default_payment_type,
+    p_show_in_settlement_box)
+  ON DUPLICATE KEY UPDATE `key` = p_key, contribution = p_contribution, abreviacion = p_abreviacion,
+    level = p_level, default_value = p_default_value, default_payment_type = p_default_payment_type,
+    show_in_settlement_box = p_show_in_settlement_box;
+END$$
+
+CREATE PROCEDURE TblContribution_delete(IN p_id BIGINT)
+BEGIN
+  DELETE FROM TblContribution WHERE id = p_id;
+END$$
+
+CREATE PROCEDURE TblContribution_listarDX()
+BEGIN
+  SELECT * FROM TblContribution ORDER BY id;
+END$$
+
+CREATE PROCEDURE TblContribution_showResult(IN p_id BIGINT)
+BEGIN
+  SELECT * FROM TblContribution WHERE id = p_id;
+END$$
+
+CREATE PROCEDURE TblContribution_getList()
+BEGIN
+  SELECT * FROM TblContribution ORDER BY id;
+END$$
+
+-- TblPaymentMetod
+
+CREATE PROCEDURE TblPaymentMetod_saveData(IN p_id BIGINT, IN p_key VARCHAR(10), IN p_description VARCHAR(250))
+BEGIN
+  INSERT INTO TblPaymentMetod (id, `key`, description) VALUES (p_id, p_key, p_description)
+  ON DUPLICATE KEY UPDATE `key` = p_key, description = p_description;
+END$$
+
+CREATE PROCEDURE TblPaymentMetod_listarDX()
+BEGIN
+  SELECT id, `key`, description FROM TblPaymentMetod ORDER BY id;
+END$$
+
+CREATE PROCEDURE TblPaymentMetod_delete(IN p_id BIGINT)
+BEGIN
+  DELETE FROM TblPaymentMetod WHERE id = p_id;
+END$$
+
+CREATE PROCEDURE TblPaymentMetod_showResult(IN p_id BIGINT)
+BEGIN
+  SELECT id, `key`, description FROM TblPaymentMetod WHERE id = p_id;
+END$$
+
+CREATE PROCEDURE TblPaymentMetod_getList()
+BEGIN
+  SELECT id, `key`, description FROM TblPaymentMetod ORDER BY id;
+END$$
+
+-- Account_sat_product and Account_sat_product_uom
+
+CREATE PROCEDURE Account_sat_product_saveData(IN p_id BIGINT, IN p_code VARCHAR(20), IN p_name VARCHAR(250))
+BEGIN
+  INSERT INTO Account_sat_product (id, code, name) VALUES (p_id, p_code, p_name)
+  ON DUPLICATE KEY UPDATE code = p_code, name = p_name;
+END$$
+
+CREATE PROCEDURE Account_sat_product_listarDX()
+BEGIN
+  SELECT id, code, name FROM Account_sat_product ORDER BY code;
+END$$
+
+CREATE PROCEDURE Account_sat_product_showResult(IN p_id BIGINT)
+BEGIN
+  SELECT id, code, name FROM Account_sat_product WHERE id = p_id;
+END$$
+
+CREATE PROCEDURE Account_sat_product_getList()
+BEGIN
+  SELECT id, code, name FROM Account_sat_product ORDER BY code;
+END$$
+
+CREATE PROCEDURE Account_sat_product_uom_saveData(IN p_id BIGINT, IN p_code VARCHAR(20), IN p_name VARCHAR(250))
+BEGIN
+  INSERT INTO Account_sat_product_uom (id, code, name) VALUES (p_id, p_code, p_name)
+  ON DUPLICATE KEY UPDATE code = p_code, name = p_name;
+END$$
+
+CREATE PROCEDURE Account_sat_product_uom_listarDX()
+BEGIN
+  SELECT id, code, name FROM Account_sat_product_uom ORDER BY code;
+END$$
+
+CREATE PROCEDURE Account_sat_product_uom_showResult(IN p_id BIGINT)
+BEGIN
+  SELECT id, code, name FROM Account_sat_product_uom WHERE id = p_id;
+END$$
+
+CREATE PROCEDURE Account_sat_product_uom_getList()
+BEGIN
+  SELECT id, code, name FROM Account_sat_product_uom ORDER BY code;
+END$$
+
+-- AdjustInventory
+
+CREATE PROCEDURE AdjustInventory_registrarAjuste(IN p_id_adjust INT, IN p_description VARCHAR(250),
+  IN p_type_movement VARCHAR(20))
+BEGIN
+  INSERT INTO AdjustInventory (id_adjust, description, type_movement) VALUES (p_id_adjust, p_description, p_type_movement)
+  ON DUPLICATE KEY UPDATE description = p_description, type_movement = p_type_movement;
+END$$
+
+CREATE PROCEDURE AdjustInventory_eliminarAjuste(IN p_id_adjust INT)
+BEGIN
+  DELETE FROM AdjustInventory WHERE id_adjust = p_id_adjust;
+END$$
+
+CREATE PROCEDURE AdjustInventory_consultarAjuste(IN p_id_adjust INT)
+BEGIN
+  SELECT id_adjust, description, type_movement FROM AdjustInventory WHERE id_adjust = p_id_adjust;
+END$$
+
+CREATE PROCEDURE AdjustInventory_listarDX()
+BEGIN
+  SELECT id_adjust, description, type_movement FROM AdjustInventory ORDER BY id_adjust;
+END$$
+
+-- Commodity
+
+CREATE PROCEDURE Commodity_listarDX()
+BEGIN
+  SELECT id_commodity, commodity FROM Commodity ORDER BY commodity;
+END$$
+
+DELIMITER ;
+
+DELIMITER $$
+
+-- NewTable (item master). Balances come from the pedimento details (tblPedimentoDetail, issue 6).
+
+CREATE PROCEDURE NewTable_registrar(IN p_id_cicode BIGINT, IN p_cicode VARCHAR(50), IN p_description VARCHAR(250),
+  IN p_um VARCHAR(10), IN p_price DECIMAL(18,6), IN p_commodity_id INT, IN p_country_id VARCHAR(10),
+  IN p_certificate VARCHAR(100), IN p_tvc DECIMAL(18,6), IN p_tvc_extended DECIMAL(18,6), IN p_tvc_markup DECIMAL(18,6),
+  IN p_price_mxp DECIMAL(18,6), IN p_expiration_date DATETIME, IN p_spanish_description VARCHAR(250),
+  IN p_weight_lbs DECIMAL(18,6), IN p_weight_kgs DECIMAL(18,6), IN p_label VARCHAR(100), IN p_reasons VARCHAR(250),
+  IN p_htsus VARCHAR(20), IN p_maintenance VARCHAR(100), IN p_watts VARCHAR(20), IN p_hertz VARCHAR(20),
+  IN p_volts VARCHAR(20), IN p_color VARCHAR(50), IN p_conductor VARCHAR(50), IN p_active BOOLEAN,
+  IN p_product_sat_code_id INT, IN p_uom_sat_code_id INT, IN p_product_sat_for_commodity BOOLEAN,
+  IN p_uom_sat_for_commodity BOOLEAN)
+BEGIN
+  INSERT INTO NewTable (id_cicode, cicode, description, um, price, commodity_id, country_id, certificate, tvc,
+    tvc_extended, tvc_markup, price_mxp, expiration_date, spanish_description, weight_lbs, weight_kgs, label,
+    reasons, htsus, maintenance, watts, hertz, volts, color, conductor, active, product_sat_code_id,
+    uom_sat_code_id, product_sat_for_commodity, uom_sat_for_commodity)
+  VALUES (p_id_cicode, p_cicode, p_description, p_um, p_price, p_commodity_id, p_country_id, p_certificate, p_tvc,
+    p_tvc_extended, p_tvc_markup, p_price_mxp, p_expiration_date, p_spanish_description, p_weight_lbs,
+    p_weight_kgs, p_label, p_reasons, p_htsus, p_maintenance, p_watts, p_hertz, p_volts, p_color, p_conductor,
+    p_active, p_product_sat_code_id, p_uom_sat_code_id, p_product_sat_for_commodity, p_uom_sat_for_commodity)
+  ON DUPLICATE KEY UPDATE cicode = p_cicode, description = p_description, um = p_um, price = p_price,
+    commodity_id = p_commodity_id, country_id = p_country_id, certificate = p_certificate, tvc = p_tvc,
+    tvc_extended = p_tvc_extended, tvc_markup = p_tvc_markup, price_mxp = p_price_mxp,
+    expiration_date = p_expiration_date, spanish_description = p_spanish_description, weight_lbs = p_weight_lbs,
+    weight_kgs = p_weight_kgs, label = p_label, reasons = p_reasons, htsus = p_htsus,
+    maintenance = p_maintenance, watts = p_watts, hertz = p_hertz, volts = p_volts, color = p_color,
+    conductor = p_conductor, active = p_active, product_sat_code_id = p_product_sat_code_id,
+    uom_sat_code_id = p_uom_sat_code_id, product_sat_for_commodity = p_product_sat_for_commodity,
+    uom_sat_for_commodity = p_uom_sat_for_commodity;
+END$$
+
+-- The extended (electrical and finish) data of the item.
+CREATE PROCEDURE NewTable_updateExtends(IN p_id_cicode BIGINT, IN p_maintenance VARCHAR(100), IN p_watts VARCHAR(20),
+  IN p_hertz VARCHAR(20), IN p_volts VARCHAR(20), IN p_color VARCHAR(50), IN p_conductor VARCHAR(50))
+BEGIN
+  UPDATE NewTable SET maintenance = p_maintenance, watts = p_watts, hertz = p_hertz, volts = p_volts,
+    color = p_color, conductor = p_conductor
+  WHERE id_cicode = p_id_cicode;
+END$$
+
+-- Updates the item named by its cicode (as an item feed does) and gives back the updated row.
+CREATE PROCEDURE NewTable_updateData(IN p_cicode VARCHAR(50), IN p_description VARCHAR(250), IN p_um VARCHAR(10),
+  IN p_price DECIMAL(18,6), IN p_country_id VARCHAR(10), IN p_spanish_description VARCHAR(250),
+  IN p_weight_lbs DECIMAL(18,6), IN p_weight_kgs DECIMAL(18,6), IN p_htsus VARCHAR(20))
+BEGIN
+  UPDATE NewTable SET description = p_description, um = p_um, price = p_price, country_id = p_country_id,
+    spanish_description = p_spanish_description, weight_lbs = p_weight_lbs, weight_kgs = p_weight_kgs,
+    htsus = p_htsus
+  WHERE cicode = p_cicode;
+  SELECT * FROM NewTable WHERE cicode = p_cicode;
+END$$
+
+CREATE PROCEDURE NewTable_consultar(IN p_id_cicode BIGINT, IN p_cicode VARCHAR(50))
+BEGIN
+  SELECT * FROM NewTable WHERE id_cicode = p_id_cicode OR cicode = p_cicode;
+END$$
+
+CREATE PROCEDURE NewTable_existeItem(IN p_cicode VARCHAR(50))
+BEGIN
+  SELECT id_cicode FROM NewTable WHERE cicode = p_cicode;
+END$$
+
+-- Copies item p_id_cicode as a new item with the code p_cicode.
+CREATE PROCEDURE NewTable_copiarCicode(IN p_id_cicode BIGINT, IN p_cicode VARCHAR(50))
+BEGIN
+  INSERT INTO NewTable (cicode, description, um, price, commodity_id, country_id, certificate, tvc, tvc_extended,
+    tvc_markup, price_mxp, expiration_date, spanish_description, weight_lbs, weight_kgs, label, reasons, htsus,
+    maintenance, watts, hertz, volts, color, conductor, active, product_sat_code_id, uom_sat_code_id,
+    product_sat_for_commodity, uom_sat_for_commodity)
+  SELECT p_cicode, description, um, price, commodity_id, country_id, certificate, tvc, tvc_extended, tvc_markup,
+    price_mxp, expiration_date, spanish_description, weight_lbs, weight_kgs, label, reasons, htsus, maintenance,
+    watts, hertz, volts, color, conductor, active, product_sat_code_id, uom_sat_code_id,
+    product_sat_for_commodity, uom_sat_for_commodity
+  FROM NewTable WHERE id_cicode = p_id_cicode;
+END$$
+
+CREATE PROCEDURE NewTable_eliminar(IN p_id_cicode BIGINT)
+BEGIN
+  DELETE FROM NewTable WHERE id_cicode = p_id_cicode;
+END$$
+
+CREATE PROCEDURE NewTable_updatePrice(IN p_id_cicode BIGINT, IN p_price DECIMAL(18,6), IN p_tvc DECIMAL(18,6),
+  IN p_tvc_extended DECIMAL(18,6), IN p_tvc_markup DECIMAL(18,6), IN p_price_mxp DECIMAL(18,6))
+BEGIN
+  UPDATE NewTable SET price = p_price, tvc = p_tvc, tvc_extended = p_tvc_extended, tvc_markup = p_tvc_markup,
+    price_mxp = p_price_mxp
+  WHERE id_cicode = p_id_cicode;
+END$$
+
+-- An empty cicode lists every item.
+CREATE PROCEDURE NewTable_listarDX(IN p_cicode VARCHAR(50))
+BEGIN
+  SELECT * FROM NewTable WHERE p_cicode = '' OR cicode = p_cicode ORDER BY cicode;
+END$$
+
+-- Items waiting for review: not active yet.
+CREATE PROCEDURE NewTable_review()
+BEGIN
+  SELECT * FROM NewTable WHERE active = FALSE ORDER BY cicode;
+END$$
+
+-- Every item (or the one cicode) with the balance left on its pedimento details.
+CREATE PROCEDURE NewTable_inventory(IN p_cicode VARCHAR(50))
+BEGIN
+  SELECT n.id_cicode, n.cicode, n.description, n.um, IFNULL(SUM(d.current_balance), 0) AS current_balance
+  FROM NewTable n LEFT JOIN tblPedimentoDetail d ON d.cicode_id = n.id_cicode
+  WHERE p_cicode = '' OR n.cicode = p_cicode
+  GROUP BY n.id_cicode, n.cicode, n.description, n.um ORDER BY n.cicode;
+END$$
+
+CREATE PROCEDURE NewTable_MaterialDisponible(IN p_id_cicode BIGINT, IN p_cicode VARCHAR(50))
+BEGIN
+  SELECT n.id_cicode, n.cicode, n.description, n.um, IFNULL(SUM(d.current_balance), 0) AS current_balance
+  FROM NewTable n LEFT JOIN tblPedimentoDetail d ON d.cicode_id = n.id_cicode
+  WHERE n.id_cicode = p_id_cicode OR n.cicode = p_cicode
+  GROUP BY n.id_cicode, n.cicode, n.description, n.um;
+END$$
+
+-- ChangeTVCFactor: keeps the change and applies it to the item.
+
+CREATE PROCEDURE ChangeTVCFactor_registrar(IN p_cicode_id BIGINT, IN p_tvc DECIMAL(18,6),
+  IN p_tvc_extended DECIMAL(18,6), IN p_tvc_markup DECIMAL(18,6), IN p_price_mxp DECIMAL(18,6),
+  IN p_source VARCHAR(50), IN p_created_by BIGINT, IN p_created_date DATETIME, IN p_authorized_by BIGINT,
+  IN p_authorized_date DATETIME)
+BEGIN
+  INSERT INTO ChangeTVCFactor (cicode_id, tvc, tvc_extended, tvc_markup, price_mxp, source, created_by,
+    created_date, authorized_by, authorized_date)
+  VALUES (p_cicode_id, p_tvc, p_tvc_extended, p_tvc_markup, p_price_mxp, p_source, p_created_by, p_created_date,
+    p_authorized_by, p_authorized_date);
+  UPDATE NewTable SET tvc = p_tvc, tvc_extended = p_tvc_extended, tvc_markup = p_tvc_markup, price_mxp = p_price_mxp
+  WHERE id_cicode = p_cicode_id;
+END$$
+
+-- HistoryPrice: the dates of creation, cancellation and authorization are the server's.
+
+CREATE PROCEDURE HistoryPrice_registrar(IN p_id_historyprice BIGINT, IN p_tvc_factor DECIMAL(18,6),
+  IN p_rate_change DECIMAL(18,6), IN p_addValue DECIMAL(18,6), IN p_markUp DECIMAL(18,6), IN p_newDate_rate DATETIME,
+  IN p_applied_to VARCHAR(250), IN p_created_by BIGINT, IN p_obs VARCHAR(500), IN p_estatus SMALLINT)
+BEGIN
+  INSERT INTO HistoryPrice (id_historyprice, tvc_factor, rate_change, addValue, markUp, newDate_rate, applied_to,
+    created_by, create_date, obs, estatus)
+  VALUES (p_id_historyprice, p_tvc_factor, p_rate_change, p_addValue, p_markUp, p_newDate_rate, p_applied_to,
+    p_created_by, NOW(), p_obs, p_estatus)
+  ON DUPLICATE KEY UPDATE tvc_factor = p_tvc_factor, rate_change = p_rate_change, addValue = p_addValue,
+    markUp = p_markUp, newDate_rate = p_newDate_rate, applied_to = p_applied_to, obs = p_obs, estatus = p_estatus;
+END$$
+
+CREATE PROCEDURE HistoryPrice_cancelar(IN p_id_historyprice BIGINT, IN p_cancelled_by BIGINT, IN p_obs VARCHAR(500),
+  IN p_estatus SMALLINT)
+BEGIN
+  UPDATE HistoryPrice SET cancelled_by = p_cancelled_by, cancelled_date = NOW(), obs = p_obs, estatus = p_estatus
+  WHERE id_historyprice = p_id_historyprice;
+END$$
+
+CREATE PROCEDURE HistoryPrice_autoricedecline(IN p_id_historyprice BIGINT, IN p_authorized_by BIGINT,
+  IN p_obs VARCHAR(500), IN p_estatus SMALLINT)
+BEGIN
+  UPDATE HistoryPrice SET authorized_by = p_authorized_by, authorized_date = NOW(), obs = p_obs, estatus = p_estatus
+  WHERE id_historyprice = p_id_historyprice;
+END$$
+
+CREATE PROCEDURE HistoryPrice_Consultar(IN p_id_historyprice BIGINT)
+BEGIN
+  SELECT * FROM HistoryPrice WHERE id_historyprice = p_id_historyprice;
+END$$
+
+-- ExplodCicode: where each item went, pedimento line by line; empty text and 1753-01-01 leave a
+-- criterion open. The dates bound the pedimento date, both days included.
+
+CREATE PROCEDURE ExplodCicode_applyFilter(IN p_cicode VARCHAR(50), IN p_desc VARCHAR(250), IN p_pedimento VARCHAR(30),
+  IN p_invoice VARCHAR(50), IN p_htsus VARCHAR(20), IN p_manifest VARCHAR(50), IN p_orderno VARCHAR(50),
+  IN p_apartirde DATETIME, IN p_yhasta DATETIME)
+BEGIN
+  SELECT n.id_cicode, n.cicode, n.description, n.htsus, p.id_pedimento, p.pedimentoNo, p.pedimentoDate,
+    i.invoice, d.id_pedimentodetail, d.quantity, d.current_balance, s.manifest, s.order_invoice
+  FROM tblPedimentoDetail d
+  JOIN NewTable n ON n.id_cicode = d.cicode_id
+  JOIN tblPedimento p ON p.id_pedimento = d.pedimento_id
+  LEFT JOIN tblInvoice i ON i.id_invoice = d.invoice_id
+  LEFT JOIN tblBackFlush b ON b.pedimentodetail_id = d.id_pedimentodetail
+  LEFT JOIN tblShipsetDetail sd ON sd.id_shipsetdetail = b.shipsetdetail_id
+  LEFT JOIN tblShipset s ON s.id_shipset = sd.shipset_id
+  WHERE (p_cicode = '' OR n.cicode = p_cicode)
+    AND (p_desc = '' OR n.description LIKE CONCAT('%', p_desc, '%'))
+    AND (p_pedimento = '' OR p.pedimentoNo = p_pedimento)
+    AND (p_invoice = '' OR i.invoice = p_invoice)
+    AND (p_htsus = '' OR n.htsus = p_htsus)
+    AND (p_manifest = '' OR s.manifest = p_manifest)
+    AND (p_orderno = '' OR s.order_invoice = p_orderno)
+    AND (p_apartirde = '1753-01-01' OR p.pedimentoDate >= p_apartirde)
+    AND (p_yhasta = '1753-01-01' OR p.pedimentoDate < p_yhasta + INTERVAL 1 DAY)
+  ORDER BY p.pedimentoDate, d.id_pedimentodetail;
+END$$
+
+-- CertificateNOM: id 0 and no certificate on consultar lists every certificate (CertificateNOMCheck).
+
+CREATE PROCEDURE CertificateNOM_registrar(IN p_id BIGINT, IN p_certificate VARCHAR(100), IN p_expiration_date DATETIME,
+  IN p_created_date DATETIME, IN p_active BOOLEAN, IN p_release_date DATETIME)
+BEGIN
+  INSERT INTO CertificateNOM (id, certificate, expiration_date, created_date, active, release_date)
+  VALUES (p_id, p_certificate, p_expiration_date, p_created_date, p_active, p_release_date)
+  ON DUPLICATE KEY UPDATE id = LAST_INSERT_ID(id), certificate = p_certificate, expiration_date = p_expiration_date,
+    created_date = p_created_date, active = p_active, release_date = p_release_date;
+END$$
+
+CREATE PROCEDURE CertificateNOM_cambiarEstatus(IN p_id BIGINT, IN p_active BOOLEAN)
+BEGIN
+  UPDATE CertificateNOM SET active = p_active WHERE id = p_id;
+END$$
+
+CREATE PROCEDURE CertificateNOM_cancelar(IN p_id BIGINT)
+BEGIN
+  UPDATE CertificateNOM SET active = FALSE WHERE id = p_id;
+END$$
+
+-- The open pedimentos (not closed, 8, nor cancelled, 9) holding items under the certificate.
+CREATE PROCEDURE CertificateNOM_openPedimento(IN p_certificate VARCHAR(100))
+BEGIN
+  SELECT DISTINCT p.id_pedimento, p.pedimentoNo, p.pedimentoDate, p.status_id
+  FROM tblPedimento p JOIN tblPedimentoDetail d ON d.pedimento_id = p.id_pedimento
+  JOIN NewTable n ON n.id_cicode = d.cicode_id
+  WHERE n.certificate = p_certificate AND p.status_id NOT IN (8, 9)
+  ORDER BY p.pedimentoDate;
+END$$
+
+CREATE PROCEDURE CertificateNOM_Existe(IN p_certificate VARCHAR(100))
+BEGIN
+  SELECT id FROM CertificateNOM WHERE certificate = p_certificate;
+END$$
+
+CREATE PROCEDURE CertificateNOM_consultar(IN p_id BIGINT, IN p_certificate VARCHAR(100))
+BEGIN
+  SELECT id, certificate, expiration_date, created_date, active, release_date FROM CertificateNOM
+  WHERE id = p_id OR certificate = p_certificate OR (p_id = 0 AND p_certificate = '')
+  ORDER BY id;
+END$$
+
+-- Active certificates expiring within the warning days of the settings (row 1), or already expired.
+CREATE PROCEDURE CertificateNOM_soonExpirateNOMS()
+BEGIN
+  SELECT id, certificate, expiration_date, created_date, active, release_date FROM CertificateNOM
+  WHERE active AND expiration_date <= CURDATE()
+    + INTERVAL IFNULL((SELECT expiration_days_nom FROM parameters WHERE id_parameter = 1), 0) DAY
+  ORDER BY expiration_date;
+END$$
+
+DELIMITER ;
+

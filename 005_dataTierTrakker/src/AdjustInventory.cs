@@ -18,9 +18,7 @@ namespace dataTierTrakker
         {
             this.id_adjust = ID;
             this.myClass = TareasComunes.getClassName(this);
-            // This reassigns the parameter, not myConn, so after this constructor myConn is not
-            // set from here.
-            myConnection = new ABLM.Trakker.Config.ConnectDB();
+            myConn = new ABLM.Trakker.Config.ConnectDB();
             this.valorDefault();
         }
         public AdjustInventory()

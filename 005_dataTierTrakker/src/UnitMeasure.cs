@@ -14,7 +14,7 @@ namespace dataTierTrakker {
 		public bool active { get; set; }
 
 		public UnitMeasure(string ID , ConnectDB _MiConexion) {
-			ID = ID;
+			id_um = ID;
 			unit_measure = string.Empty;
 			myClass = lanriDor.TareasComunes.getClassName(this);
 			myConn = _MiConexion;

@@ -50,7 +50,7 @@ namespace Tests
                     trans_date = DateTime.Today, created_date = DateTime.Now, authorized_date = DateTime.Now, id_adjust = 1,
                     status = "A", reason = "count", comment = "", price = 2.5m }.registrar();
             Assert.Equal(7m, (decimal)new AjustarInventario(item, 0, 0, conn).cicode().Rows[0]["current_balance"]);
-            Assert.Equal(2L, Convert.ToInt64(Db.Sql("SELECT COUNT(*) FROM AjusteInventario WHERE id_pedimentodetail = @0", pick.id_pedimento_detail)));
+            Assert.Equal(2L, Convert.ToInt64(Db.Sql("SELECT COUNT(*) FROM tblStockMove WHERE id_pedimentodetail = @0", pick.id_pedimento_detail)));
         }
 
         [Fact]

@@ -15,7 +15,7 @@ namespace Tests
             var ped = new Pedimento(conn) { pedimentoNo = "P" + Db.Key(), pedimentoDate = date ?? new DateTime(2020, 2, 1), aduana_id = 3,
                 cveped = "A1", adv = 1.5m, rate_change = 17.5m, status_id = 1 };
             ped.registrar();
-            long invoice = Convert.ToInt64(Db.Sql("INSERT INTO Invoice (invoice) VALUES (@0); SELECT LAST_INSERT_ID();", "INV" + ped.pedimentoNo));
+            long invoice = Convert.ToInt64(Db.Sql("INSERT INTO tblInvoice (invoice) VALUES (@0); SELECT LAST_INSERT_ID();", "INV" + ped.pedimentoNo));
             new PedimentoDetail(conn) { pedimento_id = ped.id_pedimento, invoice_id = invoice, cicode_id = cicode_id, quantity = balance,
                 current_balance = balance, original_quantity = balance, transfered_price = 2.5m, unit_measure_id = "PZ" }.registrar();
             return ped;

@@ -80,7 +80,7 @@ namespace Tests
 
             read.warehouse_id = 9;
             read.copiarShipset();
-            var copy = new Shipset(conn) { id_shipset = Convert.ToInt64(Db.Sql("SELECT MAX(id_shipset) FROM Shipset WHERE manifest = @0", shipset.manifest)) };
+            var copy = new Shipset(conn) { id_shipset = Convert.ToInt64(Db.Sql("SELECT MAX(id_shipset) FROM tblShipset WHERE manifest = @0", shipset.manifest)) };
             copy.consultar();
             Assert.Equal((9L, "OPEN"), (copy.warehouse_id, copy.status));
             Assert.Equal(2, new ShipsetDetail(copy.id_shipset, conn).exportShipset().Rows.Count);

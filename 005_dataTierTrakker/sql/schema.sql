@@ -674,269 +674,6 @@ CREATE TABLE CertificateNOM (
   release_date DATETIME NOT NULL DEFAULT '1753-01-01'
 );
 
-
--- == issue 6: pedimentos (Pedimento, PedimentoDetail, PedimentoContribution, PedimentoAttachment) ==
--- Pedimento status_id: 5 = imported (set by import_julian_pedimento), 8 = closed (BackFlush.cerrarPedimentos:
--- nothing left to discharge), 9 = cancelled (Pedimento.cancelar). An open pedimento is any other status.
-
-CREATE TABLE Pedimento (
-  id_pedimento BIGINT NOT NULL AUTO_INCREMENT PRIMARY KEY,
-  pedimentoNo VARCHAR(30) NOT NULL DEFAULT '',
-  pedimentoDate DATETIME NOT NULL,
-  aduana_id INT NOT NULL DEFAULT 0,
-  cve_docto VARCHAR(10) NOT NULL DEFAULT '',
-  adv DECIMAL(18,4) NOT NULL DEFAULT 0,
-  dta DECIMAL(18,4) NOT NULL DEFAULT 0,
-  iva DECIMAL(18,4) NOT NULL DEFAULT 0,
-  preval DECIMAL(18,4) NOT NULL DEFAULT 0,
-  status_id SMALLINT NOT NULL DEFAULT 0,
-  value_us_dlls DECIMAL(18,4) NOT NULL DEFAULT 0,
-  customs_value DECIMAL(18,4) NOT NULL DEFAULT 0,
-  rate_change DECIMAL(18,6) NOT NULL DEFAULT 0,
-  value_contrib DECIMAL(18,4) NOT NULL DEFAULT 0,
-  origin_julian_file VARCHAR(500) NOT NULL DEFAULT '',
-  ance_request BOOLEAN NOT NULL DEFAULT 0,
-  ance_request_date DATETIME NULL,
-  ance_initial_reference VARCHAR(50) NOT NULL DEFAULT '',
-  ance_final_reference VARCHAR(50) NOT NULL DEFAULT '',
-  ance_response BOOLEAN NOT NULL DEFAULT 0,
-  ance_response_date DATETIME NULL,
-  KEY ix_pedimento_no (pedimentoNo)
-);
-
-CREATE TABLE PedimentoDetail (
-  id_pedimentodetail BIGINT NOT NULL AUTO_INCREMENT PRIMARY KEY,
-  pedimento_id BIGINT NOT NULL DEFAULT 0,
-  invoice_id BIGINT NOT NULL DEFAULT 0,
-  invoice_detail_id BIGINT NOT NULL DEFAULT 0,
-  cicode_id BIGINT NOT NULL DEFAULT 0,
-  quantity BIGINT NOT NULL DEFAULT 0,
-  current_balance BIGINT NOT NULL DEFAULT 0,
-  estatus SMALLINT NOT NULL DEFAULT 0,
-  original_quantity BIGINT NOT NULL DEFAULT 0,
-  transfered_price DECIMAL(18,4) NOT NULL DEFAULT 0,
-  original_price DECIMAL(18,4) NOT NULL DEFAULT 0,
-  unit_measure_id VARCHAR(10) NOT NULL DEFAULT '',
-  invoice_id_original BIGINT NOT NULL DEFAULT 0,
-  KEY ix_pedimentodetail_ped (pedimento_id),
-  KEY ix_pedimentodetail_cicode (cicode_id)
-);
-
--- Import invoices the pedimento details point at (invoice_id); no class of the data tier writes them.
-CREATE TABLE Invoice (
-  id_invoice BIGINT NOT NULL AUTO_INCREMENT PRIMARY KEY,
-  invoice VARCHAR(50) NOT NULL DEFAULT '',
-  invoice_date DATETIME NOT NULL DEFAULT CURRENT_TIMESTAMP
-);
-
-CREATE TABLE PedimentoContribution (
-  id BIGINT NOT NULL AUTO_INCREMENT PRIMARY KEY,
-  id_pedimento BIGINT NOT NULL DEFAULT 0,
-  contribution BIGINT NOT NULL DEFAULT 0,
-  payment_type BIGINT NOT NULL DEFAULT 0,
-  amount DECIMAL(18,4) NOT NULL DEFAULT 0,
-  KEY ix_pedcontrib_ped (id_pedimento)
-);
-
-CREATE TABLE tblPedimentoAttachment (
-  id BIGINT NOT NULL AUTO_INCREMENT PRIMARY KEY,
-  origin VARCHAR(50) NOT NULL DEFAULT '',
-  origin_id BIGINT NOT NULL DEFAULT 0,
-  docto LONGBLOB NULL,
-  created_by BIGINT NOT NULL DEFAULT 0,
-  created_date DATETIME NOT NULL,
-  modify_by BIGINT NOT NULL DEFAULT 0,
-  modify_date DATETIME NULL,
-  obs VARCHAR(500) NOT NULL DEFAULT '',
-  content_type VARCHAR(100) NOT NULL DEFAULT '',
-  name VARCHAR(255) NOT NULL DEFAULT '',
-  KEY ix_pedattach_origin (origin, origin_id)
-);
-
-DELIMITER $$
-
-CREATE PROCEDURE Pedimento_registrar(IN p_id_pedimento BIGINT, IN p_pedimentoNo VARCHAR(30), IN p_pedimentoDate DATETIME,
-  IN p_aduana_id INT, IN p_adv DECIMAL(18,4), IN p_dta DECIMAL(18,4), IN p_iva DECIMAL(18,4), IN p_preval DECIMAL(18,4),
-  IN p_status_id SMALLINT, IN p_cve_ped VARCHAR(10), IN p_value_us_dlls DECIMAL(18,4), IN p_customs_value DECIMAL(18,4),
-  IN p_rate_change DECIMAL(18,6), IN p_value_contrib DECIMAL(18,4), IN p_origin_julian_file VARCHAR(500))
-BEGIN
-  IF p_id_pedimento = 0 THEN
-    INSERT INTO Pedimento (pedimentoNo, pedimentoDate, aduana_id, cve_docto, adv, dta, iva, preval, status_id,
-      value_us_dlls, customs_value, rate_change, value_contrib, origin_julian_file)
-    VALUES (p_pedimentoNo, p_pedimentoDate, p_aduana_id, p_cve_ped, p_adv, p_dta, p_iva, p_preval, p_status_id,
-      p_value_us_dlls, p_customs_value, p_rate_change, p_value_contrib, p_origin_julian_file);
-  ELSE
-    UPDATE Pedimento SET pedimentoNo = p_pedimentoNo, pedimentoDate = p_pedimentoDate, aduana_id = p_aduana_id,
-      cve_docto = p_cve_ped, adv = p_adv, dta = p_dta, iva = p_iva, preval = p_preval, status_id = p_status_id,
-      value_us_dlls = p_value_us_dlls, customs_value = p_customs_value, rate_change = p_rate_change,
-      value_contrib = p_value_contrib, origin_julian_file = p_origin_julian_file
-    WHERE id_pedimento = p_id_pedimento;
-    DO LAST_INSERT_ID(p_id_pedimento);
-  END IF;
-END$$
-
-CREATE PROCEDURE Pedimento_consultar(IN p_id_pedimento BIGINT, IN p_pedimentoNo VARCHAR(30))
-BEGIN
-  SELECT * FROM Pedimento
-  WHERE (p_id_pedimento <> 0 AND id_pedimento = p_id_pedimento) OR (p_id_pedimento = 0 AND pedimentoNo = p_pedimentoNo);
-END$$
-
-CREATE PROCEDURE Pedimento_cambiarEstatus(IN p_id_pedimento BIGINT, IN p_status_id SMALLINT)
-BEGIN
-  UPDATE Pedimento SET status_id = p_status_id WHERE id_pedimento = p_id_pedimento;
-END$$
-
-CREATE PROCEDURE Pedimento_cancelar(IN p_id_pedimento BIGINT)
-BEGIN
-  UPDATE Pedimento SET status_id = 9 WHERE id_pedimento = p_id_pedimento;
-END$$
-
-CREATE PROCEDURE Pedimento_openPedimento()
-BEGIN
-  SELECT id_pedimento, pedimentoNo, pedimentoDate, aduana_id, cve_docto, status_id, value_us_dlls, customs_value
-  FROM Pedimento WHERE status_id NOT IN (8, 9) ORDER BY pedimentoDate, id_pedimento;
-END$$
-
-CREATE PROCEDURE Pedimento_Existe(IN p_pedimentoNo VARCHAR(30))
-BEGIN
-  SELECT id_pedimento, pedimentoNo, status_id FROM Pedimento WHERE pedimentoNo = p_pedimentoNo;
-END$$
-
--- The request marks the pedimento as sent to ANCE and returns the lines that go in it.
-CREATE PROCEDURE Pedimento_AnceRequest(IN p_id_pedimento BIGINT)
-BEGIN
-  UPDATE Pedimento SET ance_request = 1, ance_request_date = NOW() WHERE id_pedimento = p_id_pedimento;
-  SELECT p.id_pedimento, p.pedimentoNo, p.pedimentoDate, d.id_pedimentodetail, d.invoice_id AS id_invoice,
-    d.cicode_id, n.cicode, n.description, n.certificate, d.quantity, d.unit_measure_id
-  FROM Pedimento p JOIN PedimentoDetail d ON d.pedimento_id = p.id_pedimento
-  LEFT JOIN NewTable n ON n.id_cicode = d.cicode_id
-  WHERE p.id_pedimento = p_id_pedimento ORDER BY d.id_pedimentodetail;
-END$$
-
-CREATE PROCEDURE Pedimento_AnceReference(IN p_id_pedimento BIGINT, IN p_ance_initial_reference VARCHAR(50),
-  IN p_ance_final_reference VARCHAR(50))
-BEGIN
-  UPDATE Pedimento SET ance_initial_reference = p_ance_initial_reference, ance_final_reference = p_ance_final_reference
-  WHERE id_pedimento = p_id_pedimento;
-END$$
-
-CREATE PROCEDURE Pedimento_AnceResponse(IN p_id_pedimento BIGINT, IN p_ance_response BOOLEAN)
-BEGIN
-  UPDATE Pedimento SET ance_response = p_ance_response, ance_response_date = NOW() WHERE id_pedimento = p_id_pedimento;
-END$$
-
-CREATE PROCEDURE Pedimento_ance_references(IN p_id_pedimento BIGINT)
-BEGIN
-  SELECT ance_initial_reference, ance_final_reference FROM Pedimento WHERE id_pedimento = p_id_pedimento;
-END$$
-
--- Pedimentos requested to ANCE that hold their references and wait for the response, one row per invoice.
-CREATE PROCEDURE Pedimento_ance_pedimento_send()
-BEGIN
-  SELECT DISTINCT p.id_pedimento, p.pedimentoNo, p.pedimentoDate, p.ance_initial_reference, p.ance_final_reference,
-    d.invoice_id AS id_invoice
-  FROM Pedimento p JOIN PedimentoDetail d ON d.pedimento_id = p.id_pedimento
-  WHERE p.ance_request = 1 AND p.ance_response = 0 AND p.ance_initial_reference <> ''
-  ORDER BY p.id_pedimento, d.invoice_id;
-END$$
-
-CREATE PROCEDURE PedimentoDetail_registrar(IN p_id_pedimentodetail BIGINT, IN p_pedimento_id BIGINT, IN p_invoice_id BIGINT,
-  IN p_invoice_detail_id BIGINT, IN p_cicode_id BIGINT, IN p_quantity BIGINT, IN p_current_balance BIGINT,
-  IN p_estatus SMALLINT, IN p_original_quantity BIGINT, IN p_transfered_price DECIMAL(18,4), IN p_original_price DECIMAL(18,4),
-  IN p_unit_measure_id VARCHAR(10), IN p_invoice_id_original BIGINT)
-BEGIN
-  IF p_id_pedimentodetail = 0 THEN
-    INSERT INTO PedimentoDetail (pedimento_id, invoice_id, invoice_detail_id, cicode_id, quantity, current_balance,
-      estatus, original_quantity, transfered_price, original_price, unit_measure_id, invoice_id_original)
-    VALUES (p_pedimento_id, p_invoice_id, p_invoice_detail_id, p_cicode_id, p_quantity, p_current_balance,
-      p_estatus, p_original_quantity, p_transfered_price, p_original_price, IFNULL(p_unit_measure_id, ''), p_invoice_id_original);
-  ELSE
-    UPDATE PedimentoDetail SET pedimento_id = p_pedimento_id, invoice_id = p_invoice_id, invoice_detail_id = p_invoice_detail_id,
-      cicode_id = p_cicode_id, quantity = p_quantity, current_balance = p_current_balance, estatus = p_estatus,
-      original_quantity = p_original_quantity, transfered_price = p_transfered_price, original_price = p_original_price,
-      unit_measure_id = IFNULL(p_unit_measure_id, ''), invoice_id_original = p_invoice_id_original
-    WHERE id_pedimentodetail = p_id_pedimentodetail;
-  END IF;
-END$$
-
-CREATE PROCEDURE PedimentoDetail_Consultar(IN p_pedimento_id BIGINT)
-BEGIN
-  SELECT d.*, n.cicode, n.description, i.invoice
-  FROM PedimentoDetail d LEFT JOIN NewTable n ON n.id_cicode = d.cicode_id
-  LEFT JOIN Invoice i ON i.id_invoice = d.invoice_id
-  WHERE d.pedimento_id = p_pedimento_id ORDER BY d.id_pedimentodetail;
-END$$
-
-CREATE PROCEDURE PedimentoDetail_Facturas(IN p_pedimento_id BIGINT)
-BEGIN
-  SELECT d.invoice_id AS id_invoice, MAX(i.invoice) AS invoice, MAX(i.invoice_date) AS invoice_date,
-    SUM(d.quantity) AS quantity, SUM(d.current_balance) AS current_balance
-  FROM PedimentoDetail d LEFT JOIN Invoice i ON i.id_invoice = d.invoice_id
-  WHERE d.pedimento_id = p_pedimento_id GROUP BY d.invoice_id ORDER BY d.invoice_id;
-END$$
-
--- deleteData removes one row by id, or with id 0 every duty of the pedimento (as the import does).
-CREATE PROCEDURE PedimentoContribution_deleteData(IN p_id BIGINT, IN p_id_pedimento BIGINT)
-BEGIN
-  DELETE FROM PedimentoContribution
-  WHERE (p_id <> 0 AND id = p_id) OR (p_id = 0 AND id_pedimento = p_id_pedimento);
-END$$
-
-CREATE PROCEDURE PedimentoContribution_saveData(IN p_id BIGINT, IN p_id_pedimento BIGINT, IN p_contribution BIGINT,
-  IN p_payment_type BIGINT, IN p_amount DECIMAL(18,4))
-BEGIN
-  IF p_id = 0 THEN
-    INSERT INTO PedimentoContribution (id_pedimento, contribution, payment_type, amount)
-    VALUES (p_id_pedimento, p_contribution, p_payment_type, p_amount);
-  ELSE
-    UPDATE PedimentoContribution SET id_pedimento = p_id_pedimento, contribution = p_contribution,
-      payment_type = p_payment_type, amount = p_amount WHERE id = p_id;
-  END IF;
-END$$
-
-CREATE PROCEDURE PedimentoContribution_listarDX(IN p_id_pedimento BIGINT)
-BEGIN
-  SELECT id, id_pedimento, contribution, payment_type, amount FROM PedimentoContribution
-  WHERE id_pedimento = p_id_pedimento ORDER BY id;
-END$$
-
-CREATE PROCEDURE PedimentoContribution_showResult(IN p_id BIGINT)
-BEGIN
-  SELECT id, id_pedimento, contribution, payment_type, amount FROM PedimentoContribution WHERE id = p_id;
-END$$
-
-CREATE PROCEDURE PedimentoContribution_getList(IN p_id_pedimento BIGINT)
-BEGIN
-  SELECT id, id_pedimento, contribution, payment_type, amount FROM PedimentoContribution
-  WHERE id_pedimento = p_id_pedimento ORDER BY id;
-END$$
-
-CREATE PROCEDURE PedimentoAttachment_registrar(IN p_id BIGINT, IN p_origin VARCHAR(50), IN p_origin_id BIGINT, IN p_docto LONGBLOB,
-  IN p_created_by BIGINT, IN p_created_date DATETIME, IN p_modify_by BIGINT, IN p_modify_date DATETIME, IN p_obs VARCHAR(500),
-  IN p_content_type VARCHAR(100), IN p_name VARCHAR(255))
-BEGIN
-  IF p_id = 0 THEN
-    INSERT INTO tblPedimentoAttachment (origin, origin_id, docto, created_by, created_date, modify_by, modify_date, obs, content_type, name)
-    VALUES (p_origin, p_origin_id, p_docto, p_created_by, p_created_date, p_modify_by, p_modify_date, p_obs, p_content_type, p_name);
-  ELSE
-    UPDATE tblPedimentoAttachment SET origin = p_origin, origin_id = p_origin_id, docto = p_docto, modify_by = p_modify_by,
-      modify_date = p_modify_date, obs = p_obs, content_type = p_content_type, name = p_name
-    WHERE id = p_id;
-  END IF;
-END$$
-
-CREATE PROCEDURE PedimentoAttachment_consultar(IN p_id BIGINT)
-BEGIN
-  SELECT id, origin, origin_id, created_by, created_date, modify_by, modify_date, obs, content_type, name
-  FROM tblPedimentoAttachment WHERE id = p_id;
-END$$
-
--- image_icon: 1 = picture, 2 = PDF, 0 = any other document.
-CREATE PROCEDURE PedimentoAttachment_getList(IN p_origin VARCHAR(50), IN p_origin_id BIGINT)
-BEGIN
-  SELECT id, content_type, name,
-    CASE WHEN content_type LIKE 'image/%' THEN 1 WHEN content_type LIKE '%pdf%' THEN 2 ELSE 0 END AS image_icon
-  FROM tblPedimentoAttachment WHERE origin = p_origin AND origin_id = p_origin_id ORDER BY id;
 DELIMITER $$
 
 -- Country
@@ -1237,141 +974,6 @@ END$$
 
 DELIMITER ;
 
--- == issue 6: pedimento import logs (Interfaz_logs) ==
-
-CREATE TABLE Interfaz_logs (
-  id BIGINT NOT NULL AUTO_INCREMENT PRIMARY KEY,
-  origin VARCHAR(50) NOT NULL DEFAULT '',
-  source VARCHAR(255) NOT NULL DEFAULT '',
-  filename VARCHAR(500) NOT NULL DEFAULT '',
-  process_date DATETIME NOT NULL,
-  process_by BIGINT NOT NULL DEFAULT 0,
-  error_log TEXT NOT NULL
-);
-
-DELIMITER $$
-
-CREATE PROCEDURE Interfaz_logs_registrar(IN p_id BIGINT, IN p_origin VARCHAR(50), IN p_source VARCHAR(255), IN p_filename VARCHAR(500),
-  IN p_process_date DATETIME, IN p_process_by BIGINT, IN p_error_log TEXT)
-BEGIN
-  IF p_id = 0 THEN
-    INSERT INTO Interfaz_logs (origin, source, filename, process_date, process_by, error_log)
-    VALUES (IFNULL(p_origin, ''), p_source, p_filename, p_process_date, p_process_by, p_error_log);
-  ELSE
-    UPDATE Interfaz_logs SET origin = IFNULL(p_origin, ''), source = p_source, filename = p_filename,
-      process_date = p_process_date, process_by = p_process_by, error_log = p_error_log
-    WHERE id = p_id;
-  END IF;
-END$$
-
--- By id, or with id 0 the latest entry for the file name.
-CREATE PROCEDURE Interfaz_logs_consultar(IN p_id BIGINT, IN p_filename VARCHAR(500))
-BEGIN
-  SELECT id, origin, source, filename, process_date, process_by, error_log FROM Interfaz_logs
-  WHERE (p_id <> 0 AND id = p_id) OR (p_id = 0 AND filename = p_filename) ORDER BY id DESC;
-END$$
-
-DELIMITER ;
-
--- == issue 6: inventory adjustment (InventoryAdjust, AjustarInventario, AjusteInventario) ==
--- AjusteInventario.type_movement: 1 = entry (adds the quantity to the pedimento detail's balance),
--- 2 = exit (takes it off); any other value only records the move.
-
-CREATE TABLE AjusteInventario (
-  id_stock_move BIGINT NOT NULL AUTO_INCREMENT PRIMARY KEY,
-  id_pedimentodetail BIGINT NOT NULL DEFAULT 0,
-  quantity BIGINT NOT NULL DEFAULT 0,
-  trans_date DATETIME NOT NULL,
-  type_movement SMALLINT NOT NULL DEFAULT 0,
-  comment VARCHAR(500) NOT NULL DEFAULT '',
-  id_adjust INT NOT NULL DEFAULT 0,
-  created_by BIGINT NOT NULL DEFAULT 0,
-  created_date DATETIME NOT NULL,
-  authorized_by BIGINT NOT NULL DEFAULT 0,
-  authorized_date DATETIME NOT NULL,
-  status VARCHAR(20) NOT NULL DEFAULT '',
-  reason VARCHAR(500) NOT NULL DEFAULT '',
-  price DECIMAL(18,4) NOT NULL DEFAULT 0,
-  KEY ix_stockmove_detail (id_pedimentodetail)
-);
-
-DELIMITER $$
-
--- The parameters of InventoryAdjust carry no p_ prefix; columns are always written with their table alias.
-CREATE PROCEDURE InventoryAdjust_buscarCicode(IN cicode VARCHAR(50), IN description VARCHAR(255))
-BEGIN
-  SELECT n.id_cicode, n.cicode, n.description, n.um, IFNULL(SUM(d.current_balance), 0) AS current_balance
-  FROM NewTable n LEFT JOIN PedimentoDetail d ON d.cicode_id = n.id_cicode
-  WHERE n.cicode LIKE CONCAT('%', cicode, '%') AND n.description LIKE CONCAT('%', description, '%')
-  GROUP BY n.id_cicode, n.cicode, n.description, n.um ORDER BY n.cicode;
-END$$
-
-CREATE PROCEDURE InventoryAdjust_buscarPedimentos(IN id_cicode BIGINT)
-BEGIN
-  SELECT p.id_pedimento, p.pedimentoNo, p.pedimentoDate, SUM(d.current_balance) AS current_balance
-  FROM PedimentoDetail d JOIN Pedimento p ON p.id_pedimento = d.pedimento_id
-  WHERE d.cicode_id = id_cicode
-  GROUP BY p.id_pedimento, p.pedimentoNo, p.pedimentoDate ORDER BY p.pedimentoDate, p.id_pedimento;
-END$$
-
-CREATE PROCEDURE InventoryAdjust_FacturasImportacion(IN id_pedimento BIGINT, IN id_cicode BIGINT)
-BEGIN
-  SELECT d.invoice_id AS id_invoice, MAX(i.invoice) AS invoice, SUM(d.quantity) AS quantity,
-    SUM(d.current_balance) AS current_balance
-  FROM PedimentoDetail d LEFT JOIN Invoice i ON i.id_invoice = d.invoice_id
-  WHERE d.pedimento_id = id_pedimento AND (id_cicode = 0 OR d.cicode_id = id_cicode)
-  GROUP BY d.invoice_id ORDER BY d.invoice_id;
-END$$
-
-CREATE PROCEDURE AjustarInventario_cicode(IN p_id_cicode BIGINT)
-BEGIN
-  SELECT n.id_cicode, n.cicode, n.description, n.um, IFNULL(SUM(d.current_balance), 0) AS current_balance
-  FROM NewTable n LEFT JOIN PedimentoDetail d ON d.cicode_id = n.id_cicode
-  WHERE n.id_cicode = p_id_cicode GROUP BY n.id_cicode, n.cicode, n.description, n.um;
-END$$
-
-CREATE PROCEDURE AjustarInventario_pedimento(IN p_id_cicode BIGINT)
-BEGIN
-  SELECT p.id_pedimento, p.pedimentoNo, p.pedimentoDate, SUM(d.current_balance) AS current_balance
-  FROM PedimentoDetail d JOIN Pedimento p ON p.id_pedimento = d.pedimento_id
-  WHERE d.cicode_id = p_id_cicode
-  GROUP BY p.id_pedimento, p.pedimentoNo, p.pedimentoDate ORDER BY p.pedimentoDate, p.id_pedimento;
-END$$
-
-CREATE PROCEDURE AjustarInventario_invoice(IN p_id_cicode BIGINT, IN p_id_pedimento BIGINT)
-BEGIN
-  SELECT d.invoice_id AS id_invoice, MAX(i.invoice) AS invoice, SUM(d.current_balance) AS current_balance
-  FROM PedimentoDetail d LEFT JOIN Invoice i ON i.id_invoice = d.invoice_id
-  WHERE d.cicode_id = p_id_cicode AND d.pedimento_id = p_id_pedimento
-  GROUP BY d.invoice_id ORDER BY d.invoice_id;
-END$$
-
-CREATE PROCEDURE AjustarInventario_detallePedimento(IN p_id_cicode BIGINT, IN p_id_pedimento BIGINT, IN p_id_invoice BIGINT)
-BEGIN
-  SELECT id_pedimentodetail, current_balance FROM PedimentoDetail
-  WHERE cicode_id = p_id_cicode AND pedimento_id = p_id_pedimento AND invoice_id = p_id_invoice
-  ORDER BY id_pedimentodetail;
-END$$
-
-CREATE PROCEDURE AjusteInventario_registrar(IN p_id_stock_move BIGINT, IN p_id_pedimentodetail BIGINT, IN p_quantity BIGINT,
-  IN p_trans_date DATETIME, IN p_type_movement SMALLINT, IN p_comment VARCHAR(500), IN p_id_adjust INT, IN p_created_by BIGINT,
-  IN p_created_date DATETIME, IN p_authorized_by BIGINT, IN p_authorized_date DATETIME, IN p_status VARCHAR(20),
-  IN p_reason VARCHAR(500), IN p_price DECIMAL(18,4))
-BEGIN
-  IF p_id_stock_move = 0 THEN
-    INSERT INTO AjusteInventario (id_pedimentodetail, quantity, trans_date, type_movement, comment, id_adjust, created_by,
-      created_date, authorized_by, authorized_date, status, reason, price)
-    VALUES (p_id_pedimentodetail, p_quantity, p_trans_date, p_type_movement, IFNULL(p_comment, ''), p_id_adjust, p_created_by,
-      p_created_date, p_authorized_by, p_authorized_date, IFNULL(p_status, ''), IFNULL(p_reason, ''), p_price);
-    UPDATE PedimentoDetail
-    SET current_balance = current_balance + CASE p_type_movement WHEN 1 THEN p_quantity WHEN 2 THEN -p_quantity ELSE 0 END
-    WHERE id_pedimentodetail = p_id_pedimentodetail;
-  ELSE
-    UPDATE AjusteInventario SET trans_date = p_trans_date, comment = IFNULL(p_comment, ''), id_adjust = p_id_adjust,
-      authorized_by = p_authorized_by, authorized_date = p_authorized_date, status = IFNULL(p_status, ''),
-      reason = IFNULL(p_reason, ''), price = p_price
-    WHERE id_stock_move = p_id_stock_move;
-  END IF;
 DELIMITER $$
 
 -- NewTable (item master). Balances come from the pedimento details (tblPedimentoDetail, issue 6).
@@ -1622,13 +1224,418 @@ END$$
 
 DELIMITER ;
 
+-- == issue 6: pedimentos (Pedimento, PedimentoDetail, PedimentoContribution, PedimentoAttachment) ==
+-- Pedimento status_id: 5 = imported (set by import_julian_pedimento), 8 = closed (BackFlush.cerrarPedimentos:
+-- nothing left to discharge), 9 = cancelled (Pedimento.cancelar). An open pedimento is any other status.
+
+CREATE TABLE tblPedimento (
+  id_pedimento BIGINT NOT NULL AUTO_INCREMENT PRIMARY KEY,
+  pedimentoNo VARCHAR(30) NOT NULL DEFAULT '',
+  pedimentoDate DATETIME NOT NULL,
+  aduana_id INT NOT NULL DEFAULT 0,
+  cve_docto VARCHAR(10) NOT NULL DEFAULT '',
+  adv DECIMAL(18,4) NOT NULL DEFAULT 0,
+  dta DECIMAL(18,4) NOT NULL DEFAULT 0,
+  iva DECIMAL(18,4) NOT NULL DEFAULT 0,
+  preval DECIMAL(18,4) NOT NULL DEFAULT 0,
+  status_id SMALLINT NOT NULL DEFAULT 0,
+  value_us_dlls DECIMAL(18,4) NOT NULL DEFAULT 0,
+  customs_value DECIMAL(18,4) NOT NULL DEFAULT 0,
+  rate_change DECIMAL(18,6) NOT NULL DEFAULT 0,
+  value_contrib DECIMAL(18,4) NOT NULL DEFAULT 0,
+  origin_julian_file VARCHAR(500) NOT NULL DEFAULT '',
+  ance_request BOOLEAN NOT NULL DEFAULT 0,
+  ance_request_date DATETIME NULL,
+  ance_initial_reference VARCHAR(50) NOT NULL DEFAULT '',
+  ance_final_reference VARCHAR(50) NOT NULL DEFAULT '',
+  ance_response BOOLEAN NOT NULL DEFAULT 0,
+  ance_response_date DATETIME NULL,
+  KEY ix_pedimento_no (pedimentoNo)
+);
+
+CREATE TABLE tblPedimentoDetail (
+  id_pedimentodetail BIGINT NOT NULL AUTO_INCREMENT PRIMARY KEY,
+  pedimento_id BIGINT NOT NULL DEFAULT 0,
+  invoice_id BIGINT NOT NULL DEFAULT 0,
+  invoice_detail_id BIGINT NOT NULL DEFAULT 0,
+  cicode_id BIGINT NOT NULL DEFAULT 0,
+  quantity BIGINT NOT NULL DEFAULT 0,
+  current_balance BIGINT NOT NULL DEFAULT 0,
+  estatus SMALLINT NOT NULL DEFAULT 0,
+  original_quantity BIGINT NOT NULL DEFAULT 0,
+  transfered_price DECIMAL(18,4) NOT NULL DEFAULT 0,
+  original_price DECIMAL(18,4) NOT NULL DEFAULT 0,
+  unit_measure_id VARCHAR(10) NOT NULL DEFAULT '',
+  invoice_id_original BIGINT NOT NULL DEFAULT 0,
+  KEY ix_pedimentodetail_ped (pedimento_id),
+  KEY ix_pedimentodetail_cicode (cicode_id)
+);
+
+-- Import invoices the pedimento details point at (invoice_id); no class of the data tier writes them.
+CREATE TABLE tblInvoice (
+  id_invoice BIGINT NOT NULL AUTO_INCREMENT PRIMARY KEY,
+  invoice VARCHAR(50) NOT NULL DEFAULT '',
+  invoice_date DATETIME NOT NULL DEFAULT CURRENT_TIMESTAMP
+);
+
+CREATE TABLE tblPedimentoContribution (
+  id BIGINT NOT NULL AUTO_INCREMENT PRIMARY KEY,
+  id_pedimento BIGINT NOT NULL DEFAULT 0,
+  contribution BIGINT NOT NULL DEFAULT 0,
+  payment_type BIGINT NOT NULL DEFAULT 0,
+  amount DECIMAL(18,4) NOT NULL DEFAULT 0,
+  KEY ix_pedcontrib_ped (id_pedimento)
+);
+
+CREATE TABLE tblPedimentoAttachment (
+  id BIGINT NOT NULL AUTO_INCREMENT PRIMARY KEY,
+  origin VARCHAR(50) NOT NULL DEFAULT '',
+  origin_id BIGINT NOT NULL DEFAULT 0,
+  docto LONGBLOB NULL,
+  created_by BIGINT NOT NULL DEFAULT 0,
+  created_date DATETIME NOT NULL,
+  modify_by BIGINT NOT NULL DEFAULT 0,
+  modify_date DATETIME NULL,
+  obs VARCHAR(500) NOT NULL DEFAULT '',
+  content_type VARCHAR(100) NOT NULL DEFAULT '',
+  name VARCHAR(255) NOT NULL DEFAULT '',
+  KEY ix_pedattach_origin (origin, origin_id)
+);
+
+DELIMITER $$
+
+CREATE PROCEDURE Pedimento_registrar(IN p_id_pedimento BIGINT, IN p_pedimentoNo VARCHAR(30), IN p_pedimentoDate DATETIME,
+  IN p_aduana_id INT, IN p_adv DECIMAL(18,4), IN p_dta DECIMAL(18,4), IN p_iva DECIMAL(18,4), IN p_preval DECIMAL(18,4),
+  IN p_status_id SMALLINT, IN p_cve_ped VARCHAR(10), IN p_value_us_dlls DECIMAL(18,4), IN p_customs_value DECIMAL(18,4),
+  IN p_rate_change DECIMAL(18,6), IN p_value_contrib DECIMAL(18,4), IN p_origin_julian_file VARCHAR(500))
+BEGIN
+  IF p_id_pedimento = 0 THEN
+    INSERT INTO tblPedimento (pedimentoNo, pedimentoDate, aduana_id, cve_docto, adv, dta, iva, preval, status_id,
+      value_us_dlls, customs_value, rate_change, value_contrib, origin_julian_file)
+    VALUES (p_pedimentoNo, p_pedimentoDate, p_aduana_id, p_cve_ped, p_adv, p_dta, p_iva, p_preval, p_status_id,
+      p_value_us_dlls, p_customs_value, p_rate_change, p_value_contrib, p_origin_julian_file);
+  ELSE
+    UPDATE tblPedimento SET pedimentoNo = p_pedimentoNo, pedimentoDate = p_pedimentoDate, aduana_id = p_aduana_id,
+      cve_docto = p_cve_ped, adv = p_adv, dta = p_dta, iva = p_iva, preval = p_preval, status_id = p_status_id,
+      value_us_dlls = p_value_us_dlls, customs_value = p_customs_value, rate_change = p_rate_change,
+      value_contrib = p_value_contrib, origin_julian_file = p_origin_julian_file
+    WHERE id_pedimento = p_id_pedimento;
+    DO LAST_INSERT_ID(p_id_pedimento);
+  END IF;
+END$$
+
+CREATE PROCEDURE Pedimento_consultar(IN p_id_pedimento BIGINT, IN p_pedimentoNo VARCHAR(30))
+BEGIN
+  SELECT * FROM tblPedimento
+  WHERE (p_id_pedimento <> 0 AND id_pedimento = p_id_pedimento) OR (p_id_pedimento = 0 AND pedimentoNo = p_pedimentoNo);
+END$$
+
+CREATE PROCEDURE Pedimento_cambiarEstatus(IN p_id_pedimento BIGINT, IN p_status_id SMALLINT)
+BEGIN
+  UPDATE tblPedimento SET status_id = p_status_id WHERE id_pedimento = p_id_pedimento;
+END$$
+
+CREATE PROCEDURE Pedimento_cancelar(IN p_id_pedimento BIGINT)
+BEGIN
+  UPDATE tblPedimento SET status_id = 9 WHERE id_pedimento = p_id_pedimento;
+END$$
+
+CREATE PROCEDURE Pedimento_openPedimento()
+BEGIN
+  SELECT id_pedimento, pedimentoNo, pedimentoDate, aduana_id, cve_docto, status_id, value_us_dlls, customs_value
+  FROM tblPedimento WHERE status_id NOT IN (8, 9) ORDER BY pedimentoDate, id_pedimento;
+END$$
+
+CREATE PROCEDURE Pedimento_Existe(IN p_pedimentoNo VARCHAR(30))
+BEGIN
+  SELECT id_pedimento, pedimentoNo, status_id FROM tblPedimento WHERE pedimentoNo = p_pedimentoNo;
+END$$
+
+-- The request marks the pedimento as sent to ANCE and returns the lines that go in it.
+CREATE PROCEDURE Pedimento_AnceRequest(IN p_id_pedimento BIGINT)
+BEGIN
+  UPDATE tblPedimento SET ance_request = 1, ance_request_date = NOW() WHERE id_pedimento = p_id_pedimento;
+  SELECT p.id_pedimento, p.pedimentoNo, p.pedimentoDate, d.id_pedimentodetail, d.invoice_id AS id_invoice,
+    d.cicode_id, n.cicode, n.description, n.certificate, d.quantity, d.unit_measure_id
+  FROM tblPedimento p JOIN tblPedimentoDetail d ON d.pedimento_id = p.id_pedimento
+  LEFT JOIN NewTable n ON n.id_cicode = d.cicode_id
+  WHERE p.id_pedimento = p_id_pedimento ORDER BY d.id_pedimentodetail;
+END$$
+
+CREATE PROCEDURE Pedimento_AnceReference(IN p_id_pedimento BIGINT, IN p_ance_initial_reference VARCHAR(50),
+  IN p_ance_final_reference VARCHAR(50))
+BEGIN
+  UPDATE tblPedimento SET ance_initial_reference = p_ance_initial_reference, ance_final_reference = p_ance_final_reference
+  WHERE id_pedimento = p_id_pedimento;
+END$$
+
+CREATE PROCEDURE Pedimento_AnceResponse(IN p_id_pedimento BIGINT, IN p_ance_response BOOLEAN)
+BEGIN
+  UPDATE tblPedimento SET ance_response = p_ance_response, ance_response_date = NOW() WHERE id_pedimento = p_id_pedimento;
+END$$
+
+CREATE PROCEDURE Pedimento_ance_references(IN p_id_pedimento BIGINT)
+BEGIN
+  SELECT ance_initial_reference, ance_final_reference FROM tblPedimento WHERE id_pedimento = p_id_pedimento;
+END$$
+
+-- Pedimentos requested to ANCE that hold their references and wait for the response, one row per invoice.
+CREATE PROCEDURE Pedimento_ance_pedimento_send()
+BEGIN
+  SELECT DISTINCT p.id_pedimento, p.pedimentoNo, p.pedimentoDate, p.ance_initial_reference, p.ance_final_reference,
+    d.invoice_id AS id_invoice
+  FROM tblPedimento p JOIN tblPedimentoDetail d ON d.pedimento_id = p.id_pedimento
+  WHERE p.ance_request = 1 AND p.ance_response = 0 AND p.ance_initial_reference <> ''
+  ORDER BY p.id_pedimento, d.invoice_id;
+END$$
+
+CREATE PROCEDURE PedimentoDetail_registrar(IN p_id_pedimentodetail BIGINT, IN p_pedimento_id BIGINT, IN p_invoice_id BIGINT,
+  IN p_invoice_detail_id BIGINT, IN p_cicode_id BIGINT, IN p_quantity BIGINT, IN p_current_balance BIGINT,
+  IN p_estatus SMALLINT, IN p_original_quantity BIGINT, IN p_transfered_price DECIMAL(18,4), IN p_original_price DECIMAL(18,4),
+  IN p_unit_measure_id VARCHAR(10), IN p_invoice_id_original BIGINT)
+BEGIN
+  IF p_id_pedimentodetail = 0 THEN
+    INSERT INTO tblPedimentoDetail (pedimento_id, invoice_id, invoice_detail_id, cicode_id, quantity, current_balance,
+      estatus, original_quantity, transfered_price, original_price, unit_measure_id, invoice_id_original)
+    VALUES (p_pedimento_id, p_invoice_id, p_invoice_detail_id, p_cicode_id, p_quantity, p_current_balance,
+      p_estatus, p_original_quantity, p_transfered_price, p_original_price, IFNULL(p_unit_measure_id, ''), p_invoice_id_original);
+  ELSE
+    UPDATE tblPedimentoDetail SET pedimento_id = p_pedimento_id, invoice_id = p_invoice_id, invoice_detail_id = p_invoice_detail_id,
+      cicode_id = p_cicode_id, quantity = p_quantity, current_balance = p_current_balance, estatus = p_estatus,
+      original_quantity = p_original_quantity, transfered_price = p_transfered_price, original_price = p_original_price,
+      unit_measure_id = IFNULL(p_unit_measure_id, ''), invoice_id_original = p_invoice_id_original
+    WHERE id_pedimentodetail = p_id_pedimentodetail;
+  END IF;
+END$$
+
+CREATE PROCEDURE PedimentoDetail_Consultar(IN p_pedimento_id BIGINT)
+BEGIN
+  SELECT d.*, n.cicode, n.description, i.invoice
+  FROM tblPedimentoDetail d LEFT JOIN NewTable n ON n.id_cicode = d.cicode_id
+  LEFT JOIN tblInvoice i ON i.id_invoice = d.invoice_id
+  WHERE d.pedimento_id = p_pedimento_id ORDER BY d.id_pedimentodetail;
+END$$
+
+CREATE PROCEDURE PedimentoDetail_Facturas(IN p_pedimento_id BIGINT)
+BEGIN
+  SELECT d.invoice_id AS id_invoice, MAX(i.invoice) AS invoice, MAX(i.invoice_date) AS invoice_date,
+    SUM(d.quantity) AS quantity, SUM(d.current_balance) AS current_balance
+  FROM tblPedimentoDetail d LEFT JOIN tblInvoice i ON i.id_invoice = d.invoice_id
+  WHERE d.pedimento_id = p_pedimento_id GROUP BY d.invoice_id ORDER BY d.invoice_id;
+END$$
+
+-- deleteData removes one row by id, or with id 0 every duty of the pedimento (as the import does).
+CREATE PROCEDURE PedimentoContribution_deleteData(IN p_id BIGINT, IN p_id_pedimento BIGINT)
+BEGIN
+  DELETE FROM tblPedimentoContribution
+  WHERE (p_id <> 0 AND id = p_id) OR (p_id = 0 AND id_pedimento = p_id_pedimento);
+END$$
+
+CREATE PROCEDURE PedimentoContribution_saveData(IN p_id BIGINT, IN p_id_pedimento BIGINT, IN p_contribution BIGINT,
+  IN p_payment_type BIGINT, IN p_amount DECIMAL(18,4))
+BEGIN
+  IF p_id = 0 THEN
+    INSERT INTO tblPedimentoContribution (id_pedimento, contribution, payment_type, amount)
+    VALUES (p_id_pedimento, p_contribution, p_payment_type, p_amount);
+  ELSE
+    UPDATE tblPedimentoContribution SET id_pedimento = p_id_pedimento, contribution = p_contribution,
+      payment_type = p_payment_type, amount = p_amount WHERE id = p_id;
+  END IF;
+END$$
+
+CREATE PROCEDURE PedimentoContribution_listarDX(IN p_id_pedimento BIGINT)
+BEGIN
+  SELECT id, id_pedimento, contribution, payment_type, amount FROM tblPedimentoContribution
+  WHERE id_pedimento = p_id_pedimento ORDER BY id;
+END$$
+
+CREATE PROCEDURE PedimentoContribution_showResult(IN p_id BIGINT)
+BEGIN
+  SELECT id, id_pedimento, contribution, payment_type, amount FROM tblPedimentoContribution WHERE id = p_id;
+END$$
+
+CREATE PROCEDURE PedimentoContribution_getList(IN p_id_pedimento BIGINT)
+BEGIN
+  SELECT id, id_pedimento, contribution, payment_type, amount FROM tblPedimentoContribution
+  WHERE id_pedimento = p_id_pedimento ORDER BY id;
+END$$
+
+CREATE PROCEDURE PedimentoAttachment_registrar(IN p_id BIGINT, IN p_origin VARCHAR(50), IN p_origin_id BIGINT, IN p_docto LONGBLOB,
+  IN p_created_by BIGINT, IN p_created_date DATETIME, IN p_modify_by BIGINT, IN p_modify_date DATETIME, IN p_obs VARCHAR(500),
+  IN p_content_type VARCHAR(100), IN p_name VARCHAR(255))
+BEGIN
+  IF p_id = 0 THEN
+    INSERT INTO tblPedimentoAttachment (origin, origin_id, docto, created_by, created_date, modify_by, modify_date, obs, content_type, name)
+    VALUES (p_origin, p_origin_id, p_docto, p_created_by, p_created_date, p_modify_by, p_modify_date, p_obs, p_content_type, p_name);
+  ELSE
+    UPDATE tblPedimentoAttachment SET origin = p_origin, origin_id = p_origin_id, docto = p_docto, modify_by = p_modify_by,
+      modify_date = p_modify_date, obs = p_obs, content_type = p_content_type, name = p_name
+    WHERE id = p_id;
+  END IF;
+END$$
+
+CREATE PROCEDURE PedimentoAttachment_consultar(IN p_id BIGINT)
+BEGIN
+  SELECT id, origin, origin_id, created_by, created_date, modify_by, modify_date, obs, content_type, name
+  FROM tblPedimentoAttachment WHERE id = p_id;
+END$$
+
+-- image_icon: 1 = picture, 2 = PDF, 0 = any other document.
+CREATE PROCEDURE PedimentoAttachment_getList(IN p_origin VARCHAR(50), IN p_origin_id BIGINT)
+BEGIN
+  SELECT id, content_type, name,
+    CASE WHEN content_type LIKE 'image/%' THEN 1 WHEN content_type LIKE '%pdf%' THEN 2 ELSE 0 END AS image_icon
+  FROM tblPedimentoAttachment WHERE origin = p_origin AND origin_id = p_origin_id ORDER BY id;
+END$$
+
+DELIMITER ;
+
+-- == issue 6: pedimento import logs (Interfaz_logs) ==
+
+CREATE TABLE tblInterfaz_logs (
+  id BIGINT NOT NULL AUTO_INCREMENT PRIMARY KEY,
+  origin VARCHAR(50) NOT NULL DEFAULT '',
+  source VARCHAR(255) NOT NULL DEFAULT '',
+  filename VARCHAR(500) NOT NULL DEFAULT '',
+  process_date DATETIME NOT NULL,
+  process_by BIGINT NOT NULL DEFAULT 0,
+  error_log TEXT NOT NULL
+);
+
+DELIMITER $$
+
+CREATE PROCEDURE Interfaz_logs_registrar(IN p_id BIGINT, IN p_origin VARCHAR(50), IN p_source VARCHAR(255), IN p_filename VARCHAR(500),
+  IN p_process_date DATETIME, IN p_process_by BIGINT, IN p_error_log TEXT)
+BEGIN
+  IF p_id = 0 THEN
+    INSERT INTO tblInterfaz_logs (origin, source, filename, process_date, process_by, error_log)
+    VALUES (IFNULL(p_origin, ''), p_source, p_filename, p_process_date, p_process_by, p_error_log);
+  ELSE
+    UPDATE tblInterfaz_logs SET origin = IFNULL(p_origin, ''), source = p_source, filename = p_filename,
+      process_date = p_process_date, process_by = p_process_by, error_log = p_error_log
+    WHERE id = p_id;
+  END IF;
+END$$
+
+-- By id, or with id 0 the latest entry for the file name.
+CREATE PROCEDURE Interfaz_logs_consultar(IN p_id BIGINT, IN p_filename VARCHAR(500))
+BEGIN
+  SELECT id, origin, source, filename, process_date, process_by, error_log FROM tblInterfaz_logs
+  WHERE (p_id <> 0 AND id = p_id) OR (p_id = 0 AND filename = p_filename) ORDER BY id DESC;
+END$$
+
+DELIMITER ;
+
+-- == issue 6: inventory adjustment (InventoryAdjust, AjustarInventario, AjusteInventario) ==
+-- AjusteInventario.type_movement: 1 = entry (adds the quantity to the pedimento detail's balance),
+-- 2 = exit (takes it off); any other value only records the move.
+
+CREATE TABLE tblStockMove (
+  id_stock_move BIGINT NOT NULL AUTO_INCREMENT PRIMARY KEY,
+  id_pedimentodetail BIGINT NOT NULL DEFAULT 0,
+  quantity BIGINT NOT NULL DEFAULT 0,
+  trans_date DATETIME NOT NULL,
+  type_movement SMALLINT NOT NULL DEFAULT 0,
+  comment VARCHAR(500) NOT NULL DEFAULT '',
+  id_adjust INT NOT NULL DEFAULT 0,
+  created_by BIGINT NOT NULL DEFAULT 0,
+  created_date DATETIME NOT NULL,
+  authorized_by BIGINT NOT NULL DEFAULT 0,
+  authorized_date DATETIME NOT NULL,
+  status VARCHAR(20) NOT NULL DEFAULT '',
+  reason VARCHAR(500) NOT NULL DEFAULT '',
+  price DECIMAL(18,4) NOT NULL DEFAULT 0,
+  KEY ix_stockmove_detail (id_pedimentodetail)
+);
+
+DELIMITER $$
+
+-- The parameters of InventoryAdjust carry no p_ prefix; columns are always written with their table alias.
+CREATE PROCEDURE InventoryAdjust_buscarCicode(IN cicode VARCHAR(50), IN description VARCHAR(255))
+BEGIN
+  SELECT n.id_cicode, n.cicode, n.description, n.um, IFNULL(SUM(d.current_balance), 0) AS current_balance
+  FROM NewTable n LEFT JOIN tblPedimentoDetail d ON d.cicode_id = n.id_cicode
+  WHERE n.cicode LIKE CONCAT('%', cicode, '%') AND n.description LIKE CONCAT('%', description, '%')
+  GROUP BY n.id_cicode, n.cicode, n.description, n.um ORDER BY n.cicode;
+END$$
+
+CREATE PROCEDURE InventoryAdjust_buscarPedimentos(IN id_cicode BIGINT)
+BEGIN
+  SELECT p.id_pedimento, p.pedimentoNo, p.pedimentoDate, SUM(d.current_balance) AS current_balance
+  FROM tblPedimentoDetail d JOIN tblPedimento p ON p.id_pedimento = d.pedimento_id
+  WHERE d.cicode_id = id_cicode
+  GROUP BY p.id_pedimento, p.pedimentoNo, p.pedimentoDate ORDER BY p.pedimentoDate, p.id_pedimento;
+END$$
+
+CREATE PROCEDURE InventoryAdjust_FacturasImportacion(IN id_pedimento BIGINT, IN id_cicode BIGINT)
+BEGIN
+  SELECT d.invoice_id AS id_invoice, MAX(i.invoice) AS invoice, SUM(d.quantity) AS quantity,
+    SUM(d.current_balance) AS current_balance
+  FROM tblPedimentoDetail d LEFT JOIN tblInvoice i ON i.id_invoice = d.invoice_id
+  WHERE d.pedimento_id = id_pedimento AND (id_cicode = 0 OR d.cicode_id = id_cicode)
+  GROUP BY d.invoice_id ORDER BY d.invoice_id;
+END$$
+
+CREATE PROCEDURE AjustarInventario_cicode(IN p_id_cicode BIGINT)
+BEGIN
+  SELECT n.id_cicode, n.cicode, n.description, n.um, IFNULL(SUM(d.current_balance), 0) AS current_balance
+  FROM NewTable n LEFT JOIN tblPedimentoDetail d ON d.cicode_id = n.id_cicode
+  WHERE n.id_cicode = p_id_cicode GROUP BY n.id_cicode, n.cicode, n.description, n.um;
+END$$
+
+CREATE PROCEDURE AjustarInventario_pedimento(IN p_id_cicode BIGINT)
+BEGIN
+  SELECT p.id_pedimento, p.pedimentoNo, p.pedimentoDate, SUM(d.current_balance) AS current_balance
+  FROM tblPedimentoDetail d JOIN tblPedimento p ON p.id_pedimento = d.pedimento_id
+  WHERE d.cicode_id = p_id_cicode
+  GROUP BY p.id_pedimento, p.pedimentoNo, p.pedimentoDate ORDER BY p.pedimentoDate, p.id_pedimento;
+END$$
+
+CREATE PROCEDURE AjustarInventario_invoice(IN p_id_cicode BIGINT, IN p_id_pedimento BIGINT)
+BEGIN
+  SELECT d.invoice_id AS id_invoice, MAX(i.invoice) AS invoice, SUM(d.current_balance) AS current_balance
+  FROM tblPedimentoDetail d LEFT JOIN tblInvoice i ON i.id_invoice = d.invoice_id
+  WHERE d.cicode_id = p_id_cicode AND d.pedimento_id = p_id_pedimento
+  GROUP BY d.invoice_id ORDER BY d.invoice_id;
+END$$
+
+CREATE PROCEDURE AjustarInventario_detallePedimento(IN p_id_cicode BIGINT, IN p_id_pedimento BIGINT, IN p_id_invoice BIGINT)
+BEGIN
+  SELECT id_pedimentodetail, current_balance FROM tblPedimentoDetail
+  WHERE cicode_id = p_id_cicode AND pedimento_id = p_id_pedimento AND invoice_id = p_id_invoice
+  ORDER BY id_pedimentodetail;
+END$$
+
+CREATE PROCEDURE AjusteInventario_registrar(IN p_id_stock_move BIGINT, IN p_id_pedimentodetail BIGINT, IN p_quantity BIGINT,
+  IN p_trans_date DATETIME, IN p_type_movement SMALLINT, IN p_comment VARCHAR(500), IN p_id_adjust INT, IN p_created_by BIGINT,
+  IN p_created_date DATETIME, IN p_authorized_by BIGINT, IN p_authorized_date DATETIME, IN p_status VARCHAR(20),
+  IN p_reason VARCHAR(500), IN p_price DECIMAL(18,4))
+BEGIN
+  IF p_id_stock_move = 0 THEN
+    INSERT INTO tblStockMove (id_pedimentodetail, quantity, trans_date, type_movement, comment, id_adjust, created_by,
+      created_date, authorized_by, authorized_date, status, reason, price)
+    VALUES (p_id_pedimentodetail, p_quantity, p_trans_date, p_type_movement, IFNULL(p_comment, ''), p_id_adjust, p_created_by,
+      p_created_date, p_authorized_by, p_authorized_date, IFNULL(p_status, ''), IFNULL(p_reason, ''), p_price);
+    UPDATE tblPedimentoDetail
+    SET current_balance = current_balance + CASE p_type_movement WHEN 1 THEN p_quantity WHEN 2 THEN -p_quantity ELSE 0 END
+    WHERE id_pedimentodetail = p_id_pedimentodetail;
+  ELSE
+    UPDATE tblStockMove SET trans_date = p_trans_date, comment = IFNULL(p_comment, ''), id_adjust = p_id_adjust,
+      authorized_by = p_authorized_by, authorized_date = p_authorized_date, status = IFNULL(p_status, ''),
+      reason = IFNULL(p_reason, ''), price = p_price
+    WHERE id_stock_move = p_id_stock_move;
+  END IF;
+END$$
+
+DELIMITER ;
+
 -- == issue 6: shipping (Shipset, ShipsetDetail, BackFlush, ShipTo, TblShipToAddress) ==
 -- A shipset's status is OPEN until Shipset.export makes it EXPORTED. BackFlush.descargar spreads a shipped
 -- line over the oldest open pedimento details of its item that still have balance (first in, first out) and
 -- records the pending discharge; update_balance takes the pending discharges of the line off the balances;
 -- cerrarPedimentos closes (status 8) the pedimentos whose details have no balance left.
 
-CREATE TABLE Shipset (
+CREATE TABLE tblShipset (
   id_shipset BIGINT NOT NULL AUTO_INCREMENT PRIMARY KEY,
   shipto_address_id BIGINT NOT NULL DEFAULT 0,
   manifest VARCHAR(50) NOT NULL DEFAULT '',
@@ -1642,7 +1649,7 @@ CREATE TABLE Shipset (
   KEY ix_shipset_order (order_invoice)
 );
 
-CREATE TABLE ShipsetDetail (
+CREATE TABLE tblShipsetDetail (
   id_shipsetdetail BIGINT NOT NULL AUTO_INCREMENT PRIMARY KEY,
   shipset_id BIGINT NOT NULL DEFAULT 0,
   cicode_id BIGINT NOT NULL DEFAULT 0,
@@ -1651,7 +1658,7 @@ CREATE TABLE ShipsetDetail (
   KEY ix_shipsetdetail_shipset (shipset_id)
 );
 
-CREATE TABLE BackFlush (
+CREATE TABLE tblBackFlush (
   id BIGINT NOT NULL AUTO_INCREMENT PRIMARY KEY,
   shipsetdetail_id BIGINT NOT NULL DEFAULT 0,
   pedimentodetail_id BIGINT NOT NULL DEFAULT 0,
@@ -1664,7 +1671,7 @@ CREATE TABLE BackFlush (
   KEY ix_backflush_detail (pedimentodetail_id)
 );
 
-CREATE TABLE ShipTo (
+CREATE TABLE tblShipTo (
   id_shipto BIGINT NOT NULL AUTO_INCREMENT PRIMARY KEY,
   shipto_name VARCHAR(150) NOT NULL DEFAULT '',
   address_one VARCHAR(150) NOT NULL DEFAULT '',
@@ -1675,7 +1682,7 @@ CREATE TABLE ShipTo (
   zip VARCHAR(20) NOT NULL DEFAULT ''
 );
 
-CREATE TABLE TblShipToAddress (
+CREATE TABLE tblShipToAddress (
   id INT NOT NULL AUTO_INCREMENT PRIMARY KEY,
   shipto_id BIGINT NOT NULL DEFAULT 0,
   address_one VARCHAR(150) NOT NULL DEFAULT '',
@@ -1691,28 +1698,28 @@ DELIMITER $$
 
 CREATE PROCEDURE Shipset_Existe(IN p_manifest VARCHAR(50))
 BEGIN
-  SELECT id_shipset, manifest, order_invoice FROM Shipset WHERE manifest = p_manifest ORDER BY id_shipset;
+  SELECT id_shipset, manifest, order_invoice FROM tblShipset WHERE manifest = p_manifest ORDER BY id_shipset;
 END$$
 
 CREATE PROCEDURE Shipset_ExistOrder(IN p_order_invoice VARCHAR(50))
 BEGIN
-  SELECT id_shipset, manifest, order_invoice FROM Shipset WHERE order_invoice = p_order_invoice ORDER BY id_shipset;
+  SELECT id_shipset, manifest, order_invoice FROM tblShipset WHERE order_invoice = p_order_invoice ORDER BY id_shipset;
 END$$
 
 CREATE PROCEDURE Shipset_eliminar(IN p_id_shipset BIGINT)
 BEGIN
-  DELETE FROM ShipsetDetail WHERE shipset_id = p_id_shipset;
-  DELETE FROM Shipset WHERE id_shipset = p_id_shipset;
+  DELETE FROM tblShipsetDetail WHERE shipset_id = p_id_shipset;
+  DELETE FROM tblShipset WHERE id_shipset = p_id_shipset;
 END$$
 
 CREATE PROCEDURE Shipset_registrar(IN p_id_shipset BIGINT, IN p_shipto_address_id BIGINT, IN p_manifest VARCHAR(50),
   IN p_order_invoice VARCHAR(50), IN p_warehouse_id BIGINT, IN p_shipto_id BIGINT, IN p_invoice VARCHAR(50), IN p_shipset_date DATETIME)
 BEGIN
   IF p_id_shipset = 0 THEN
-    INSERT INTO Shipset (shipto_address_id, manifest, order_invoice, warehouse_id, shipto_id, invoice, shipset_date)
+    INSERT INTO tblShipset (shipto_address_id, manifest, order_invoice, warehouse_id, shipto_id, invoice, shipset_date)
     VALUES (p_shipto_address_id, p_manifest, p_order_invoice, p_warehouse_id, p_shipto_id, p_invoice, p_shipset_date);
   ELSE
-    UPDATE Shipset SET shipto_address_id = p_shipto_address_id, manifest = p_manifest, order_invoice = p_order_invoice,
+    UPDATE tblShipset SET shipto_address_id = p_shipto_address_id, manifest = p_manifest, order_invoice = p_order_invoice,
       warehouse_id = p_warehouse_id, shipto_id = p_shipto_id, invoice = p_invoice, shipset_date = p_shipset_date
     WHERE id_shipset = p_id_shipset;
     DO LAST_INSERT_ID(p_id_shipset);
@@ -1722,7 +1729,7 @@ END$$
 CREATE PROCEDURE Shipset_consultar(IN p_id_shipset BIGINT)
 BEGIN
   SELECT id_shipset, shipto_address_id, manifest, order_invoice, warehouse_id, shipto_id, invoice, shipset_date, status
-  FROM Shipset WHERE id_shipset = p_id_shipset;
+  FROM tblShipset WHERE id_shipset = p_id_shipset;
 END$$
 
 CREATE PROCEDURE Shipset_Reporte(IN p_id_shipset BIGINT)
@@ -1730,10 +1737,10 @@ BEGIN
   SELECT s.id_shipset, s.manifest, s.order_invoice, s.invoice, s.shipset_date, s.status, t.shipto_name,
     a.address_one, a.address_two, a.address_three, a.city, a.state, a.zip_code,
     d.id_shipsetdetail, d.cicode_id, n.cicode, n.description, n.um, d.quantity, d.exported
-  FROM Shipset s JOIN ShipsetDetail d ON d.shipset_id = s.id_shipset
+  FROM tblShipset s JOIN tblShipsetDetail d ON d.shipset_id = s.id_shipset
   LEFT JOIN NewTable n ON n.id_cicode = d.cicode_id
-  LEFT JOIN ShipTo t ON t.id_shipto = s.shipto_id
-  LEFT JOIN TblShipToAddress a ON a.id = s.shipto_address_id
+  LEFT JOIN tblShipTo t ON t.id_shipto = s.shipto_id
+  LEFT JOIN tblShipToAddress a ON a.id = s.shipto_address_id
   WHERE s.id_shipset = p_id_shipset ORDER BY d.id_shipsetdetail;
 END$$
 
@@ -1741,9 +1748,9 @@ CREATE PROCEDURE Shipset_ReportBackFlush(IN p_id_shipset BIGINT)
 BEGIN
   SELECT d.id_shipsetdetail, n.cicode, n.description, p.id_pedimento, p.pedimentoNo, p.pedimentoDate,
     b.pedimentodetail_id, b.quantity, b.applied, b.created_date
-  FROM ShipsetDetail d JOIN BackFlush b ON b.shipsetdetail_id = d.id_shipsetdetail
-  JOIN PedimentoDetail pd ON pd.id_pedimentodetail = b.pedimentodetail_id
-  JOIN Pedimento p ON p.id_pedimento = pd.pedimento_id
+  FROM tblShipsetDetail d JOIN tblBackFlush b ON b.shipsetdetail_id = d.id_shipsetdetail
+  JOIN tblPedimentoDetail pd ON pd.id_pedimentodetail = b.pedimentodetail_id
+  JOIN tblPedimento p ON p.id_pedimento = pd.pedimento_id
   LEFT JOIN NewTable n ON n.id_cicode = d.cicode_id
   WHERE d.shipset_id = p_id_shipset ORDER BY d.id_shipsetdetail, b.id;
 END$$
@@ -1752,29 +1759,29 @@ END$$
 CREATE PROCEDURE Shipset_copiarShipset(IN p_id_shipset BIGINT, IN p_warehouse_id BIGINT)
 BEGIN
   DECLARE v_new BIGINT;
-  INSERT INTO Shipset (shipto_address_id, manifest, order_invoice, warehouse_id, shipto_id, invoice, shipset_date)
+  INSERT INTO tblShipset (shipto_address_id, manifest, order_invoice, warehouse_id, shipto_id, invoice, shipset_date)
   SELECT shipto_address_id, manifest, order_invoice, p_warehouse_id, shipto_id, invoice, shipset_date
-  FROM Shipset WHERE id_shipset = p_id_shipset;
+  FROM tblShipset WHERE id_shipset = p_id_shipset;
   IF ROW_COUNT() > 0 THEN
     SET v_new = LAST_INSERT_ID();
-    INSERT INTO ShipsetDetail (shipset_id, cicode_id, quantity, exported)
-    SELECT v_new, cicode_id, quantity, 0 FROM ShipsetDetail WHERE shipset_id = p_id_shipset ORDER BY id_shipsetdetail;
+    INSERT INTO tblShipsetDetail (shipset_id, cicode_id, quantity, exported)
+    SELECT v_new, cicode_id, quantity, 0 FROM tblShipsetDetail WHERE shipset_id = p_id_shipset ORDER BY id_shipsetdetail;
   END IF;
 END$$
 
 CREATE PROCEDURE Shipset_export(IN p_id_shipset BIGINT)
 BEGIN
-  UPDATE ShipsetDetail SET exported = 1 WHERE shipset_id = p_id_shipset;
-  UPDATE Shipset SET status = 'EXPORTED' WHERE id_shipset = p_id_shipset;
+  UPDATE tblShipsetDetail SET exported = 1 WHERE shipset_id = p_id_shipset;
+  UPDATE tblShipset SET status = 'EXPORTED' WHERE id_shipset = p_id_shipset;
 END$$
 
 -- What the shipset discharged, per pedimento and item.
 CREATE PROCEDURE Shipset_obtenerDescargo(IN p_id_shipset BIGINT)
 BEGIN
   SELECT p.id_pedimento, p.pedimentoNo, d.cicode_id, MAX(n.cicode) AS cicode, SUM(b.quantity) AS quantity
-  FROM ShipsetDetail d JOIN BackFlush b ON b.shipsetdetail_id = d.id_shipsetdetail
-  JOIN PedimentoDetail pd ON pd.id_pedimentodetail = b.pedimentodetail_id
-  JOIN Pedimento p ON p.id_pedimento = pd.pedimento_id
+  FROM tblShipsetDetail d JOIN tblBackFlush b ON b.shipsetdetail_id = d.id_shipsetdetail
+  JOIN tblPedimentoDetail pd ON pd.id_pedimentodetail = b.pedimentodetail_id
+  JOIN tblPedimento p ON p.id_pedimento = pd.pedimento_id
   LEFT JOIN NewTable n ON n.id_cicode = d.cicode_id
   WHERE d.shipset_id = p_id_shipset
   GROUP BY p.id_pedimento, p.pedimentoNo, d.cicode_id ORDER BY p.id_pedimento, d.cicode_id;
@@ -1784,23 +1791,23 @@ CREATE PROCEDURE ShipsetDetail_registrar(IN p_id_shipsetdetail BIGINT, IN p_ship
   IN p_quantity BIGINT, IN p_exported BOOLEAN)
 BEGIN
   IF p_id_shipsetdetail = 0 THEN
-    INSERT INTO ShipsetDetail (shipset_id, cicode_id, quantity, exported)
+    INSERT INTO tblShipsetDetail (shipset_id, cicode_id, quantity, exported)
     VALUES (p_shipset_id, p_cicode_id, p_quantity, p_exported);
   ELSE
-    UPDATE ShipsetDetail SET shipset_id = p_shipset_id, cicode_id = p_cicode_id, quantity = p_quantity, exported = p_exported
+    UPDATE tblShipsetDetail SET shipset_id = p_shipset_id, cicode_id = p_cicode_id, quantity = p_quantity, exported = p_exported
     WHERE id_shipsetdetail = p_id_shipsetdetail;
   END IF;
 END$$
 
 CREATE PROCEDURE ShipsetDetail_eliminar(IN p_id_shipsetdetail BIGINT)
 BEGIN
-  DELETE FROM ShipsetDetail WHERE id_shipsetdetail = p_id_shipsetdetail;
+  DELETE FROM tblShipsetDetail WHERE id_shipsetdetail = p_id_shipsetdetail;
 END$$
 
 CREATE PROCEDURE ShipsetDetail_consultar(IN p_shipset_id BIGINT)
 BEGIN
   SELECT d.id_shipsetdetail, d.shipset_id, d.cicode_id, n.cicode, n.description, n.um, d.quantity, d.exported
-  FROM ShipsetDetail d LEFT JOIN NewTable n ON n.id_cicode = d.cicode_id
+  FROM tblShipsetDetail d LEFT JOIN NewTable n ON n.id_cicode = d.cicode_id
   WHERE d.shipset_id = p_shipset_id ORDER BY d.id_shipsetdetail;
 END$$
 
@@ -1808,8 +1815,8 @@ END$$
 CREATE PROCEDURE ShipsetDetail_backflushShipset(IN p_shipset_id BIGINT)
 BEGIN
   SELECT d.id_shipsetdetail, d.shipset_id, d.cicode_id, d.quantity
-  FROM ShipsetDetail d
-  WHERE d.shipset_id = p_shipset_id AND NOT EXISTS (SELECT 1 FROM BackFlush b WHERE b.shipsetdetail_id = d.id_shipsetdetail)
+  FROM tblShipsetDetail d
+  WHERE d.shipset_id = p_shipset_id AND NOT EXISTS (SELECT 1 FROM tblBackFlush b WHERE b.shipsetdetail_id = d.id_shipsetdetail)
   ORDER BY d.id_shipsetdetail;
 END$$
 
@@ -1817,7 +1824,7 @@ END$$
 CREATE PROCEDURE ShipsetDetail_exportShipset(IN p_shipset_id BIGINT)
 BEGIN
   SELECT d.id_shipsetdetail, d.shipset_id, d.cicode_id, n.cicode, n.description, n.um, d.quantity
-  FROM ShipsetDetail d LEFT JOIN NewTable n ON n.id_cicode = d.cicode_id
+  FROM tblShipsetDetail d LEFT JOIN NewTable n ON n.id_cicode = d.cicode_id
   WHERE d.shipset_id = p_shipset_id AND d.exported = 0 ORDER BY d.id_shipsetdetail;
 END$$
 
@@ -1830,9 +1837,9 @@ BEGIN
   DECLARE v_done INT DEFAULT 0;
   DECLARE c_details CURSOR FOR
     SELECT pd.id_pedimentodetail,
-      pd.current_balance - IFNULL((SELECT SUM(b.quantity) FROM BackFlush b
+      pd.current_balance - IFNULL((SELECT SUM(b.quantity) FROM tblBackFlush b
         WHERE b.pedimentodetail_id = pd.id_pedimentodetail AND b.applied = 0), 0)
-    FROM PedimentoDetail pd JOIN Pedimento p ON p.id_pedimento = pd.pedimento_id
+    FROM tblPedimentoDetail pd JOIN tblPedimento p ON p.id_pedimento = pd.pedimento_id
     WHERE pd.cicode_id = p_cicode_id AND p.status_id NOT IN (8, 9)
     ORDER BY p.pedimentoDate, pd.id_pedimentodetail;
   DECLARE CONTINUE HANDLER FOR NOT FOUND SET v_done = 1;
@@ -1843,7 +1850,7 @@ BEGIN
       LEAVE details;
     END IF;
     IF v_free > 0 THEN
-      INSERT INTO BackFlush (shipsetdetail_id, pedimentodetail_id, cicode_id, quantity, created_by)
+      INSERT INTO tblBackFlush (shipsetdetail_id, pedimentodetail_id, cicode_id, quantity, created_by)
       VALUES (p_shipsetdetail_id, v_detail, p_cicode_id, LEAST(v_free, v_left), p_created_by);
       SET v_left = v_left - LEAST(v_free, v_left);
     END IF;
@@ -1854,30 +1861,30 @@ END$$
 
 CREATE PROCEDURE BackFlush_update_balance(IN p_shipsetdetail_id BIGINT)
 BEGIN
-  UPDATE PedimentoDetail pd
-  JOIN (SELECT pedimentodetail_id, SUM(quantity) AS quantity FROM BackFlush
+  UPDATE tblPedimentoDetail pd
+  JOIN (SELECT pedimentodetail_id, SUM(quantity) AS quantity FROM tblBackFlush
         WHERE shipsetdetail_id = p_shipsetdetail_id AND applied = 0 GROUP BY pedimentodetail_id) b
     ON b.pedimentodetail_id = pd.id_pedimentodetail
   SET pd.current_balance = pd.current_balance - b.quantity;
-  UPDATE BackFlush SET applied = 1 WHERE shipsetdetail_id = p_shipsetdetail_id AND applied = 0;
+  UPDATE tblBackFlush SET applied = 1 WHERE shipsetdetail_id = p_shipsetdetail_id AND applied = 0;
 END$$
 
 CREATE PROCEDURE BackFlush_cerrarPedimentos()
 BEGIN
-  UPDATE Pedimento p SET p.status_id = 8
+  UPDATE tblPedimento p SET p.status_id = 8
   WHERE p.status_id NOT IN (8, 9)
-    AND EXISTS (SELECT 1 FROM PedimentoDetail d WHERE d.pedimento_id = p.id_pedimento)
-    AND NOT EXISTS (SELECT 1 FROM PedimentoDetail d WHERE d.pedimento_id = p.id_pedimento AND d.current_balance > 0);
+    AND EXISTS (SELECT 1 FROM tblPedimentoDetail d WHERE d.pedimento_id = p.id_pedimento)
+    AND NOT EXISTS (SELECT 1 FROM tblPedimentoDetail d WHERE d.pedimento_id = p.id_pedimento AND d.current_balance > 0);
 END$$
 
 CREATE PROCEDURE ShipTo_registrar(IN p_id_shipto BIGINT, IN p_shipto_name VARCHAR(150), IN p_address_one VARCHAR(150),
   IN p_address_two VARCHAR(150), IN p_addresss_three VARCHAR(150), IN p_city VARCHAR(80), IN p_state VARCHAR(80), IN p_zip VARCHAR(20))
 BEGIN
   IF p_id_shipto = 0 THEN
-    INSERT INTO ShipTo (shipto_name, address_one, address_two, addresss_three, city, state, zip)
+    INSERT INTO tblShipTo (shipto_name, address_one, address_two, addresss_three, city, state, zip)
     VALUES (p_shipto_name, p_address_one, p_address_two, p_addresss_three, p_city, p_state, p_zip);
   ELSE
-    UPDATE ShipTo SET shipto_name = p_shipto_name, address_one = p_address_one, address_two = p_address_two,
+    UPDATE tblShipTo SET shipto_name = p_shipto_name, address_one = p_address_one, address_two = p_address_two,
       addresss_three = p_addresss_three, city = p_city, state = p_state, zip = p_zip
     WHERE id_shipto = p_id_shipto;
     DO LAST_INSERT_ID(p_id_shipto);
@@ -1886,23 +1893,23 @@ END$$
 
 CREATE PROCEDURE ShipTo_eliminar(IN p_id_shipto BIGINT)
 BEGIN
-  DELETE FROM TblShipToAddress WHERE shipto_id = p_id_shipto;
-  DELETE FROM ShipTo WHERE id_shipto = p_id_shipto;
+  DELETE FROM tblShipToAddress WHERE shipto_id = p_id_shipto;
+  DELETE FROM tblShipTo WHERE id_shipto = p_id_shipto;
 END$$
 
 CREATE PROCEDURE ShipTo_Consultar(IN p_id_shipto BIGINT)
 BEGIN
-  SELECT id_shipto, shipto_name, address_one, address_two, addresss_three, city, state, zip FROM ShipTo WHERE id_shipto = p_id_shipto;
+  SELECT id_shipto, shipto_name, address_one, address_two, addresss_three, city, state, zip FROM tblShipTo WHERE id_shipto = p_id_shipto;
 END$$
 
 CREATE PROCEDURE TblShipToAddress_saveData(IN p_id INT, IN p_shipto_id BIGINT, IN p_address_one VARCHAR(150), IN p_address_two VARCHAR(150),
   IN p_address_three VARCHAR(150), IN p_city VARCHAR(80), IN p_state VARCHAR(80), IN p_zip_code VARCHAR(20))
 BEGIN
   IF p_id = 0 THEN
-    INSERT INTO TblShipToAddress (shipto_id, address_one, address_two, address_three, city, state, zip_code)
+    INSERT INTO tblShipToAddress (shipto_id, address_one, address_two, address_three, city, state, zip_code)
     VALUES (p_shipto_id, p_address_one, p_address_two, p_address_three, p_city, p_state, p_zip_code);
   ELSE
-    UPDATE TblShipToAddress SET shipto_id = p_shipto_id, address_one = p_address_one, address_two = p_address_two,
+    UPDATE tblShipToAddress SET shipto_id = p_shipto_id, address_one = p_address_one, address_two = p_address_two,
       address_three = p_address_three, city = p_city, state = p_state, zip_code = p_zip_code
     WHERE id = p_id;
   END IF;
@@ -1910,23 +1917,23 @@ END$$
 
 CREATE PROCEDURE TblShipToAddress_Delete(IN p_id INT)
 BEGIN
-  DELETE FROM TblShipToAddress WHERE id = p_id;
+  DELETE FROM tblShipToAddress WHERE id = p_id;
 END$$
 
 CREATE PROCEDURE TblShipToAddress_listarDX()
 BEGIN
   SELECT a.id, a.shipto_id, t.shipto_name, a.address_one, a.address_two, a.address_three, a.city, a.state, a.zip_code
-  FROM TblShipToAddress a LEFT JOIN ShipTo t ON t.id_shipto = a.shipto_id ORDER BY a.shipto_id, a.id;
+  FROM tblShipToAddress a LEFT JOIN tblShipTo t ON t.id_shipto = a.shipto_id ORDER BY a.shipto_id, a.id;
 END$$
 
 CREATE PROCEDURE TblShipToAddress_showResult(IN p_id INT)
 BEGIN
-  SELECT id, shipto_id, address_one, address_two, address_three, city, state, zip_code FROM TblShipToAddress WHERE id = p_id;
+  SELECT id, shipto_id, address_one, address_two, address_three, city, state, zip_code FROM tblShipToAddress WHERE id = p_id;
 END$$
 
 CREATE PROCEDURE TblShipToAddress_getList(IN p_shipto_id BIGINT)
 BEGIN
-  SELECT id, shipto_id, address_one, address_two, address_three, city, state, zip_code FROM TblShipToAddress
+  SELECT id, shipto_id, address_one, address_two, address_three, city, state, zip_code FROM tblShipToAddress
   WHERE shipto_id = p_shipto_id ORDER BY id;
 END$$
 

@@ -1170,7 +1170,8 @@ BEGIN
   ORDER BY p.pedimentoDate, d.id_pedimentodetail;
 END$$
 
--- CertificateNOM: id 0 and no certificate on consultar lists every certificate (CertificateNOMCheck).
+-- CertificateNOM: consultar reads by id, else by certificate; with neither it lists every certificate
+-- (CertificateNOMCheck).
 
 CREATE PROCEDURE CertificateNOM_registrar(IN p_id BIGINT, IN p_certificate VARCHAR(100), IN p_expiration_date DATETIME,
   IN p_created_date DATETIME, IN p_active BOOLEAN, IN p_release_date DATETIME)
@@ -1209,7 +1210,7 @@ END$$
 CREATE PROCEDURE CertificateNOM_consultar(IN p_id BIGINT, IN p_certificate VARCHAR(100))
 BEGIN
   SELECT id, certificate, expiration_date, created_date, active, release_date FROM CertificateNOM
-  WHERE id = p_id OR certificate = p_certificate OR (p_id = 0 AND p_certificate = '')
+  WHERE (p_id <> 0 AND id = p_id) OR (p_id = 0 AND (p_certificate = '' OR certificate = p_certificate))
   ORDER BY id;
 END$$
 

@@ -41,22 +41,16 @@ namespace Tests
             settings.taxid = "AAA010101AAA";
             settings.registrar();
             short key = Db.Key();
-            var section = new AduanaSeccion(conn) { aduana_sec = "S" + key, description = "Aduana " + key, active = true };
-            section.registrar();
-            section.consultar();
-            aduana = section.id_aduana;
+            new AduanaSeccion(conn) { aduana_sec = "S" + key, description = "Aduana " + key, active = true }.registrar();
+            aduana = Convert.ToInt32(Db.Sql("SELECT id_aduana FROM AduanaSeccion WHERE aduana_sec = @0", "S" + key));
             duties = new long[2];
             for (int i = 0; i < 2; i++)
             {
-                var duty = new TblContribution(conn) { key = "C" + i + "-" + key, contribution = "Duty " + i, abreviacion = "D" + i };
-                duty.saveData();
-                duty.showResult();
-                duties[i] = duty.id;
+                new TblContribution(conn) { key = "C" + i + "-" + key, contribution = "Duty " + i, abreviacion = "D" + i }.saveData();
+                duties[i] = Convert.ToInt64(Db.Sql("SELECT id FROM TblContribution WHERE `key` = @0", "C" + i + "-" + key));
             }
-            var method = new TblPaymentMetod(conn) { key = "M" + key, description = "Cash" };
-            method.saveData();
-            method.showResult();
-            payment = method.id;
+            new TblPaymentMetod(conn) { key = "M" + key, description = "Cash" }.saveData();
+            payment = Convert.ToInt64(Db.Sql("SELECT id FROM TblPaymentMetod WHERE `key` = @0", "M" + key));
             number = "24" + key;
             string path = Path.Combine(folder, "ped" + key + ".jul");
             File.WriteAllLines(path, new[] { string.Format(header, "S" + key, "24", key), "505|x|x|x|x|x|100.25", "506|x|1|01022020",

@@ -33,11 +33,14 @@ namespace Tests
             Assert.Equal(("A1", "Definitiva", false), (cve.cve_ped, cve.description, cve.active));
             Assert.Single(cve.listarDX().Select("ID = " + id));
 
-            new AduanaSeccion(conn) { id_aduana = id, aduana_sec = "240", description = "Nuevo Laredo", active = true }.registrar();
+            new AduanaSeccion(conn) { id_aduana = id, aduana_sec = "S" + id, description = "Nuevo Laredo", active = true }.registrar();
             new AduanaSeccion(conn) { id_aduana = id, active = false }.Estatus();
             var aduana = new AduanaSeccion(conn) { id_aduana = id };
             aduana.consultar();
-            Assert.Equal(("240", "Nuevo Laredo", false), (aduana.aduana_sec, aduana.description, aduana.active));
+            Assert.Equal(("S" + id, "Nuevo Laredo", false), (aduana.aduana_sec, aduana.description, aduana.active));
+            var bySection = new AduanaSeccion(conn) { aduana_sec = "S" + id };
+            bySection.consultar();
+            Assert.Equal(id, bySection.id_aduana);
             Assert.Single(aduana.listarDx().Select("id_aduana = " + id));
         }
 
@@ -100,21 +103,27 @@ namespace Tests
         {
             var conn = Db.Conn();
             long id = Db.Key();
-            new TblContribution(conn, id) { key = "6", contribution = "IVA", abreviacion = "IVA", level = "G",
+            new TblContribution(conn, id) { key = "k" + id, contribution = "IVA", abreviacion = "IVA", level = "G",
                 default_value = 16.5m, default_payment_type = 3, show_in_settlement_box = true }.saveData();
             var contribution = new TblContribution(conn, id);
             contribution.showResult();
             Assert.Equal(("IVA", 16.5m, 3L, true), (contribution.contribution, contribution.default_value,
                 contribution.default_payment_type, contribution.show_in_settlement_box));
             Assert.Single(contribution.getList(), c => c.id == id);
+            var byKey = new TblContribution(conn) { key = "k" + id };
+            byKey.showResult();
+            Assert.Equal(id, byKey.id);
             Assert.Single(contribution.listarDX().Select("id = " + id));
             contribution.delete();
             Assert.DoesNotContain(contribution.getList(), c => c.id == id);
 
-            new TblPaymentMetod(conn) { id = id, key = "0", description = "Efectivo" }.saveData();
+            new TblPaymentMetod(conn) { id = id, key = "k" + id, description = "Efectivo" }.saveData();
             var payment = new TblPaymentMetod(conn) { id = id };
             payment.showResult();
-            Assert.Equal(("0", "Efectivo"), (payment.key, payment.description));
+            Assert.Equal(("k" + id, "Efectivo"), (payment.key, payment.description));
+            var paymentByKey = new TblPaymentMetod(conn) { key = "k" + id };
+            paymentByKey.showResult();
+            Assert.Equal(id, paymentByKey.id);
             Assert.Single(payment.getList(), p => p.id == id);
             Assert.Single(payment.listarDX().Select("id = " + id));
             payment.delete();

@@ -39,6 +39,11 @@ namespace Tests
             return user;
         }
 
+        /// <summary>
+        /// Inserts a row with plain SQL and gives its new key.
+        /// </summary>
+        public static long Insert(string sql, params object[] values) => Convert.ToInt64(Sql(sql + "; SELECT LAST_INSERT_ID()", values));
+
         public static object Sql(string sql, params object[] values)
         {
             using (var conn = new MySqlConnection(ConfigurationManager.ConnectionStrings["trakker"].ConnectionString))

@@ -104,5 +104,50 @@ namespace Tests
             Assert.Equal(authorize, price.authorized_date.Year > 1753);
             Assert.Equal(!authorize, price.cancelled_date.Year > 1753);
         }
+    
+        /// <summary>
+        /// One item on two lines of one pedimento dated 2026-03-10; the first line shipped on a manifest.
+        /// </summary>
+        internal static (NewTable item, long pedimento, string manifest) OnPedimento(ABLM.Trakker.Config.ConnectDB conn)
+        {
+            var item = Item(conn);
+            string manifest = "M" + Db.Key();
+            long pedimento = Db.Insert("INSERT INTO tblPedimento (pedimentoNo, pedimentoDate, status_id) VALUES (@0, '2026-03-10', 5)", "P" + Db.Key());
+            long invoice = Db.Insert("INSERT INTO tblInvoice (invoice) VALUES (@0)", "F" + Db.Key());
+            string line = "INSERT INTO tblPedimentoDetail (pedimento_id, invoice_id, cicode_id, quantity, current_balance) VALUES (@0, @1, @2, @3, @4)";
+            long first = Db.Insert(line, pedimento, invoice, item.id_cicode, 10, 7);
+            Db.Insert(line, pedimento, invoice, item.id_cicode, 5, 3);
+            long shipset = Db.Insert("INSERT INTO tblShipset (manifest, order_invoice, shipset_date) VALUES (@0, 'O1', NOW())", manifest);
+            long shipped = Db.Insert("INSERT INTO tblShipsetDetail (shipset_id, cicode_id, quantity) VALUES (@0, @1, 3)", shipset, item.id_cicode);
+            Db.Insert("INSERT INTO tblBackFlush (shipsetdetail_id, pedimentodetail_id, cicode_id, quantity) VALUES (@0, @1, @2, 3)", shipped, first, item.id_cicode);
+            return (item, pedimento, manifest);
+        }
+
+        [Fact]
+        public void Available_material_and_inventory_sum_the_pedimento_balances()
+        {
+            var conn = Db.Conn();
+            var item = OnPedimento(conn).item;
+            var available = new NewTable(item.cicode, conn);
+            Assert.Single(available.MaterialDisponible().Rows);
+            Assert.Equal((item.id_cicode, 10m), (available.id_cicode, available.Balance));
+            Assert.Equal(10L, Convert.ToInt64(new NewTable(item.cicode, conn).inventory().Rows[0]["current_balance"]));
+            Assert.Equal(0m, Convert.ToDecimal(new NewTable(Item(conn).cicode, conn).inventory().Rows[0]["current_balance"]));
+        }
+
+        [Theory]
+        [InlineData(false, "1753-01-01", "1753-01-01", 2)]
+        [InlineData(true, "1753-01-01", "1753-01-01", 1)]
+        [InlineData(false, "2026-03-10", "2026-03-10", 2)]
+        [InlineData(false, "2026-03-11", "1753-01-01", 0)]
+        [InlineData(false, "1753-01-01", "2026-03-09", 0)]
+        public void Item_explosion_filters_with_1753_as_an_open_bound(bool byManifest, string from, string to, int rows)
+        {
+            var conn = Db.Conn();
+            var shipped = OnPedimento(conn);
+            var filter = new ExplodCicode(conn) { cicode = shipped.item.cicode, manifest = byManifest ? shipped.manifest : "",
+                apartirde = DateTime.Parse(from), yhasta = DateTime.Parse(to) };
+            Assert.Equal(rows, filter.applyFilter().Rows.Count);
+        }
     }
 }

@@ -63,5 +63,16 @@ namespace Tests
             Assert.Single(soon.Select("certificate = '" + expired + "'"));
             Assert.Empty(soon.Select("certificate IN ('" + later + "', '" + off + "')"));
         }
+    
+        [Fact]
+        public void Open_pedimentos_holding_items_under_the_certificate_are_listed()
+        {
+            var conn = Db.Conn();
+            var shipped = DataTierItems.OnPedimento(conn);
+            var nom = new CertificateNOM(shipped.item.certificate, conn);
+            Assert.Single(nom.openPedimento().Select("id_pedimento = " + shipped.pedimento));
+            Db.Sql("UPDATE tblPedimento SET status_id = 8 WHERE id_pedimento = @0", shipped.pedimento);
+            Assert.Empty(nom.openPedimento().Rows);
+        }
     }
 }

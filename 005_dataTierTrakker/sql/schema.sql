@@ -733,9 +733,11 @@ BEGIN
   ON DUPLICATE KEY UPDATE aduana_sec = p_aduana_sec, description = p_description, active = p_active;
 END$$
 
-CREATE PROCEDURE AduanaSeccion_consultar(IN p_id_aduana SMALLINT)
+-- By id, or with id 0 by section code (the pedimento import looks the code up).
+CREATE PROCEDURE AduanaSeccion_consultar(IN p_id_aduana SMALLINT, IN p_aduana_sec VARCHAR(10))
 BEGIN
-  SELECT id_aduana, aduana_sec, description, active FROM AduanaSeccion WHERE id_aduana = p_id_aduana;
+  SELECT id_aduana, aduana_sec, description, active FROM AduanaSeccion
+  WHERE (p_id_aduana <> 0 AND id_aduana = p_id_aduana) OR (p_id_aduana = 0 AND aduana_sec = p_aduana_sec);
 END$$
 
 CREATE PROCEDURE AduanaSeccion_listarDx()
@@ -859,9 +861,10 @@ BEGIN
   SELECT * FROM TblContribution ORDER BY id;
 END$$
 
-CREATE PROCEDURE TblContribution_showResult(IN p_id BIGINT)
+-- By id, or with id 0 by key (the pedimento import looks the key up).
+CREATE PROCEDURE TblContribution_showResult(IN p_id BIGINT, IN p_key VARCHAR(10))
 BEGIN
-  SELECT * FROM TblContribution WHERE id = p_id;
+  SELECT * FROM TblContribution WHERE (p_id <> 0 AND id = p_id) OR (p_id = 0 AND `key` = p_key);
 END$$
 
 CREATE PROCEDURE TblContribution_getList()
@@ -887,9 +890,10 @@ BEGIN
   DELETE FROM TblPaymentMetod WHERE id = p_id;
 END$$
 
-CREATE PROCEDURE TblPaymentMetod_showResult(IN p_id BIGINT)
+-- By id, or with id 0 by key (the pedimento import looks the key up).
+CREATE PROCEDURE TblPaymentMetod_showResult(IN p_id BIGINT, IN p_key VARCHAR(10))
 BEGIN
-  SELECT id, `key`, description FROM TblPaymentMetod WHERE id = p_id;
+  SELECT id, `key`, description FROM TblPaymentMetod WHERE (p_id <> 0 AND id = p_id) OR (p_id = 0 AND `key` = p_key);
 END$$
 
 CREATE PROCEDURE TblPaymentMetod_getList()

@@ -5,7 +5,7 @@ using System.ComponentModel;
 using System.Data.Common;
 
 using lanriDor;
-using QUALERIO.Trakker.Config;
+using ABLM.Trakker.Config;
 
 namespace dataTierTrakker
 {
@@ -189,10 +189,11 @@ namespace dataTierTrakker
                 {
                     // Status 5 is set on every declaration this import saves.
                     this.status_id = 5;
-                    this.customs_value = total_value * rate_change;
+                    this.customs_value = this.value_us_dlls * rate_change;
 
                     Pedimento my_ped = new Pedimento()
                     {
+                        myConn = this.myConn,
                         pedimentoNo = this.pedimentoNo,
                         origin_julian_file = input_julian_file
                     };

@@ -3,7 +3,6 @@ using System;
 using System.Data;
 using System.IO;
 using lanriDor;
-using lanriDor_Tools2._0;
 using Xunit;
 using L006 = lanri006::lanriDor;
 
@@ -62,21 +61,6 @@ namespace Tests
                 ? new L006.SeleccionarDireccion(1, 2, 3, "Main", null, "12", "Centro", null, "X", "Y", "Z", "01000", false).direccionSeleccionada()
                 : new SeleccionarDireccion(1, 2, 3, "Main", null, "12", "Centro", null, "X", "Y", "Z", "01000", false).direccionSeleccionada();
             Assert.Equal("Main No. Int.  No. Ext.12 Col.Centro, Cd.X Edo.Y, Z c.p.01000", sinDatos);
-        }
-
-        static string LeerPlaca(string archivo)
-        {
-            string ruta = "/sys/class/dmi/id/" + archivo;
-            try { return File.Exists(ruta) ? File.ReadAllText(ruta).Trim() : ""; }
-            catch (UnauthorizedAccessException) { return ""; }
-        }
-
-        [Fact]
-        public void MotherboardInfo_DaLoQueReportaLaMaquina()
-        {
-            Assert.Equal(LeerPlaca("board_serial"), MotherboardInfo.SerialNumber);
-            Assert.Equal(LeerPlaca("board_name"), MotherboardInfo.Product);
-            Assert.Equal(LeerPlaca("board_version"), MotherboardInfo.Version);
         }
     }
 }

@@ -1,0 +1,27 @@
+namespace DevExpress.DashboardCommon.Native {
+    /// <summary>
+    /// The ten custom criteria functions that FunctionOperatorExFunction evaluates, compiles and
+    /// formats.
+    /// </summary>
+    public enum FunctionOperatorTypeEx {
+        GetDateHour,
+        GetDateHourMinute,
+        GetDateHourMinuteSecond,
+        GetDateMonthYear,
+        GetDateQuarterYear,
+        GetQuarter,
+        GetWeekOfYear,
+        ToDateTime,
+        ToBoolean,
+        ToByteArray
+    }
+    public static class FunctionOperatorEx {
+        /// <summary>
+        /// The name a criteria string uses for the function is the operator's own name, for
+        /// example GetDateHour.
+        /// </summary>
+        public static string GetFunctionName(FunctionOperatorTypeEx operatorType) {
+            return operatorType.ToString();
+        }
+    }
+}

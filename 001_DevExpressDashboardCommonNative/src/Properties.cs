@@ -1,0 +1,3 @@
+using System.Runtime.CompilerServices;
+// The tests reach the internal criteria function class.
+[assembly: InternalsVisibleTo("Tests")]

@@ -92,7 +92,9 @@ namespace lanriDor
                 RazonSocial.ToUpper(), Fecha.ToLongDateString(), Usuario, correoElectronico, Environment.NewLine, solicitudActivacion);
 
             /***ENVIMOS LA SOLICITUD DE ACTIVACIÓN */
-            SmtpClient client = new SmtpClient("mail.vendor.example", 587);
+            // The mail server is read from the program's configuration file (appSettings SmtpHost and
+            // SmtpPort); without those keys it is the vendor's server.
+            SmtpClient client = new SmtpClient(System.Configuration.ConfigurationManager.AppSettings["SmtpHost"] ?? "mail.vendor.example", Convert.ToInt32(System.Configuration.ConfigurationManager.AppSettings["SmtpPort"] ?? "587"));
 
             client.Credentials = new NetworkCredential("<SMTP_USER>", "<SMTP_PASSWORD>");
 

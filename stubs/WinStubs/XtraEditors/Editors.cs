@@ -1,12 +1,18 @@
 // Stand-in for the vendor's remaining editors and message box: CheckedListBoxControl is a
 // CheckedListBox, SimpleButton a Button, RadioGroup a Panel of radio buttons, XtraMessageBox
 // shows a MessageBox.
+using System;
 using System.Windows.Forms;
 
 namespace DevExpress.XtraEditors
 {
     public partial class CheckedListBoxControl : CheckedListBox
     {
+        public CheckedListBoxControl()
+        {
+            // Lets the list fill from its data source before the editor sits on a form.
+            BindingContext = new BindingContext();
+        }
     }
 
     public partial class SimpleButton : Button
@@ -36,8 +42,14 @@ namespace DevExpress.XtraEditors
 
     public static partial class XtraMessageBox
     {
+        // When set, it gives the answer instead of the box being shown (lets a program without a
+        // user, such as a test run, answer the question).
+        public static Func<string, string, MessageBoxButtons, DialogResult> Answer { get; set; }
+
         public static DialogResult Show(string text, string caption, MessageBoxButtons buttons, MessageBoxIcon icon)
         {
+            if (Answer != null)
+                return Answer(text, caption, buttons);
             return MessageBox.Show(text, caption, buttons, icon);
         }
     }

@@ -40,17 +40,21 @@ namespace DevExpress.XtraEditors
             set { properties.ReadOnly = value; }
         }
 
-        // The value member of the selected row; a value no row holds selects nothing.
+        object unlistedValue;
+
+        // The value member of the selected row; a value no row holds selects nothing and is kept
+        // as the value.
         public object EditValue
         {
             get
             {
                 if (SelectedIndex < 0)
-                    return null;
+                    return unlistedValue;
                 return string.IsNullOrEmpty(ValueMember) ? SelectedItem : FilterItemOnProperty(SelectedItem, ValueMember);
             }
             set
             {
+                unlistedValue = value;
                 int index = -1;
                 for (int i = 0; value != null && i < Items.Count; i++)
                 {

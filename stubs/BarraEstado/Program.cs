@@ -6,7 +6,9 @@ using System;
 using System.Diagnostics;
 using System.Drawing;
 using System.IO;
+using System.Linq;
 using System.Runtime.InteropServices;
+using System.Text;
 using System.Windows.Forms;
 
 namespace BarraEstado
@@ -16,10 +18,22 @@ namespace BarraEstado
         [STAThread]
         static void Main(string[] args)
         {
-            TomarNombre(args);
+            int padre;
+            if (args.Length >= 2 && args[0] == "--padre")
+            {
+                padre = int.Parse(args[1]);
+                args = args.Skip(2).ToArray();
+            }
+            else
+            {
+                padre = ParentId();
+                if (Relanzar(padre, args))
+                    return;
+            }
+            string inicioPadre = Estado(padre, 19);
+
             // systemBusy passes the message as one argument string; the shell splits it at spaces.
             string mensaje = args.Length > 0 ? string.Join(" ", args) : "Sistema ocupado, por favor espere un momento...";
-            int padre = ParentId();
 
             Application.EnableVisualStyles();
             Form ventana = new Form
@@ -36,13 +50,10 @@ namespace BarraEstado
             ventana.Controls.Add(new Label { Name = "lblMensaje", Text = mensaje, Dock = DockStyle.Fill, TextAlign = ContentAlignment.MiddleCenter });
 
             Timer vigia = new Timer { Interval = 500 };
-            vigia.Tick += (s, e) => { if (!ParentAlive(padre)) ventana.Close(); };
+            vigia.Tick += (s, e) => { if (!PadreVivo(padre, inicioPadre)) ventana.Close(); };
             vigia.Start();
             Application.Run(ventana);
         }
-
-        [DllImport("libc", SetLastError = true)]
-        static extern int execv(string path, string[] argv);
 
         [DllImport("libc", SetLastError = true)]
         static extern int readlink(string path, byte[] buffer, int size);
@@ -50,17 +61,18 @@ namespace BarraEstado
         [DllImport("libc", SetLastError = true)]
         static extern int chmod(string path, int mode);
 
-        // Under Mono every managed program is named after the runtime's executable, so the
-        // process could not be found by its name "BarraEstado". The program restarts itself in
-        // the same process (same id, same parent) through a copy of the runtime named BarraEstado.
-        static void TomarNombre(string[] args)
+        // Under Mono every managed program runs as the runtime's executable, and the program that
+        // started this one keeps it under the runtime's name, so systemBusy could not find it by
+        // the name "BarraEstado". The window is then shown by a second process run through a copy
+        // of the runtime named BarraEstado, told which program to watch; this one ends at once.
+        static bool Relanzar(int padre, string[] args)
         {
             byte[] ejecutable = new byte[4096];
             if (Type.GetType("Mono.Runtime") == null || !File.Exists("/proc/self/exe"))
-                return;
+                return false;
             int largo = readlink("/proc/self/exe", ejecutable, ejecutable.Length);
-            if (largo <= 0 || Path.GetFileName(System.Text.Encoding.UTF8.GetString(ejecutable, 0, largo)) == "BarraEstado")
-                return;
+            if (largo <= 0 || Path.GetFileName(Encoding.UTF8.GetString(ejecutable, 0, largo)) == "BarraEstado")
+                return false;
             try
             {
                 string carpeta = Path.Combine(Path.GetTempPath(), "BarraEstado-" + Environment.UserName);
@@ -76,41 +88,48 @@ namespace BarraEstado
                         File.Delete(runtime);
                     try { File.Move(temporal, runtime); } catch (IOException) { File.Delete(temporal); }
                 }
-                // The list ends with a null entry.
-                string[] argv = new string[args.Length + 3];
-                argv[0] = "BarraEstado";
-                argv[1] = typeof(Program).Assembly.Location;
-                args.CopyTo(argv, 2);
-                execv(runtime, argv);
+                string[] argumentos = new[] { typeof(Program).Assembly.Location, "--padre", padre.ToString() }.Concat(args).ToArray();
+                Process.Start(new ProcessStartInfo(runtime, string.Join(" ", argumentos.Select(a => "\"" + a.Replace("\\", "\\\\").Replace("\"", "\\\"") + "\""))) { UseShellExecute = false });
+                return true;
             }
             catch (Exception)
             {
+                // The window shows under the runtime's name.
+                return false;
             }
-            // Still here: the window shows under the runtime's name.
+        }
+
+        // Field of /proc/<id>/stat counted from the one after the parenthesised command name
+        // (0 = state, 1 = parent id, 19 = start time); null when it cannot be read.
+        static string Estado(int proceso, int campo)
+        {
+            try
+            {
+                string stat = File.ReadAllText("/proc/" + proceso + "/stat");
+                return stat.Substring(stat.LastIndexOf(')') + 2).Split(' ')[campo];
+            }
+            catch (Exception)
+            {
+                return null;
+            }
         }
 
         // Id of the process that started this one (0 when it cannot be read).
         static int ParentId()
         {
-            try
-            {
-                // Linux: field 4 of /proc/self/stat, after the parenthesised command name.
-                string stat = File.ReadAllText("/proc/self/stat");
-                return int.Parse(stat.Substring(stat.LastIndexOf(')') + 2).Split(' ')[1]);
-            }
-            catch (Exception)
-            {
-                return 0;
-            }
+            int padre;
+            if (int.TryParse(Estado(Process.GetCurrentProcess().Id, 1), out padre))
+                return padre;
+            return 0;
         }
 
-        static bool ParentAlive(int padre)
+        static bool PadreVivo(int padre, string inicioPadre)
         {
             if (padre == 0)
                 return true;
-            // Once the starting program ends this process is handed to another parent.
-            if (File.Exists("/proc/self/stat"))
-                return ParentId() == padre;
+            // On Linux: the same process (same start time) and not ended.
+            if (inicioPadre != null)
+                return Estado(padre, 19) == inicioPadre && Estado(padre, 0) != "Z";
             try
             {
                 return !Process.GetProcessById(padre).HasExited;

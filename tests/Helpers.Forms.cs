@@ -152,8 +152,9 @@ namespace Tests
 
         [Theory]
         [InlineData("006")]
-        [InlineData("007")]
-        public void Pickers_fill_from_a_table(string carpeta)
+        [InlineData("TareasComunes")]
+        [InlineData("CommonTask")]
+        public void Pickers_fill_from_a_table(string copia)
         {
             DataTable tabla = Tabla();
             using (Form f = new Form())
@@ -162,11 +163,17 @@ namespace Tests
                 CheckedListBoxControl lista = new CheckedListBoxControl();
                 CheckedComboBoxEdit combo = new CheckedComboBoxEdit();
                 f.Controls.AddRange(new Control[] { lookup, lista, combo });
-                if (carpeta == "006")
+                if (copia == "006")
                 {
                     TC006.llenarLookUpEditDX(lookup, tabla, "id", "name");
                     TC006.fillchklistBoxDX(lista, tabla, "name", "id");
                     TC006.fillchkCombolistBoxDX(combo, tabla);
+                }
+                else if (copia == "CommonTask")
+                {
+                    CommonTask.llenarLookUpEditDX(lookup, tabla, "id", "name");
+                    CommonTask.fillchklistBoxDX(lista, tabla, "name", "id");
+                    CommonTask.fillchkCombolistBoxDX(combo, tabla);
                 }
                 else
                 {
@@ -200,6 +207,7 @@ namespace Tests
             tabla.Columns.Add("name", typeof(string));
             tabla.Rows.Add("Acero");
             Assert.Throws<ArgumentException>(() => TareasComunes.fillchkCombolistBoxDX(new CheckedComboBoxEdit(), tabla));
+            Assert.Throws<ArgumentException>(() => CommonTask.fillchkCombolistBoxDX(new CheckedComboBoxEdit(), tabla));
             Assert.Throws<ArgumentException>(() => TC006.fillchkCombolistBoxDX(new CheckedComboBoxEdit(), tabla));
         }
     }

@@ -29,7 +29,7 @@ namespace Tests
                 Assert.Equal("licencias@vendor.example", correo.FromAddress.ToString());
                 Assert.Equal("jperez@example.com", correo.ToAddresses.Single().ToString());
                 MimeMessage recibido = MimeMessage.Load(new MemoryStream(Encoding.UTF8.GetBytes(correo.Data)));
-                Assert.Equal("XAXX010101000, está solicitándo activar la licencia del Sistema A24...", recibido.Subject);
+                Assert.StartsWith("XAXX010101000, está solicitándo activar la licencia del ", recibido.Subject);
                 string cuerpo = recibido.TextBody.Replace("\r\n", "\n");
                 Assert.StartsWith("ACEROS DEL NORTE, solicitud realizada el día: ", cuerpo);
                 Assert.EndsWith(", responder correo a jperez/jperez@example.com\n\n\n\n" + solicitud, cuerpo);

@@ -1,6 +1,6 @@
 // Stand-in for the vendor's remaining editors and message box: CheckedListBoxControl is a
 // CheckedListBox, SimpleButton a Button, RadioGroup a Panel of radio buttons, XtraMessageBox
-// shows a MessageBox.
+// shows a MessageBox (or takes the answer from its Answer hook when one is set).
 using System;
 using System.Windows.Forms;
 

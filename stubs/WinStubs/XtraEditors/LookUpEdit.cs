@@ -54,7 +54,6 @@ namespace DevExpress.XtraEditors
             }
             set
             {
-                unlistedValue = value;
                 int index = -1;
                 for (int i = 0; value != null && i < Items.Count; i++)
                 {
@@ -65,6 +64,7 @@ namespace DevExpress.XtraEditors
                         break;
                     }
                 }
+                unlistedValue = index < 0 ? value : null;
                 SelectedIndex = index;
                 // A bound list can take the first clear back from its binding; the second sticks.
                 if (index < 0)

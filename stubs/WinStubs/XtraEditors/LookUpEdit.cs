@@ -40,13 +40,16 @@ namespace DevExpress.XtraEditors
             set { properties.ReadOnly = value; }
         }
 
-        // The value member of the selected row; a value no row holds selects nothing.
+        object unlistedValue;
+
+        // The value member of the selected row; a value no row holds selects nothing and is kept
+        // as the value.
         public object EditValue
         {
             get
             {
                 if (SelectedIndex < 0)
-                    return null;
+                    return unlistedValue;
                 return string.IsNullOrEmpty(ValueMember) ? SelectedItem : FilterItemOnProperty(SelectedItem, ValueMember);
             }
             set
@@ -61,6 +64,7 @@ namespace DevExpress.XtraEditors
                         break;
                     }
                 }
+                unlistedValue = index < 0 ? value : null;
                 SelectedIndex = index;
                 // A bound list can take the first clear back from its binding; the second sticks.
                 if (index < 0)

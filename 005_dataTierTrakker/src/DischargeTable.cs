@@ -2,7 +2,6 @@ using System;
 using System.Collections.Generic;
 using lanriDor;
 using ABLM.Trakker.Config;
-using conection = ABLM.Trakker.Config.ConnectDB;
 
 namespace dataTierTrakker
 {
@@ -13,7 +12,7 @@ namespace dataTierTrakker
     {
         #region Properties
 
-        conection _MiConexion;
+        ConnectDB _MiConexion;
         SortedDictionary<string, object> _ParametersSP;
         String clase, metodo;
 

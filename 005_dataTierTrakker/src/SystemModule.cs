@@ -1,7 +1,6 @@
 using System;
 using System.Collections.Generic;
 using ABLM.Trakker.Config;
-using conection = ABLM.Trakker.Config.ConnectDB;
 
 namespace dataTierTrakker
 {   
@@ -11,12 +10,12 @@ namespace dataTierTrakker
     /// </summary>
     public class SystemModule
     {
-        private conection _MiConexion;
+        private ConnectDB _MiConexion;
         private SortedDictionary<String, Object> _ParametersSP;
         private String clase;
         private String metodo;
         
-        public conection MiConexion
+        public ConnectDB MiConexion
         {
             get
             {

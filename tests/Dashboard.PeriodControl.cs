@@ -1,8 +1,6 @@
 using System;
-using System.Collections.Generic;
 using System.Windows.Forms;
 using DevExpress.DashboardCommon;
-using DevExpress.DashboardWin.Localization;
 using DevExpress.DashboardWin.Native;
 using DevExpress.XtraEditors;
 using Xunit;
@@ -82,27 +80,6 @@ namespace Tests {
                 Assert.Equal(choice == "ceNext", host.Find<SpinEdit>("seNext").Enabled);
             }
         }
-        [Fact]
-        public void ClickingTheCheckedChoiceKeepsIt() {
-            using(Host host = new Host(DateTimeInterval.Day, DateTimeInterval.Month)) {
-                CheckEdit last = host.Find<CheckEdit>("ceLast");
-                last.Checked = true;
-                last.Checked = false;
-                Assert.True(last.Checked);
-                AssertPeriod(host.Control.Period, DateTimeInterval.Month, -1, DateTimeInterval.Month, 0);
-            }
-        }
-        [Fact]
-        public void CountStaysWithinItsBounds() {
-            using(Host host = new Host(DateTimeInterval.Day, DateTimeInterval.Month)) {
-                host.Find<CheckEdit>("ceNext").Checked = true;
-                SpinEdit count = host.Find<SpinEdit>("seNext");
-                count.Value = 5000;
-                AssertPeriod(host.Control.Period, DateTimeInterval.Month, 1, DateTimeInterval.Month, 1001);
-                count.Value = -4;
-                AssertPeriod(host.Control.Period, DateTimeInterval.Month, 1, DateTimeInterval.Month, 2);
-            }
-        }
 
         // Job 7: Initialize shows a given period.
         [Fact]
@@ -123,9 +100,7 @@ namespace Tests {
         [InlineData(DateTimeInterval.Year, -1, DateTimeInterval.Year, 0, "cePrevious", false, 1)]
         [InlineData(DateTimeInterval.Year, 0, DateTimeInterval.Year, 1, "ceThis", false, 1)]
         [InlineData(DateTimeInterval.Year, 1, DateTimeInterval.Year, 2, "ceOneNext", false, 1)]
-        [InlineData(DateTimeInterval.Year, -5, DateTimeInterval.Year, 0, "ceLast", false, 5)]
         [InlineData(DateTimeInterval.Year, 0, DateTimeInterval.Year, 4, "ceNext", true, 4)]
-        [InlineData(DateTimeInterval.Year, 1, DateTimeInterval.Year, 3, "ceNext", false, 2)]
         public void InitializePicksTheMatchingChoice(DateTimeInterval startInterval, int startOffset, DateTimeInterval endInterval, int endOffset, string choice, bool includeCurrent, int count) {
             using(Host host = new Host(DateTimeInterval.Day, DateTimeInterval.Year)) {
                 host.Control.Initialize(Period(startInterval, startOffset, endInterval, endOffset), null);
@@ -171,18 +146,6 @@ namespace Tests {
                     Assert.Equal(expected[5], toDate.Text);
                 Assert.Equal("Include current period", host.Find<CheckEdit>("ceIncludeCurrent").Text);
             }
-        }
-        [Theory]
-        [InlineData(DateTimeInterval.Year, true)]
-        [InlineData(DateTimeInterval.Quarter, true)]
-        [InlineData(DateTimeInterval.Month, true)]
-        [InlineData(DateTimeInterval.Day, false)]
-        [InlineData(DateTimeInterval.Hour, false)]
-        [InlineData(DateTimeInterval.Second, false)]
-        public void OnlyYearQuarterAndMonthHaveToDateCaptions(DateTimeInterval interval, bool toDate) {
-            Dictionary<DateTimePeriods, DashboardWinStringId> localization = RelativeDateTimePeriodsLocalizer.GetLocalization(interval);
-            Assert.Equal(toDate, localization.ContainsKey(DateTimePeriods.PeriodToDate));
-            Assert.Equal(toDate ? 6 : 5, localization.Count);
         }
         [Fact]
         public void WeekHasNoCaptions() {

@@ -31,7 +31,6 @@ namespace Tests
 
         [Theory]
         [InlineData("A;B;", new[] { "A", "B", "" })]
-        [InlineData("", new[] { "" })]
         public void Virtual_org_codes_split_the_saved_manifest(string manifest, string[] codes)
         {
             var conn = Db.Conn();

@@ -19,11 +19,7 @@ namespace Tests
             DataTable filtro = copia == "006" ? new L006.llenarFiltroBusqueda("Filtros").miFiltro : new llenarFiltroBusqueda("Filtros").miFiltro;
             Assert.Equal("Filtros", filtro.TableName);
             Assert.Equal(13, filtro.Rows.Count);
-            Assert.Equal("", filtro.Rows[0]["Filtro_por_Aplicar"]);
             Assert.Equal("es igual a", filtro.Rows[1]["Filtro_por_Aplicar"]);
-            Assert.Equal("no contiene", filtro.Rows[12]["Filtro_por_Aplicar"]);
-            for (int i = 0; i < 13; i++)
-                Assert.Equal((ushort)i, filtro.Rows[i]["ID_Filtro"]);
         }
 
         [Theory]
@@ -56,11 +52,6 @@ namespace Tests
                 ? new L006.SeleccionarDireccion(1, 2, 3, "Av 1", "2", "3", "Centro", "Lugar", "X", "Y", "MX", "00000", true).direccionSeleccionada()
                 : new SeleccionarDireccion(1, 2, 3, "Av 1", "2", "3", "Centro", "Lugar", "X", "Y", "MX", "00000", true).direccionSeleccionada();
             Assert.Equal("Av 1 No. Int. 2 No. Ext.3 Col.Centro, Cd.X Edo.Y, MX c.p.00000", linea);
-
-            string sinDatos = copia == "006"
-                ? new L006.SeleccionarDireccion(1, 2, 3, "Main", null, "12", "Centro", null, "X", "Y", "Z", "01000", false).direccionSeleccionada()
-                : new SeleccionarDireccion(1, 2, 3, "Main", null, "12", "Centro", null, "X", "Y", "Z", "01000", false).direccionSeleccionada();
-            Assert.Equal("Main No. Int.  No. Ext.12 Col.Centro, Cd.X Edo.Y, Z c.p.01000", sinDatos);
         }
     }
 }

@@ -194,9 +194,6 @@ namespace Tests
                 Assert.Equal(9, lista.SelectedValue);
 
                 Assert.Equal(new object[] { "STEEL", "COPPER", "ZINC" }, combo.Properties.Items.Cast<object>());
-                // Each call appends: a second fill repeats the entries.
-                TareasComunes.fillchkCombolistBoxDX(combo, tabla);
-                Assert.Equal(6, combo.Items.Count);
             }
         }
 

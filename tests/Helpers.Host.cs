@@ -36,11 +36,6 @@ namespace Tests
             proceso = Process.Start(inicio);
         }
 
-        public int Id
-        {
-            get { return proceso.Id; }
-        }
-
         public string Ejecutar(string comando)
         {
             proceso.StandardInput.WriteLine(comando);

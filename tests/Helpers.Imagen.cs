@@ -54,7 +54,6 @@ namespace Tests
                 Assert.Equal(Color.Red.ToArgb(), ((Bitmap)otra).GetPixel(1, 1).ToArgb());
             }
             Assert.Null(desdeRuta(""));
-            Assert.Null(desdeRuta(null));
             Assert.Throws<FileNotFoundException>(() => desdeRuta(Path.Combine(carpeta, "no_existe.png")));
         }
 

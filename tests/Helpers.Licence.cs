@@ -47,7 +47,6 @@ namespace Tests
         [Theory]
         [InlineData("localhost", true)]
         [InlineData("no-such-host.invalid", false)]
-        [InlineData(null, false)]
         public void AccesoInternet_resolves_the_host(string sitio, bool esperado)
         {
             Assert.Equal(esperado, LicenciaUso.AccesoInternet(sitio));

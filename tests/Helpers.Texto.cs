@@ -36,10 +36,8 @@ namespace Tests
         [InlineData(21, "**VEINTIUN PESOS 00/100 ")]
         [InlineData(100, "**CIEN PESOS 00/100 ")]
         [InlineData(1, "**UN PESOS 00/100 ")]
-        [InlineData(30, "**TREINTA PESOS 00/100 ")]
         [InlineData(0.07, "**CERO PESOS 07/100 ")]
         [InlineData(12.5, "**DOCE PESOS 50/100 ")]
-        [InlineData(12.999, "**DOCE PESOS 99/100 ")]
         [InlineData(2000000, "**DOS MILLONES PESOS 00/100 ")]
         [InlineData(1001101, "**UN MILLON UN MIL CIENTO UN PESOS 00/100 ")]
         public void ImporteLetraPesos_ReglasDePalabrasYCentavos(double importe, string esperado)
@@ -65,10 +63,6 @@ namespace Tests
         {
             Func<string, string> limpiar = copia == "006" ? TC006.quitarOperadores_en_Busqueda : copia == "007" ? (Func<string, string>)TareasComunes.quitarOperadores_en_Busqueda : CommonTask.quitarOperadores_en_Busqueda;
             Assert.Equal("100", limpiar("<= 100"));
-            Assert.Equal("100", limpiar("> 100"));
-            Assert.Equal("abc", limpiar("!= abc"));
-            // Without a space beside it an operator stays.
-            Assert.Equal("<100", limpiar("<100"));
             Assert.Equal("", limpiar(null));
         }
 

@@ -10,8 +10,12 @@ namespace Tests {
     public class DashboardFunctions {
         static readonly DateTime D = new DateTime(2016, 5, 20, 13, 47, 31, 250);
 
+        static DashboardFunctions() {
+            FunctionOperatorEx.Register();
+        }
+        // As a program reaches a function: registered at start, then looked up by the name a criteria uses.
         static ICustomFunctionOperatorBrowsable F(FunctionOperatorTypeEx type) {
-            return new FunctionOperatorExFunction(type);
+            return (ICustomFunctionOperatorBrowsable)CriteriaOperator.GetCustomFunction(FunctionOperatorEx.GetFunctionName(type));
         }
         static T WithCulture<T>(string name, Func<T> action) {
             CultureInfo old = Thread.CurrentThread.CurrentCulture;
@@ -26,6 +30,13 @@ namespace Tests {
             ParameterExpression p = Expression.Parameter(operandType, "v");
             Expression body = ((ICustomFunctionOperatorCompileable)F(type)).Create(p);
             return Expression.Lambda(body, p).Compile().DynamicInvoke(value);
+        }
+
+        [Fact]
+        public void RegisterMakesEachFunctionFoundByName() {
+            foreach(string name in Enum.GetNames(typeof(FunctionOperatorTypeEx)))
+                Assert.Equal(name, CriteriaOperator.GetCustomFunction(name).Name);
+            Assert.Null(CriteriaOperator.GetCustomFunction("GetFortnight"));
         }
 
         // Job 1: Evaluate of each function.

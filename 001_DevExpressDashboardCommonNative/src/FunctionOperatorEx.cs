@@ -1,3 +1,5 @@
+using System;
+using DevExpress.Data.Filtering;
 namespace DevExpress.DashboardCommon.Native {
     /// <summary>
     /// The ten custom criteria functions that FunctionOperatorExFunction evaluates, compiles and
@@ -22,6 +24,14 @@ namespace DevExpress.DashboardCommon.Native {
         /// </summary>
         public static string GetFunctionName(FunctionOperatorTypeEx operatorType) {
             return operatorType.ToString();
+        }
+        /// <summary>
+        /// Registers one function of each operator type with the criteria framework, which then
+        /// finds it by the name a criteria string uses. A program calls this once at start.
+        /// </summary>
+        public static void Register() {
+            foreach(FunctionOperatorTypeEx operatorType in Enum.GetValues(typeof(FunctionOperatorTypeEx)))
+                CriteriaOperator.RegisterCustomFunction(new FunctionOperatorExFunction(operatorType));
         }
     }
 }

@@ -1,3 +1,0 @@
-using System.Runtime.CompilerServices;
-// The tests reach the internal criteria function class.
-[assembly: InternalsVisibleTo("Tests")]

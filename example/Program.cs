@@ -44,7 +44,7 @@ static class Program
         new UsuarioAutentificado(name, conn) { Password = "Nopal#2024", Nombre = "Ana" }.registrarUsuario();
         UsuarioAutentificado user = new UsuarioAutentificado(name, conn) { Password = "Nopal#2024" };
         Console.WriteLine("Login, right password               = " + user.CredencialesValidas());
-        Console.WriteLine("Login, wrong password               = " + new UsuarioAutentificado(name, conn) { Password = "nopal" }.CredencialesValidas());
+        Console.WriteLine("Login, wrong password               = " + new UsuarioAutentificado(name, conn) { Password = "nOPAL#2024" }.CredencialesValidas());
         user.eliminarUsuario();
     }
 }

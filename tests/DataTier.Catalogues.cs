@@ -131,6 +131,19 @@ namespace Tests
         }
 
         [Fact]
+        public void Settlement_box_stamp_lists_only_the_contributions_shown_in_it()
+        {
+            var conn = Db.Conn();
+            long shown = Db.Key(), hidden = Db.Key();
+            new TblContribution(conn, shown) { key = "s" + shown, contribution = "DTA", show_in_settlement_box = true }.saveData();
+            new TblContribution(conn, hidden) { key = "h" + hidden, contribution = "PRV" }.saveData();
+            var stamp = new TblContribution(conn).stampPedimento();
+            Assert.Equal("DTA", Assert.Single(stamp.Select("id = " + shown))["contribution"]);
+            Assert.Empty(stamp.Select("id = " + hidden));
+            Assert.Empty(stamp.Select("show_in_settlement_box = false"));
+        }
+
+        [Fact]
         public void Tax_product_codes_are_saved_read_and_listed_also_on_a_connection_of_their_own()
         {
             var conn = Db.Conn();

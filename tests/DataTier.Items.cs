@@ -53,6 +53,22 @@ namespace Tests
         }
 
         [Fact]
+        public void Saving_an_item_again_keeps_its_extended_data()
+        {
+            var conn = Db.Conn();
+            var item = Item(conn);
+            item.watts = "60";
+            item.color = "White";
+            item.updateExtends();
+            var edit = new NewTable(item.id_cicode, conn);
+            edit.consultar();
+            edit.price = 30m;
+            edit.registrar();
+            var row = edit.listarDX().Rows[0];
+            Assert.Equal((30m, "60", "White"), ((decimal)row["price"], row["watts"], row["color"]));
+        }
+
+        [Fact]
         public void Item_is_copied_reviewed_and_deleted()
         {
             var conn = Db.Conn();

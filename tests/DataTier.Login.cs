@@ -1,5 +1,7 @@
 using System;
+using System.Data;
 using System.IO;
+using System.Linq;
 using dataTierTrakker;
 using Xunit;
 
@@ -27,6 +29,7 @@ namespace Tests
 
         [Theory]
         [InlineData("wrong", false, false, false)]
+        [InlineData("SECRET", false, false, false)]
         [InlineData("secret", true, true, true)]
         public void Login_refuses_wrong_password_and_flags_blocked_account(string given, bool blocked, bool valid, bool flagged)
         {
@@ -35,6 +38,42 @@ namespace Tests
             var user = new UsuarioAutentificado(name, conn) { Password = given };
             Assert.Equal(valid, user.CredencialesValidas());
             Assert.Equal(flagged, user.Cuenta_bloqueada);
+        }
+
+        // The log of module m: two entries inside 2026-03-01..2026-03-05 (one at the last minute), one just
+        // before, one just after, and one of another module.
+        static (UsuarioAutentificado, UsuarioAutentificado, short) Log()
+        {
+            var conn = Db.Conn();
+            var ana = Db.User(conn, "x");
+            var ben = Db.User(conn, "x");
+            short m = Db.Key();
+            foreach (var (user, module, date, what) in new[] {
+                (ben, m, "2026-03-05 23:59:00", "cambio"), (ana, m, "2026-03-01 00:00:00", "alta"),
+                (ana, m, "2026-02-28 23:59:59", "antes"), (ben, m, "2026-03-06 00:00:00", "despues"),
+                (ana, (short)(m + 5000), "2026-03-02 10:00:00", "otro modulo") })
+                Db.Sql("INSERT INTO bitacora (id_usuario, id_modulo, fecha, accion) VALUES (@0, @1, @2, @3)",
+                    user.id_usuario, module, date, what);
+            return (ana, ben, m);
+        }
+
+        [Fact]
+        public void Log_of_a_module_lists_the_entries_between_two_dates_oldest_first()
+        {
+            var (ana, ben, m) = Log();
+            DataTable log = new UsuarioAutentificado(Db.Conn()).consultarBitacora(m, "2026-03-01", "2026-03-05");
+            Assert.Equal(new[] { (ana.Usuario, "alta"), (ben.Usuario, "cambio") },
+                log.Rows.Cast<DataRow>().Select(r => ((string)r["Usuario"], (string)r["accion"])));
+        }
+
+        [Fact]
+        public void Performance_counts_each_users_entries_of_the_module_between_two_dates()
+        {
+            var (ana, ben, m) = Log();
+            Db.Sql("INSERT INTO bitacora (id_usuario, id_modulo, fecha, accion) VALUES (@0, @1, '2026-03-03', 'cambio')", ben.id_usuario, m);
+            DataTable counts = new UsuarioAutentificado(Db.Conn()).performance(m, "2026-03-01", "2026-03-05");
+            Assert.Equal(new[] { (ana.Usuario, 1L), (ben.Usuario, 2L) },
+                counts.Rows.Cast<DataRow>().Select(r => ((string)r["Usuario"], Convert.ToInt64(r["entradas"]))));
         }
 
         [Fact]

@@ -9,7 +9,8 @@ CREATE TABLE usuarios (
   id_usuario SMALLINT NOT NULL AUTO_INCREMENT PRIMARY KEY,
   id_rol SMALLINT NOT NULL DEFAULT 0,
   Usuario VARCHAR(50) NOT NULL,
-  Password VARCHAR(100) NOT NULL DEFAULT '',
+  -- The password columns compare byte for byte (case- and accent-exact).
+  Password VARCHAR(100) CHARACTER SET utf8mb4 COLLATE utf8mb4_bin NOT NULL DEFAULT '',
   Nombre VARCHAR(100) NOT NULL DEFAULT '',
   ApellidoPaterno VARCHAR(100) NOT NULL DEFAULT '',
   ApellidoMaterno VARCHAR(100) NOT NULL DEFAULT '',
@@ -18,11 +19,11 @@ CREATE TABLE usuarios (
   PosicionOrganizacional VARCHAR(100) NOT NULL DEFAULT '',
   UsuarioWeb BOOLEAN NOT NULL DEFAULT FALSE,
   -- The last five passwords, Password5 the newest; Password is the one the login checks.
-  Password1 VARCHAR(100) NOT NULL DEFAULT '',
-  Password2 VARCHAR(100) NOT NULL DEFAULT '',
-  Password3 VARCHAR(100) NOT NULL DEFAULT '',
-  Password4 VARCHAR(100) NOT NULL DEFAULT '',
-  Password5 VARCHAR(100) NOT NULL DEFAULT '',
+  Password1 VARCHAR(100) CHARACTER SET utf8mb4 COLLATE utf8mb4_bin NOT NULL DEFAULT '',
+  Password2 VARCHAR(100) CHARACTER SET utf8mb4 COLLATE utf8mb4_bin NOT NULL DEFAULT '',
+  Password3 VARCHAR(100) CHARACTER SET utf8mb4 COLLATE utf8mb4_bin NOT NULL DEFAULT '',
+  Password4 VARCHAR(100) CHARACTER SET utf8mb4 COLLATE utf8mb4_bin NOT NULL DEFAULT '',
+  Password5 VARCHAR(100) CHARACTER SET utf8mb4 COLLATE utf8mb4_bin NOT NULL DEFAULT '',
   Expira_password DATETIME NOT NULL DEFAULT '1753-01-01',
   RegistroActivo BOOLEAN NOT NULL DEFAULT TRUE,
   AdvertenciaparaGrabar BOOLEAN NOT NULL DEFAULT FALSE,
@@ -32,6 +33,15 @@ CREATE TABLE usuarios (
   id_empresa SMALLINT NOT NULL DEFAULT 0,
   notificaciones VARCHAR(500) NOT NULL DEFAULT '',
   UNIQUE KEY uk_usuarios_usuario (Usuario)
+);
+
+-- The log (bitacora): what a user did in a module and when. Written by the database's other writers.
+CREATE TABLE bitacora (
+  id_bitacora INT NOT NULL AUTO_INCREMENT PRIMARY KEY,
+  id_usuario SMALLINT NOT NULL,
+  id_modulo SMALLINT NOT NULL,
+  fecha DATETIME NOT NULL,
+  accion VARCHAR(250) NOT NULL DEFAULT ''
 );
 
 CREATE TABLE roles (
@@ -236,6 +246,30 @@ BEGIN
 END$$
 
 -- The user's mailbox (see the folders on table correos).
+-- The log of a module (sent in p_id_rol) from the first date (p_usuario) to the end of the last
+-- (p_password), with the user's name, oldest first.
+CREATE PROCEDURE UsuarioAutentificado_consultarBitacora(IN p_id_rol SMALLINT, IN p_usuario VARCHAR(50),
+  IN p_password VARCHAR(100))
+BEGIN
+  SELECT b.id_bitacora, b.id_usuario, u.Usuario, CONCAT_WS(' ', u.Nombre, u.ApellidoPaterno, u.ApellidoMaterno) AS Nombre,
+    b.id_modulo, b.fecha, b.accion
+  FROM bitacora b LEFT JOIN usuarios u ON u.id_usuario = b.id_usuario
+  WHERE b.id_modulo = p_id_rol AND b.fecha >= DATE(p_usuario) AND b.fecha < DATE(p_password) + INTERVAL 1 DAY
+  ORDER BY b.fecha, b.id_bitacora;
+END$$
+
+-- Over the same log, module and dates: one row per user with the number of entries.
+CREATE PROCEDURE UsuarioAutentificado_performance(IN p_id_rol SMALLINT, IN p_usuario VARCHAR(50),
+  IN p_password VARCHAR(100))
+BEGIN
+  SELECT b.id_usuario, u.Usuario, CONCAT_WS(' ', u.Nombre, u.ApellidoPaterno, u.ApellidoMaterno) AS Nombre,
+    COUNT(*) AS entradas
+  FROM bitacora b LEFT JOIN usuarios u ON u.id_usuario = b.id_usuario
+  WHERE b.id_modulo = p_id_rol AND b.fecha >= DATE(p_usuario) AND b.fecha < DATE(p_password) + INTERVAL 1 DAY
+  GROUP BY b.id_usuario, u.Usuario, u.Nombre, u.ApellidoPaterno, u.ApellidoMaterno
+  ORDER BY b.id_usuario;
+END$$
+
 CREATE PROCEDURE UsuarioAutentificado_newMail(IN p_id_usuario SMALLINT)
 BEGIN
   SELECT COUNT(*) AS NewMail FROM correos WHERE to_id = p_id_usuario AND folder_id = 1 AND readed = 0;
@@ -867,6 +901,12 @@ BEGIN
   SELECT * FROM TblContribution WHERE (p_id <> 0 AND id = p_id) OR (p_id = 0 AND `key` = p_key);
 END$$
 
+-- The contributions printed in a pedimento's settlement box.
+CREATE PROCEDURE TblContribution_stampPedimento()
+BEGIN
+  SELECT * FROM TblContribution WHERE show_in_settlement_box ORDER BY id;
+END$$
+
 CREATE PROCEDURE TblContribution_getList()
 BEGIN
   SELECT * FROM TblContribution ORDER BY id;
@@ -982,6 +1022,8 @@ DELIMITER $$
 
 -- NewTable (item master). Balances come from the pedimento details (tblPedimentoDetail, issue 6).
 
+-- A new item takes all its data; saving an item that exists leaves its extended data (maintenance,
+-- watts, hertz, volts, color, conductor) as it is: consultar does not load it, updateExtends writes it.
 CREATE PROCEDURE NewTable_registrar(IN p_id_cicode BIGINT, IN p_cicode VARCHAR(50), IN p_description VARCHAR(250),
   IN p_um VARCHAR(10), IN p_price DECIMAL(18,6), IN p_commodity_id INT, IN p_country_id VARCHAR(10),
   IN p_certificate VARCHAR(100), IN p_tvc DECIMAL(18,6), IN p_tvc_extended DECIMAL(18,6), IN p_tvc_markup DECIMAL(18,6),
@@ -1004,9 +1046,7 @@ BEGIN
     commodity_id = p_commodity_id, country_id = p_country_id, certificate = p_certificate, tvc = p_tvc,
     tvc_extended = p_tvc_extended, tvc_markup = p_tvc_markup, price_mxp = p_price_mxp,
     expiration_date = p_expiration_date, spanish_description = p_spanish_description, weight_lbs = p_weight_lbs,
-    weight_kgs = p_weight_kgs, label = p_label, reasons = p_reasons, htsus = p_htsus,
-    maintenance = p_maintenance, watts = p_watts, hertz = p_hertz, volts = p_volts, color = p_color,
-    conductor = p_conductor, active = p_active, product_sat_code_id = p_product_sat_code_id,
+    weight_kgs = p_weight_kgs, label = p_label, reasons = p_reasons, htsus = p_htsus, active = p_active, product_sat_code_id = p_product_sat_code_id,
     uom_sat_code_id = p_uom_sat_code_id, product_sat_for_commodity = p_product_sat_for_commodity,
     uom_sat_for_commodity = p_uom_sat_for_commodity;
 END$$

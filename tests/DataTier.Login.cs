@@ -40,7 +40,7 @@ namespace Tests
             Assert.Equal(flagged, user.Cuenta_bloqueada);
         }
 
-        // The log of module m: two entries inside 2026-03-01..2026-03-05 (one at the last minute), one just
+        // The log of module m: three entries inside 2026-03-01..2026-03-05 (one at the last minute), one just
         // before, one just after, and one of another module.
         static (UsuarioAutentificado, UsuarioAutentificado, short) Log()
         {
@@ -50,7 +50,8 @@ namespace Tests
             short m = Db.Key();
             foreach (var (user, module, date, what) in new[] {
                 (ben, m, "2026-03-05 23:59:00", "cambio"), (ana, m, "2026-03-01 00:00:00", "alta"),
-                (ana, m, "2026-02-28 23:59:59", "antes"), (ben, m, "2026-03-06 00:00:00", "despues"),
+                (ben, m, "2026-03-03 00:00:00", "consulta"), (ana, m, "2026-02-28 23:59:59", "antes"),
+                (ben, m, "2026-03-06 00:00:00", "despues"),
                 (ana, (short)(m + 5000), "2026-03-02 10:00:00", "otro modulo") })
                 Db.Sql("INSERT INTO bitacora (id_usuario, id_modulo, fecha, accion) VALUES (@0, @1, @2, @3)",
                     user.id_usuario, module, date, what);
@@ -62,7 +63,7 @@ namespace Tests
         {
             var (ana, ben, m) = Log();
             DataTable log = new UsuarioAutentificado(Db.Conn()).consultarBitacora(m, "2026-03-01", "2026-03-05");
-            Assert.Equal(new[] { (ana.Usuario, "alta"), (ben.Usuario, "cambio") },
+            Assert.Equal(new[] { (ana.Usuario, "alta"), (ben.Usuario, "consulta"), (ben.Usuario, "cambio") },
                 log.Rows.Cast<DataRow>().Select(r => ((string)r["Usuario"], (string)r["accion"])));
         }
 
@@ -70,7 +71,6 @@ namespace Tests
         public void Performance_counts_each_users_entries_of_the_module_between_two_dates()
         {
             var (ana, ben, m) = Log();
-            Db.Sql("INSERT INTO bitacora (id_usuario, id_modulo, fecha, accion) VALUES (@0, @1, '2026-03-03', 'cambio')", ben.id_usuario, m);
             DataTable counts = new UsuarioAutentificado(Db.Conn()).performance(m, "2026-03-01", "2026-03-05");
             Assert.Equal(new[] { (ana.Usuario, 1L), (ben.Usuario, 2L) },
                 counts.Rows.Cast<DataRow>().Select(r => ((string)r["Usuario"], Convert.ToInt64(r["entradas"]))));

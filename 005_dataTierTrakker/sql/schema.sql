@@ -245,7 +245,6 @@ BEGIN
   FROM usuarios u LEFT JOIN roles ro ON ro.id_rol = u.id_rol;
 END$$
 
--- The user's mailbox (see the folders on table correos).
 -- The log of a module (sent in p_id_rol) from the first date (p_usuario) to the end of the last
 -- (p_password), with the user's name, oldest first.
 CREATE PROCEDURE UsuarioAutentificado_consultarBitacora(IN p_id_rol SMALLINT, IN p_usuario VARCHAR(50),
@@ -270,6 +269,7 @@ BEGIN
   ORDER BY b.id_usuario;
 END$$
 
+-- The user's mailbox (see the folders on table correos).
 CREATE PROCEDURE UsuarioAutentificado_newMail(IN p_id_usuario SMALLINT)
 BEGIN
   SELECT COUNT(*) AS NewMail FROM correos WHERE to_id = p_id_usuario AND folder_id = 1 AND readed = 0;
@@ -1046,7 +1046,8 @@ BEGIN
     commodity_id = p_commodity_id, country_id = p_country_id, certificate = p_certificate, tvc = p_tvc,
     tvc_extended = p_tvc_extended, tvc_markup = p_tvc_markup, price_mxp = p_price_mxp,
     expiration_date = p_expiration_date, spanish_description = p_spanish_description, weight_lbs = p_weight_lbs,
-    weight_kgs = p_weight_kgs, label = p_label, reasons = p_reasons, htsus = p_htsus, active = p_active, product_sat_code_id = p_product_sat_code_id,
+    weight_kgs = p_weight_kgs, label = p_label, reasons = p_reasons, htsus = p_htsus, active = p_active,
+    product_sat_code_id = p_product_sat_code_id,
     uom_sat_code_id = p_uom_sat_code_id, product_sat_for_commodity = p_product_sat_for_commodity,
     uom_sat_for_commodity = p_uom_sat_for_commodity;
 END$$

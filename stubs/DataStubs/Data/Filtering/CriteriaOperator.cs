@@ -6,13 +6,11 @@ namespace DevExpress.Data.Filtering {
     public static class CriteriaOperator {
         static readonly Dictionary<string, ICustomFunctionOperator> customFunctions = new Dictionary<string, ICustomFunctionOperator>();
         public static void RegisterCustomFunction(ICustomFunctionOperator customFunction) {
-            lock(customFunctions)
-                customFunctions[customFunction.Name] = customFunction;
+            customFunctions[customFunction.Name] = customFunction;
         }
         public static ICustomFunctionOperator GetCustomFunction(string functionName) {
             ICustomFunctionOperator customFunction;
-            lock(customFunctions)
-                return customFunctions.TryGetValue(functionName, out customFunction) ? customFunction : null;
+            return customFunctions.TryGetValue(functionName, out customFunction) ? customFunction : null;
         }
     }
 }

@@ -154,7 +154,7 @@ namespace Tests {
                 Assert.Equal(conversion ? FunctionCategory.All : FunctionCategory.DateTime, f.Category);
                 Assert.Equal(type == FunctionOperatorTypeEx.ToByteArray, string.IsNullOrEmpty(f.Description));
                 Assert.Equal(1, f.MaxOperandCount);
-                Assert.Equal(type == FunctionOperatorTypeEx.ToByteArray ? 2 : 1, f.MinOperandCount);
+                Assert.Equal(1, f.MinOperandCount);
                 Assert.True(f.IsValidOperandCount(1));
                 Assert.False(f.IsValidOperandCount(0));
                 Assert.False(f.IsValidOperandCount(2));

@@ -297,11 +297,8 @@ namespace DevExpress.DashboardCommon.Native {
                         return Expression.Condition(conditionExpression, ifTrue, ifFalse);
                     }
                     else {
-                        // A non-nullable input still yields a bool? result, built by wrapping the
-                        // Convert.ToBoolean call.
-                        ConstructorInfo ctorInfo = typeof(bool?).GetConstructor(new Type[] { typeof(bool) });
-                        Expression result = Expression.New(ctorInfo, new Expression[] {
-                            Expression.Call(typeof(Convert).GetMethod("ToBoolean", new Type[] {firstArg.Type}), firstArg) });
+                        // A non-nullable input yields a bool result, as ResultType reports.
+                        Expression result = Expression.Call(typeof(Convert).GetMethod("ToBoolean", new Type[] {firstArg.Type}), firstArg);
                         return result;
                     }
                 case FunctionOperatorTypeEx.ToByteArray:
@@ -396,7 +393,7 @@ namespace DevExpress.DashboardCommon.Native {
                 case FunctionOperatorTypeEx.ToBoolean:
                     return 1;
                 case FunctionOperatorTypeEx.ToByteArray:
-                    return 2;
+                    return 1;
                 default:
                     return 2;
             }

@@ -175,6 +175,13 @@ namespace Tests
 
             adjust.eliminarAjuste();
             Assert.Empty(adjust.listarDX().Select("id_adjust = " + id));
+
+            // The id constructor works on the caller's connection, so a rolled-back save is undone.
+            var conn = Db.Conn();
+            conn.iniciaTransaction();
+            new AdjustInventory(id, conn) { description = "Merma", type_movement = "OUT" }.registrarAjuste();
+            conn.rollBackTransaction();
+            Assert.Empty(adjust.listarDX().Select("id_adjust = " + id));
         }
 
         [Fact]

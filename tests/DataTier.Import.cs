@@ -81,6 +81,7 @@ namespace Tests
         [InlineData("501|{1}|{2}|{0}|1|A1|x|x|BBB010101BBB|x|17.5", "Taxid is wrong")]
         [InlineData("501|{1}|{2}|{0}|2|A1|x|x|AAA010101AAA|x|17.5", "Pedimento type is wrong")]
         [InlineData("501|{1}|{2}|{0}|1|A1|x|x|AAA010101AAA|x|abc", "format")]
+        [InlineData("501|{1}|{2}0000000000000000000000000|{0}|1|A1|x|x|AAA010101AAA|x|17.5", "too long")]
         public void Wrong_header_stops_the_import_before_anything_is_saved(string header, string message)
         {
             var conn = Db.Conn();

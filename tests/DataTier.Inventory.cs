@@ -31,9 +31,7 @@ namespace Tests
             var search = new InventoryAdjust(conn) { cicode = cicode.Substring(1) };
             var found = search.buscarCicode().Rows[0];
             Assert.Equal((item, 10m), ((long)found["id_cicode"], (decimal)found["current_balance"]));
-            search.id_cicode = item;
             Assert.Equal(ped.pedimentoNo, search.buscarPedimentos(item).Rows[0]["pedimentoNo"]);
-            search.id_pedimento = ped.id_pedimento;
             long invoice = (long)search.FacturasImportacion(ped.id_pedimento).Rows[0]["id_invoice"];
 
             var pick = new AjustarInventario(item, 0, 0, conn);

@@ -17,7 +17,7 @@ namespace Tests
             DataTierInventory.Item(conn, out string cicode);
             string manifest = "MN" + Db.Key();
             new tmp_iso_invoice(conn) { manifest_number = manifest, linenumber = "1", cicode = cicode, description = "Widget", ticket_qty = 12,
-                purchase_price = 3.2m, mf_ticket_num = "T1", days_old = 3, trailer = "TR9", Rundate = "2024-07-08" }.registrar();
+                purchase_price = 3.2m, mf_ticket_num = "T1", days_old = 3, trailer = "TR9", Rundate = "2024-07-08", ordernumber = "PO1" }.registrar();
             new tmp_iso_invoice(conn) { manifest_number = manifest, linenumber = "2", cicode = "UNKNOWN" + manifest, ticket_qty = 4, purchase_price = 1m }.registrar();
 
             var headers = new tmp_iso_invoice(conn).getHeader(0);
@@ -34,7 +34,8 @@ namespace Tests
 
             var one = new tmp_iso_invoice(conn) { id = Convert.ToInt64(Db.Sql("SELECT MIN(id) FROM tmp_iso_invoice WHERE manifest_number = @0", manifest)) };
             one.consultar();
-            Assert.Equal((cicode, (short)12, 3.2m, (short)3, "2024-07-08", "ISO"), (one.cicode, one.ticket_qty, one.purchase_price, one.days_old, one.Rundate, one.origin));
+            Assert.Equal((cicode, (short)12, 3.2m, (short)3, "2024-07-08", "ISO", "PO1"),
+                (one.cicode, one.ticket_qty, one.purchase_price, one.days_old, one.Rundate, one.origin, one.ordernumber));
 
             Assert.True(Listed(staged.getHeader(1), manifest));
             staged.procesar();

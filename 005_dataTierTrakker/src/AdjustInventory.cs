@@ -18,7 +18,7 @@ namespace dataTierTrakker
         {
             this.id_adjust = ID;
             this.myClass = TareasComunes.getClassName(this);
-            myConn = new ABLM.Trakker.Config.ConnectDB();
+            myConn = myConnection;
             this.valorDefault();
         }
         public AdjustInventory()

@@ -202,7 +202,7 @@ namespace dataTierTrakker
 
         #region Constructor
 
-        public HistoryPrice(Int16 ID, ConnectDB _myConn)
+        public HistoryPrice(Int64 ID, ConnectDB _myConn)
         {
             id_historyprice = ID;
             myConn = _myConn;

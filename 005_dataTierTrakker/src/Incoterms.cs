@@ -47,9 +47,7 @@ namespace dataTierTrakker
 
         public void registrar()
         {
-            // This resolves the method name from myMetod instead of myClass, unlike the other
-            // methods, so the value depends on what myMetod held before.
-            myMetod = TareasComunes.getClassMetod(myMetod);
+            myMetod = TareasComunes.getClassMetod(myClass);
             parametrosMySQL();
             myConn.definirComando(myClass, myMetod, myParameterSP);
             myConn.ejecutarComando();

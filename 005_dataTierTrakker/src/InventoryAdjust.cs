@@ -235,11 +235,11 @@ namespace dataTierTrakker
         }
 
         /// <summary>
-        /// The _cicode argument is not sent; the query uses the id_cicode property, so set it
-        /// before calling.
+        /// The _cicode argument becomes the id_cicode property that the query sends.
         /// </summary>
         public DataTable buscarPedimentos(Int64 _cicode)
         {
+            id_cicode = _cicode;
             myMetod = TareasComunes.getClassMetod(myClass);
             parametrosMySQL();
             myConn.definirComando(myClass, myMetod, myParameterSP);
@@ -247,10 +247,11 @@ namespace dataTierTrakker
         }
 
         /// <summary>
-        /// Likewise _id_pedimento is not sent; the query reads the id_pedimento property.
+        /// Likewise _id_pedimento becomes the id_pedimento property that the query sends.
         /// </summary>
         public DataTable FacturasImportacion(Int64 _id_pedimento) 
         {
+            id_pedimento = _id_pedimento;
             myMetod = TareasComunes.getClassMetod(myClass);
             parametrosMySQL();
             myConn.definirComando(myClass, myMetod, myParameterSP);

@@ -31,7 +31,7 @@ namespace dataTierTrakker {
 		}
 
 		public void registrar() {
-			myMetod = lanriDor.TareasComunes.getClassMetod(myMetod);
+			myMetod = lanriDor.TareasComunes.getClassMetod(myClass);
 			parametrosMySQL();
 			myConn.definirComando(myClass, myMetod, myParameterSP);
 			myConn.ejecutarComando();

@@ -52,8 +52,7 @@ namespace dataTierTrakker
             myParameters.consultar();
 
 
-            // The reader is closed only after the loop finishes normally. If a record throws, the
-            // exception leaves the method with the reader still open.
+            // The reader is closed after the loop, or in the catch below when a record throws.
             StreamReader myStreamReader = new StreamReader(input_julian_file);
             try
             {
@@ -225,15 +224,17 @@ namespace dataTierTrakker
                 }
                 catch (Exception)
                 {
-                    // Any error while saving is rolled back and not rethrown. The caller still
-                    // receives the pedimento number in that case.
+                    // Any error while saving is rolled back and rethrown, so the caller gets no
+                    // pedimento number for a declaration that was not saved.
                     myConn.rollBackTransaction();
+                    throw;
                 }
             } 
             catch(Exception ex)
             {
-                // Parse and header errors come back with "Input file Error..." in front of the
-                // original message.
+                myStreamReader.Close();
+                // Parse, header and save errors come back with "Input file Error..." in front of
+                // the original message.
                 throw new Exception(string.Format("Input file Error...{0}",ex.Message));
             }
             return this.pedimentoNo;

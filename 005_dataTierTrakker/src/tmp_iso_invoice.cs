@@ -167,6 +167,7 @@ namespace dataTierTrakker {
 				ticket_qty = Convert.ToInt16(result.Rows[0]["ticket_qty"].ToString());
 				iso_indicator = result.Rows[0]["iso_indicator"].ToString();
 				purchase_price = Convert.ToDecimal(result.Rows[0]["purchase_price"].ToString());
+				ordernumber = result.Rows[0]["ordernumber"].ToString();
 				releaseorigin = result.Rows[0]["releaseorigin"].ToString();
 				releasenumber = result.Rows[0]["releasenumber"].ToString();
 				releasetype = result.Rows[0]["releasetype"].ToString();

@@ -369,7 +369,7 @@ namespace dataTierTrakker
 		public UsuarioAutentificado(short ID, ConnectDB _MiConexion)
 		{
 			this.myClass = TareasComunes.getClassName(this);
-			this.myConn = new ConnectDB();
+			this.myConn = _MiConexion;
 			this.valorDefault();
 			this.id_usuario = ID;
 		}

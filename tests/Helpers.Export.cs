@@ -64,8 +64,7 @@ namespace Tests
             {
                 Assert.Equal("error Exception Archivo que esta generando está en uso, verifique e intente de nuevo",
                     host.Ejecutar("export TareasComunes " + carpeta + "|ventas"));
-                // The busy program is left running then; the caller ends it.
-                Assert.Equal("ok ", host.Ejecutar("busy2 TareasComunes"));
+                Assert.True(HelpersBusy.Esperar(() => HelpersBusy.Barras().Length == 0), "the busy program is still running");
             }
             Assert.Empty(Directory.GetFiles(carpeta));
         }

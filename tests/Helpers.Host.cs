@@ -118,6 +118,8 @@ namespace Tests
             tabla.Rows.Add("F-003", 1, 0m);
             GridControl grid = new GridControl { DataSource = tabla };
             string[] destino = argumento.Split('|');
+            // The working directory is the target folder, as a save dialog that chose it leaves it.
+            Environment.CurrentDirectory = destino[0];
             if (copia == "CommonTask")
                 CommonTask.exportGridtoXLSx(grid, destino[0], destino[1]);
             else

@@ -63,6 +63,7 @@ namespace Tests
         {
             Func<string, string> limpiar = copia == "006" ? TC006.quitarOperadores_en_Busqueda : copia == "007" ? (Func<string, string>)TareasComunes.quitarOperadores_en_Busqueda : CommonTask.quitarOperadores_en_Busqueda;
             Assert.Equal("100", limpiar("<= 100"));
+            Assert.Equal("lamp base", limpiar("lamp base"));
             Assert.Equal("", limpiar(null));
         }
 

@@ -204,7 +204,7 @@ namespace lanriDor
         /// with AtencionA always blank and ID_AtencionA always 0, so a contact must be assigned
         /// after construction.
         /// </summary>
-        public SeleccionarDireccion(ulong _Myid_direccion, uint _Myid_clienteproveedor, ushort _Myid_lugar, string _Mycalle, string _MyNoInt, string _MyNoExt, string _MyColonia, string _MyLugar, string _MyCiudad, string _MyEstado, string _MyPais
+        public SeleccionarDireccion(ulong _Myid_direccion, uint _Myid_clienteproveedor, uint _Myid_lugar, string _Mycalle, string _MyNoInt, string _MyNoExt, string _MyColonia, string _MyLugar, string _MyCiudad, string _MyEstado, string _MyPais
                                     , string _MyCodigoPostal, bool _MyDireccionPredeterminada, bool _MyRegistroNuevo = false
                                     , bool _MyDireccionFiscal = false, bool _MyDireccionEmbarque = false, bool _MyRegistroEliminado = false
       )

@@ -21,7 +21,7 @@ namespace lanriDor
     {
         private static void options_CustomizeSheetHeader(ContextEventArgs e)
         {
-            Image img = Image.FromFile("pymaLogoSys48.png");
+            Image img = Image.FromFile(Path.Combine(Application.StartupPath, "pymaLogoSys48.png"));
             CellObject cell = new CellObject();
             cell.Value = "Este documento ha sido generado desde SAI System, powered by zenlaZa DEV";
             XlFormattingObject formatting = new XlFormattingObject
@@ -52,13 +52,13 @@ namespace lanriDor
                 view.OptionsPrint.ExpandAllDetails = true;
                 try
                 {
-                    XlsxExportOptionsEx xlsxExport = new XlsxExportOptionsEx();
-                    xlsxExport.ShowGridLines = false;
+                    options.ShowGridLines = false;
                     view.ExportToXlsx(String.Format(@"{0}\{1}.xlsx", path, resultFile), options);
                 }
-                catch
+                catch (Exception ex)
                 {
-                    throw new Exception("Archivo que esta generando está en uso, verifique e intente de nuevo");
+                    systemBusy(2, "");
+                    throw new Exception("Archivo que esta generando está en uso, verifique e intente de nuevo", ex);
                 }
             }
             systemBusy(2, "");
@@ -79,7 +79,7 @@ namespace lanriDor
         //Get modules
         public static void getModules(Control.ControlCollection c)
         {
-            using (new StreamWriter("C:\\work\\modules.txt"))
+            using (new StreamWriter(new FileStream("C:\\work\\modules.txt", FileMode.Create, FileAccess.Write, FileShare.ReadWrite)))
             {
                 foreach (Control ctl in c)
                 {
@@ -341,6 +341,7 @@ namespace lanriDor
             //Extraemos a la variable de apoyo los bytes de la imagen
             Imagen.Save(MsArchivo, System.Drawing.Imaging.ImageFormat.Png);
             BtArchivo = MsArchivo.ToArray();
+            Imagen.Dispose();
 
             //Cerramos el objeto MemoryStream
             MsArchivo.Close();
@@ -418,6 +419,7 @@ namespace lanriDor
                 }
                 imageBytes = lMemoryStream.ToArray();
                 responseStream.Close();
+                response.Close();
                 lMemoryStream.Close();                
             }
             catch (Exception) { throw; }
@@ -460,7 +462,7 @@ namespace lanriDor
         {
             try
             {
-                return System.Text.RegularExpressions.Regex.Replace(cadenaALimpiar, @"(\<=? |\>=? |\!=? | \>? | \<?)", string.Empty);
+                return System.Text.RegularExpressions.Regex.Replace(cadenaALimpiar, @"(\<=? |\>=? |\!=? | \> | \<)", string.Empty);
             }
             catch (Exception)
             {
@@ -517,11 +519,13 @@ namespace lanriDor
             int second = int.Parse(unconvertedTime.Substring(12, 2));
             string amPM = "AM";
 
-            if (hour > 12)
+            if (hour >= 12)
             {
                 hour -= 12;
                 amPM = "PM";
             }
+            if (hour == 0)
+                hour = 12;
             returnValue = day.ToString() + "/" + month.ToString() + "/" + year.ToString() + " " + hour.ToString() + ":" + minute.ToString() + ":" + second.ToString() + " " + amPM;
 
             return returnValue;

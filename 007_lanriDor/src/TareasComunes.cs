@@ -29,9 +29,9 @@ namespace lanriDor
         static void options_CustomizeSheetHeader(DevExpress.Export.ContextEventArgs e)
         {
 
-            // The logo is loaded from a relative path, so it resolves against the process working
-            // directory; Image.FromFile throws if the file is absent.
-            Bitmap value = Image.FromFile("pymaLogoSys48.png") as Bitmap;
+            // The logo is loaded from the program's folder, whatever the working directory;
+            // Image.FromFile throws if the file is absent.
+            Bitmap value = Image.FromFile(Path.Combine(Application.StartupPath, "pymaLogoSys48.png")) as Bitmap;
             CellObject cell1 = new CellObject();
             cell1.Value = "Este documento ha sido generado desde SAI System, powered by lanriDor";
             XlFormattingObject formatting = new XlFormattingObject();
@@ -71,9 +71,8 @@ namespace lanriDor
             ExportSettings.DefaultExportType = DevExpress.Export.ExportType.DataAware;
             XlsxExportOptionsEx options2 = new XlsxExportOptionsEx();
 
-            // Only options2 carries the branded header handler and is the one passed to
-            // ExportToXlsx; the options object built inside the try block is not used by the
-            // export.
+            // options2 carries the branded header handler and the grid-line setting, and is the
+            // one passed to ExportToXlsx.
             options2.CustomizeSheetHeader += options_CustomizeSheetHeader;
             GridView view = myGrid.MainView as GridView;
 
@@ -88,21 +87,21 @@ namespace lanriDor
 
                 try
                 {
-                    XlsxExportOptionsEx options = new XlsxExportOptionsEx() { ShowGridLines = false };
+                    options2.ShowGridLines = false;
                     view.ExportToXlsx(string.Format("{0}\\{1}.xlsx", path, resultFile), options2);
                 }
-                catch
+                catch (Exception ex)
                 {
-                    // Any export failure is reported as the file being in use, and the original
-                    // exception is not kept as the inner exception.
-                    throw new Exception("Archivo que esta generando está en uso, verifique e intente de nuevo");
+                    // Any export failure closes the busy indicator and is reported as the file
+                    // being in use, with the original exception kept as the inner exception.
+                    CommonTask.systemBusy(2, "");
+                    throw new Exception("Archivo que esta generando está en uso, verifique e intente de nuevo", ex);
                 }
 
             }
 
 
-            // The busy indicator is only closed on success; when the export throws, this line is
-            // skipped.
+            // On success the busy indicator is closed here; a failed export closed it above.
             CommonTask.systemBusy(2, "");
             if (XtraMessageBox.Show("Archivo fue creado exitosamente!" + Environment.NewLine + "¿Desea abrirlo en este momento?", "Sys Acero 1.0", MessageBoxButtons.YesNo, MessageBoxIcon.Information) == DialogResult.Yes)
                 Process.Start(path + "\\" + resultFile + ".xlsx");
@@ -121,7 +120,7 @@ namespace lanriDor
 
         public static void getModules(Control.ControlCollection c)
         {
-            using (StreamWriter sw = new StreamWriter(@"C:\work\modules.txt"))
+            using (StreamWriter sw = new StreamWriter(new FileStream(@"C:\work\modules.txt", FileMode.Create, FileAccess.Write, FileShare.ReadWrite)))
                 foreach (Control control in c)
                 {
                     // Composite editors are excluded from recursion because their inner child
@@ -381,6 +380,7 @@ namespace lanriDor
                 MemoryStream ms = new MemoryStream();
                 Archivo.Save(ms, ImageFormat.Png);
                 Bytes = ms.ToArray();
+                Archivo.Dispose();
                 ms.Close();
                 return Bytes;
             }
@@ -456,6 +456,7 @@ namespace lanriDor
                     imageData = memStream.ToArray();
 
                     stream.Close();
+                    response.Close();
                     memStream.Close();
                 }
             }
@@ -502,7 +503,7 @@ namespace lanriDor
             {
                 // Removes comparison operators such as "<= ", ">= " and "!= " along with their
                 // trailing space, so that search text can be matched literally.
-                return Regex.Replace(cadenaALimpiar, "(\\<=? |\\>=? |\\!=? | \\>? | \\<?)", string.Empty);
+                return Regex.Replace(cadenaALimpiar, "(\\<=? |\\>=? |\\!=? | \\> | \\<)", string.Empty);
             }
             catch (Exception) { return string.Empty; }
         }

@@ -281,7 +281,7 @@ namespace lanriDor
         /// </summary>
         public SeleccionarDireccion(System.UInt64 _Myid_direccion
                                      ,System.UInt32 _Myid_clienteproveedor       
-                                     ,System.UInt16 _Myid_lugar
+                                     ,System.UInt32 _Myid_lugar
                                      ,System.String _Mycalle
                                      ,System.String _MyNoInt
                                      ,System.String _MyNoExt

@@ -91,11 +91,12 @@ namespace lanriDor
 
             System.IO.MemoryStream ms = new MemoryStream();
             // Saving in RawFormat keeps the file's original encoding, so a JPEG stays a JPEG. The
-            // image itself is not disposed, so the file stays locked until it is collected.
+            // image is disposed afterwards, so the file is not left locked.
             img.Save(ms, img.RawFormat);
 
             byteData = ms.ToArray();
             ms.Close();
+            img.Dispose();
 
             return byteData;
         }
@@ -155,6 +156,7 @@ namespace lanriDor
                 buffer = output.ToArray();
 
                 input.Close();
+                wresp.Close();
                 output.Close();
             }
             catch (Exception)
@@ -206,7 +208,7 @@ namespace lanriDor
             {
                 // Strips comparison operators such as "<=", ">" and "!=" only where a space sits
                 // next to them. Any regex failure yields an empty string.
-                return System.Text.RegularExpressions.Regex.Replace(cadenaALimpiar, "(\\<=? |\\>=? |\\!=? | \\>? | \\<?)", String.Empty);
+                return System.Text.RegularExpressions.Regex.Replace(cadenaALimpiar, "(\\<=? |\\>=? |\\!=? | \\> | \\<)", String.Empty);
             }
             catch (Exception)
             {

@@ -58,13 +58,13 @@ namespace DevExpress.Xpf.Diagram.Native {
                 dc.DrawRectangle(Brushes.White, null, bounds.SetLocation(default(Point)));
 
                 // The area is painted in 1000-unit tiles, each with its own VisualBrush, rather
-                // than with one brush over the whole bounds.
+                // than with one brush over the whole bounds; edge tiles are trimmed to the bounds.
                 for(int j = 0; j <= bounds.Height / 1000d; j++) {
                     var rect = new Rect(new Point(0, j * 1000), new Size(1000, 1000));
-                    rect.Height = Math.Max(j * rect.Height - bounds.Height, 1000);
+                    rect.Height = Math.Min(bounds.Height - j * 1000, 1000);
                     for(int i = 0; i <= bounds.Width / 1000d; i++) {
                         rect = rect.SetLeft(i * 1000);
-                        rect.Width = Math.Max(i * rect.Width - bounds.Width, 1000);
+                        rect.Width = Math.Min(bounds.Width - i * 1000, 1000);
                         // Each tile's viewbox is offset by the bounds location so it shows the
                         // matching part of the diagram.
                         var drawingBrush = diagram.CreateDrawingBrush(rect.OffsetRect(bounds.Location));

@@ -70,10 +70,10 @@ namespace DevExpress.Xpf.Diagram.Native {
             PropertiesPanelVisibility = newState ? PropertiesPanelVisibility.Closed : PropertiesPanelVisibility.Visible;
         }
         /// <summary>
-        /// Clearing auto-hide maps to Visible even when the panel was closed in the same step.
+        /// Clearing auto-hide maps to Closed when the panel was closed in the same step, else to Visible.
         /// </summary>
         void OnPropertiesPaneIsAutoHiddenChanged(bool newState) {
-            PropertiesPanelVisibility = newState ? PropertiesPanelVisibility.Collapsed : PropertiesPanelVisibility.Visible;
+            PropertiesPanelVisibility = newState ? PropertiesPanelVisibility.Collapsed : PropertiesPaneIsClosed ? PropertiesPanelVisibility.Closed : PropertiesPanelVisibility.Visible;
         }
         void OnPropertiesPanelVisibilityChanged(PropertiesPanelVisibility newVisibility) {
             // Does nothing until the behavior is attached, or while the panel's dock layout

@@ -146,11 +146,11 @@ namespace DevExpress.Xpf.Reports.UserDesigner.Editors {
 		}
 		protected override void OnClosing() {
 			base.OnClosing();
-			// Both steps run only when the editor commits. UpdateDataSources comes before the
-			// schema rebuild.
+			// Both steps run only when the editor commits. The schema is rebuilt before
+			// UpdateDataSources, so the data sources are refreshed from the new schema.
 			if(ShouldCommitChanges) {
-				ReportModel.UpdateDataSources();
 				dataSource.RebuildResultSchema();
+				ReportModel.UpdateDataSources();
 			}
 		}
 		void EditQuery() {

@@ -100,9 +100,9 @@ namespace DevExpress.Xpf.Reports.UserDesigner.Native {
 				redo => {
 					var control1 = ((XRControlDiagramItem)redo.ControlFinder.FindItem()).XRObject;
 					System.ComponentModel.IComponent removedComponent1 = ((XRComponentDiagramItem)redo.RemovedComponentFinder.FindItem()).XRObject;
-					// This redo step reads bindings from the captured control rather than
-					// control1, so it depends on that instance staying the live one.
-					var removedBindings = control.GetInvalidDataBindings(removedComponent1);
+					// Bindings are read from the control the finder returns, so a re-created
+					// diagram item is followed rather than the instance captured at the first run.
+					var removedBindings = control1.GetInvalidDataBindings(removedComponent1);
 					removedBindings.ForEach(x => { x.DataSource = null; });
 					// Bindings are recorded by property name, and undo later finds them through
 					// DataBindings[property] again.

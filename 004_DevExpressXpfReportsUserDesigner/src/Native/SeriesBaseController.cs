@@ -36,10 +36,10 @@ namespace DevExpress.Xpf.Reports.UserDesigner.Native
                 {
                     this.freezedLabel = null;
 
-                    // Leaving a swift plot view keeps the freeze on, with a null label, until
-                    // Label is set explicitly.
+                    // Leaving a swift plot view clears the freeze, so Label again returns the
+                    // series' own label.
                     if (this.seriesBase.View is SwiftPlotSeriesViewBase)
-                        this.isFreezed = true;
+                        this.isFreezed = false;
                 }
 
                 this.seriesBase.View = value;

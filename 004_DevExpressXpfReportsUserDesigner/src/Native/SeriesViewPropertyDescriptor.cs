@@ -31,11 +31,11 @@ namespace DevExpress.Xpf.Reports.UserDesigner.Native {
 			get { return typeof(SeriesViewType); }
 		}
 		/// <summary>
-		/// The incoming value is ignored; the item's current view is written back in its place.
+		/// The view carried by the incoming value replaces the series' view.
 		/// </summary>
 		public override void SetValue(object component, object value) {
 			ChartSeriesBaseDiagramItem diagramItem = (ChartSeriesBaseDiagramItem)component;
-			base.SetValue(component, diagramItem.XRObject.View);
+			base.SetValue(diagramItem, ((SeriesViewType)value).View);
 		}
 		public override object GetValue(object component) {
 			object value = baseDescriptor.GetValue(GetRealComponent(component));

@@ -32,13 +32,14 @@ namespace DevExpress.Xpf.Reports.UserDesigner.Native {
             var rowDiagramItem = (XRTableRowDiagramItem)report.Factory.GetModel(baseCell.Row);
             var newCell = new XRTableCell();
             report.Diagram.UndoManager.Execute(transaction => {
-                // The halving is done on the base cell directly, so the old weight is lost; the
-                // SetItemProperty call below records the new weight so the change can be undone.
+                // The halving is done on the base cell directly; its old weight is put back before
+                // the SetItemProperty call below records the new weight, so the change can be undone.
                 AdjustCellsWeight(baseCell, newCell, false, true);
                 // Inserting at the base cell's own index puts the new cell to its left.
                 AddRemoveActions.AddItem(transaction, report.Diagram.ItemFactory(newCell), rowDiagramItem, baseCell.Index);
                 var baseCellDiagramItem = (XRTableCellDiagramItem)report.Factory.GetModel(baseCell);
-                DiagramPropertyActions.SetItemProperty(transaction, baseCellDiagramItem, baseCell.Weight, XRDiagramItemProperties.WeightProperty);
+                baseCell.Weight = newCell.Weight * 2d;
+                DiagramPropertyActions.SetItemProperty(transaction, baseCellDiagramItem, newCell.Weight, XRDiagramItemProperties.WeightProperty);
             }, true);
         }
         /// <summary>

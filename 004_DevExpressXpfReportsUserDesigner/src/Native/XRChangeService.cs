@@ -135,8 +135,10 @@ namespace DevExpress.Xpf.Reports.UserDesigner.Native {
 			if (value == null)
 				return new NullItemFinder<object>();
 			IComponent component = value as IComponent;
-			if (component != null)
-				return new DelegateItemFinder<object>(() => GetComponentFinder(component));
+			if (component != null) {
+				IItemFinder<IComponent> componentFinder = GetComponentFinder(component);
+				return new DelegateItemFinder<object>(() => componentFinder.FindItem());
+			}
 			IDiagramItem diagramItem = value as IDiagramItem;
 			if (diagramItem != null) {
 				DiagramItemFinder finder = diagramItem.GetFinder();

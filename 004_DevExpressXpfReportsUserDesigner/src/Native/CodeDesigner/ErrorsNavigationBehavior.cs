@@ -38,20 +38,23 @@ namespace DevExpress.Xpf.Reports.UserDesigner.Native.CodeDesigner {
 			// The selection models are queried lazily, so editing behaviors added after attaching
 			// are still found.
 			selectionModels = Interaction.GetBehaviors(AssociatedObject).OfType<EditingBehavior>().Select(x => x.SelectionModel);
+			ErrorsGridControl.Do(x => { x.MouseDoubleClick += ErrorsGridControl_MouseDoubleClick; });
 		}
 		protected override void OnDetaching() {
 			base.OnDetaching();
 			// Reset to empty so that a later command gets no selection models from the detached
 			// view.
 			selectionModels = EmptyArray<ISelectionViewModel>.Instance;
+			ErrorsGridControl.Do(x => { x.MouseDoubleClick -= ErrorsGridControl_MouseDoubleClick; });
 		}
 		/// <summary>
 		/// The handler moves from the old grid to the new one, so only the current grid triggers
-		/// navigation.
+		/// navigation, and only while the behavior is attached.
 		/// </summary>
 		void ErrorsGridControlChanged(DependencyPropertyChangedEventArgs e) {
 			(e.OldValue as GridControl).Do(x => { x.MouseDoubleClick -= ErrorsGridControl_MouseDoubleClick; });
-			(e.NewValue as GridControl).Do(x => { x.MouseDoubleClick += ErrorsGridControl_MouseDoubleClick; });
+			if(AssociatedObject != null)
+				(e.NewValue as GridControl).Do(x => { x.MouseDoubleClick += ErrorsGridControl_MouseDoubleClick; });
 		}
 		void ErrorsGridControl_MouseDoubleClick(object sender, MouseButtonEventArgs e) {
 			IEventArgsConverter converter = new EventArgsToDataRowConverter();

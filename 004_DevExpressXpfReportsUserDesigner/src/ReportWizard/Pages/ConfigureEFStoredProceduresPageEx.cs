@@ -22,8 +22,8 @@ namespace DevExpress.Xpf.Reports.UserDesigner.ReportWizard.Pages
         }
 
         /// <summary>
-        /// Going forward is allowed only when there is something to pick columns from: a procedure,
-        /// a table or a view.
+        /// Going forward is allowed only when there is something to pick columns from: a checked
+        /// procedure, a table or a view.
         /// </summary>
         public override bool CanGoForward {
             get {
@@ -53,7 +53,7 @@ namespace DevExpress.Xpf.Reports.UserDesigner.ReportWizard.Pages
         }
         bool ShouldChooseColumns() {
             var schema = GetDBSchema();
-            return Procedures.Any() || schema.Tables.Any() || schema.Views.Any();
+            return Procedures.Any(sp => sp.Checked) || schema.Tables.Any() || schema.Views.Any();
         }
         protected override void NavigateToNextPage() {
             var reportWizardModel = ((ReportDataSourceWizardModel)(model)).ReportWizardModel;

@@ -110,7 +110,7 @@ namespace DevExpress.Xpf.Reports.UserDesigner.XRDiagram.Layout {
                 // When the report's band order puts this band at another position, the diagram
                 // item is moved to match.
                 int newIndex = BandsOrderingHelper.GetOrderedBandIndex(Item.XRObject.Report, Item.XRObject);
-                if(newIndex != owner.Items.IndexOf(Item)) {
+                if(newIndex != owner.Items.IndexOf(Item) && !locker.IsLocked) {
                     // The shared locker keeps the level writes below from entering this move again
                     // through nested level-change callbacks.
                     locker.DoLockedAction(notifyItemLayoutChanged ?? (notifyItemLayoutChanged = () => {

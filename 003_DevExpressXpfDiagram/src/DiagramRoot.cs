@@ -46,10 +46,9 @@ namespace DevExpress.Xpf.Diagram {
 			// An item counts as hit only if it hit-tests itself at the item-relative point and
 			// every ancestor below the root contains the point in its rotated bounds. Parts lying
 			// outside a parent's bounds therefore cannot be picked.
-			var e = ((IDiagramRoot)this).Controller().FindInputElements(displayPoint, (IDiagramItem item, Point diagramPoint) =>
+			return ((IDiagramRoot)this).Controller().FindInputElements(displayPoint, (IDiagramItem item, Point diagramPoint) =>
 				((DiagramItem)item).InputHitTest(item.GetItemRelativePosition(diagramPoint)) != null &&
 				item.GetParents().TakeWhile(x => x != this).All(x => x.RotatedDiagramBounds().BoundedRect.Contains(diagramPoint)));
-			return e;
 		}
 		/// <summary>
 		/// Angle is fixed at 0 for the root, so there is never a rotation to apply.

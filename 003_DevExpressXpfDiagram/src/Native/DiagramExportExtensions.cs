@@ -29,7 +29,7 @@ namespace DevExpress.Xpf.Diagram.Native {
             // rounded diagram page size.
             printTicket.PageMediaSize = printQueue.GetPrintCapabilities().PageMediaSizeCapability.AsQueryable().FirstOrDefault(x => x.PageMediaSizeName == pageMediaSizeName) ?? new PageMediaSize(pageMediaSizeName, size.Width, size.Height);
             // Landscape only when strictly wider than tall; a square page prints portrait.
-            printTicket.PageOrientation = (PageOrientation?)(diagramPageSize.Width > diagramPageSize.Height ? PageOrientation.Landscape : PageOrientation.Portrait);
+            printTicket.PageOrientation = diagramPageSize.Width > diagramPageSize.Height ? PageOrientation.Landscape : PageOrientation.Portrait;
             return printTicket;
         }
         internal static BitmapSource CreateBitmapSource(this DiagramControl diagram) {

@@ -88,12 +88,12 @@ namespace DevExpress.Xpf.Diagram.Native {
             // The tile is grown by the margins and shifted by the bounds location plus the margin
             // offset, so the rendered area includes margin space around the tile content.
             var page = Pages.ElementAt(pageIndex).InflateRect(coreThickness).OffsetRect(LogicBounds.Location.OffsetPoint(coreThickness.GetOffset()));
-            var v = diagram.CreateDrawingVisual(page);
+            var visual = diagram.CreateDrawingVisual(page);
             var pageBounds = new Rect(PrintableArea);
             // Content box starts at the origin because the visual is drawn from (0,0), whatever
             // the tile's place in the diagram.
             var bounds = page.SetLocation(default(Point));
-            return new DocumentPage(v, PrintableArea, pageBounds, bounds);
+            return new DocumentPage(visual, PrintableArea, pageBounds, bounds);
         }
         /// <summary>
         /// pageFrom and pageTo are 1-based and inclusive. Example with 6 tiles, range 2..10:

@@ -39,22 +39,22 @@ namespace DevExpress.Xpf.Diagram.Native {
             var width = (int)pageBounds.Width;
             var height = (int)pageBounds.Height;
             var dpi = 96d;
-            var v = diagram.CreateDrawingVisual(pageBounds);
+            var visual = diagram.CreateDrawingVisual(pageBounds);
             RenderTargetBitmap bmp = new RenderTargetBitmap(width, height, dpi, dpi, PixelFormats.Pbgra32);
-            bmp.Render(v);
+            bmp.Render(visual);
             return bmp;
         }
         internal static VisualBrush CreateDrawingBrush(this DiagramControl diagram, Rect viewBounds) {
-            var o = diagram.RootItem;
+            var rootItem = diagram.RootItem;
             // The viewbox is passed through the root item's render transform, so the brush shows
             // the requested diagram area whatever transform the item currently carries.
-            return new VisualBrush(o) { Viewbox = o.RenderTransform.TransformBounds(viewBounds), ViewboxUnits = BrushMappingMode.Absolute, Stretch = Stretch.Uniform };
+            return new VisualBrush(rootItem) { Viewbox = rootItem.RenderTransform.TransformBounds(viewBounds), ViewboxUnits = BrushMappingMode.Absolute, Stretch = Stretch.Uniform };
         }
         internal static DrawingVisual CreateDrawingVisual(this DiagramControl diagram, Rect bounds) {
             // Layout is brought up to date first so the brushes capture current item positions.
             diagram.UpdateLayout();
-            var v = new DrawingVisual();
-            using(var dc = v.RenderOpen()) {
+            var visual = new DrawingVisual();
+            using(var dc = visual.RenderOpen()) {
                 dc.DrawRectangle(Brushes.White, null, bounds.SetLocation(default(Point)));
 
                 // The area is painted in 1000-unit tiles, each with its own VisualBrush, rather
@@ -72,7 +72,7 @@ namespace DevExpress.Xpf.Diagram.Native {
                     }
                 }
             }
-            return v;
+            return visual;
         }
         internal static BitmapEncoder GetEncoder(DiagramExportFormat exportFormat) {
             switch(exportFormat) {

@@ -27,7 +27,7 @@ namespace DevExpress.Xpf.Diagram.Native {
             "HasError",
             typeof(bool),
             typeof(PageSetupValidationBehavior),
-            new PropertyMetadata(false, (d, e) => ((PageSetupValidationBehavior)d).PropertyChanged((bool)e.NewValue)));
+            new PropertyMetadata(false, (d, e) => ((PageSetupValidationBehavior)d).OnHasErrorChanged((bool)e.NewValue)));
         #endregion
         
         protected override void OnAttached() {
@@ -41,8 +41,8 @@ namespace DevExpress.Xpf.Diagram.Native {
                 UpdateSourceTrigger = UpdateSourceTrigger.PropertyChanged,
             });
         }
-        private void PropertyChanged(bool NewValue) {
-            HasValidationError = NewValue;
+        private void OnHasErrorChanged(bool newValue) {
+            HasValidationError = newValue;
         }
 
         /// <summary>

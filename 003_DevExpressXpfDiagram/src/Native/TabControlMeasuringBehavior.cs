@@ -46,7 +46,7 @@ namespace DevExpress.Xpf.Diagram.Native {
         /// during measuring and visible afterwards.
         /// </summary>
         private void TabControl_SelectionChanged(object sender, TabControlSelectionChangedEventArgs e) {
-            AssociatedObject.Do(s => { (s.SelectedItemContent as UIElement).Do(g => { g.Visibility = contentVisibility; }); });
+            AssociatedObject.Do(tabControl => { (tabControl.SelectedItemContent as UIElement).Do(content => { content.Visibility = contentVisibility; }); });
         }
         private void TabControl_Loaded(object sender, RoutedEventArgs e) {
             MeasureNextItem();

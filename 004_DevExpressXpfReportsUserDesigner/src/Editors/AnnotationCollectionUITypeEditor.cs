@@ -92,9 +92,9 @@ namespace DevExpress.Xpf.Reports.UserDesigner.Editors {
 		/// </summary>
 		DiagramItem CreateAnnotationDiagramItem(AnnotationKind kind) {
 			var chart = GetOwner(DiagramItemPropertiesProviderHelper<DiagramItem>.GetMainComponent(EditValue));
-			var xraAnnotation = kind.CreateAnnotation();
-			xraAnnotation.Name = ((DevExpress.XtraCharts.Native.IAnnotationCollection)chart.XRObject.Annotations).GenerateName(((DevExpress.XtraCharts.Native.INamedElement)xraAnnotation).NamePrefix);
-			return chart.ItemFactory(xraAnnotation);
+			var annotation = kind.CreateAnnotation();
+			annotation.Name = ((DevExpress.XtraCharts.Native.IAnnotationCollection)chart.XRObject.Annotations).GenerateName(((DevExpress.XtraCharts.Native.INamedElement)annotation).NamePrefix);
+			return chart.ItemFactory(annotation);
 		}
 		/// <summary>
 		/// Walks up Owner() until it reaches an XRChartDiagramItem, so the edited item must lie

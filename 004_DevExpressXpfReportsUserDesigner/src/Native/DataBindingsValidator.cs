@@ -44,10 +44,10 @@ namespace DevExpress.Xpf.Reports.UserDesigner.Native {
 			// so redo and undo both act on this same instance.
 			var dataContainerFinder = new FakeFinder<IDataContainerBase>(dataContainerBase);
 			var removedComponentItem = (XRDiagramItem)reportItem.Factory.GetModel(removedComponent);
-			var removedComponenetFinder = new DiagramItemFinder(removedComponentItem);
+			var removedComponentFinder = new DiagramItemFinder(removedComponentItem);
 
 			transaction.Execute(
-				new {DataContainerFinder = dataContainerFinder, RemovedComponentFinder = removedComponenetFinder},
+				new {DataContainerFinder = dataContainerFinder, RemovedComponentFinder = removedComponentFinder},
 				redo => {
 					var dataContainer = redo.DataContainerFinder.FindItem();
 					// The data member is read before the data source is cleared so undo can
@@ -98,20 +98,20 @@ namespace DevExpress.Xpf.Reports.UserDesigner.Native {
 			transaction.Execute(
 				new {ControlFinder = new DiagramItemFinder(controlItem), RemovedComponentFinder = new DiagramItemFinder(removedComponentItem)},
 				redo => {
-					var control1 = ((XRControlDiagramItem)redo.ControlFinder.FindItem()).XRObject;
-					System.ComponentModel.IComponent removedComponent1 = ((XRComponentDiagramItem)redo.RemovedComponentFinder.FindItem()).XRObject;
+					var currentControl = ((XRControlDiagramItem)redo.ControlFinder.FindItem()).XRObject;
+					System.ComponentModel.IComponent currentRemovedComponent = ((XRComponentDiagramItem)redo.RemovedComponentFinder.FindItem()).XRObject;
 					// Bindings are read from the control the finder returns, so a re-created
 					// diagram item is followed rather than the instance captured at the first run.
-					var removedBindings = control1.GetInvalidDataBindings(removedComponent1);
+					var removedBindings = currentControl.GetInvalidDataBindings(currentRemovedComponent);
 					removedBindings.ForEach(x => { x.DataSource = null; });
 					// Bindings are recorded by property name, and undo later finds them through
 					// DataBindings[property] again.
-					return new {ControlFinder = redo.ControlFinder, RestoredComponentFinder = redo.RemovedComponentFinder, BindingIndices = removedBindings.Select(x => x.PropertyName).ToArray()};
+					return new {ControlFinder = redo.ControlFinder, RestoredComponentFinder = redo.RemovedComponentFinder, BindingProperties = removedBindings.Select(x => x.PropertyName).ToArray()};
 				},
 				undo => {
-					var control1 = ((XRControlDiagramItem)undo.ControlFinder.FindItem()).XRObject;
+					var currentControl = ((XRControlDiagramItem)undo.ControlFinder.FindItem()).XRObject;
 					var restoredComponent = ((XRDiagramItem)undo.RestoredComponentFinder.FindItem()).XRObject;
-					undo.BindingIndices.ForEach(property => { control1.DataBindings[property].DataSource = restoredComponent; });
+					undo.BindingProperties.ForEach(property => { currentControl.DataBindings[property].DataSource = restoredComponent; });
 					return new {ControlFinder = undo.ControlFinder, RemovedComponentFinder = undo.RestoredComponentFinder};
 				});
 		}
@@ -125,21 +125,21 @@ namespace DevExpress.Xpf.Reports.UserDesigner.Native {
 					transaction.Execute(
 						new {ControlFinder = new DiagramItemFinder(controlItem), XRBindingFinder = new FakeFinder<XRBinding>(x)},
 						redo => {
-							var control1 = ((XRControlDiagramItem)redo.ControlFinder.FindItem()).XRObject;
+							var currentControl = ((XRControlDiagramItem)redo.ControlFinder.FindItem()).XRObject;
 							var binding = redo.XRBindingFinder.FindItem();
 							// The binding is removed outright rather than cleared; undo builds a
 							// new XRBinding from the saved property name and format string.
-							control1.DataBindings.Remove(binding);
+							currentControl.DataBindings.Remove(binding);
 							var parameterDiagramItem = (XRDiagramItem)reportItem.Factory.GetModel(binding.Parameter);
 							// The parameter is read from the binding after removal, and undo finds
 							// it again through its diagram item.
 							return new {ControlFinder = redo.ControlFinder, XRBindingProperty = binding.PropertyName, binding.FormatString, ParameterFinder = new DiagramItemFinder(parameterDiagramItem)};
 						},
 						undo => {
-							var control1 = ((XRControlDiagramItem)undo.ControlFinder.FindItem()).XRObject;
+							var currentControl = ((XRControlDiagramItem)undo.ControlFinder.FindItem()).XRObject;
 							var parameter = ((ParameterDiagramItem)undo.ParameterFinder.FindItem()).XRObject;
 							var binding = new XRBinding(parameter, undo.XRBindingProperty, undo.FormatString);
-							control1.DataBindings.Add(binding);
+							currentControl.DataBindings.Add(binding);
 							return new {ControlFinder = undo.ControlFinder, XRBindingFinder = new FakeFinder<XRBinding>(binding)};
 						});
 				});

@@ -19,8 +19,8 @@ namespace DevExpress.Xpf.Reports.UserDesigner.Native {
 			// For a chart item, the model to use is the one for its SeriesTemplate property, taken
 			// through the properties provider.
 			if (diagramItem.GetUnderlyingItem() is XRChartDiagramItem) {
-				var propertyDescriptor = ExpressionHelper.GetPropertyName<XRChart, SeriesBase>(x => x.SeriesTemplate);
-				var descriptor = diagramItem.PropertiesProvider.Properties[propertyDescriptor];
+				var propertyName = ExpressionHelper.GetPropertyName<XRChart, SeriesBase>(x => x.SeriesTemplate);
+				var descriptor = diagramItem.PropertiesProvider.Properties[propertyName];
 				diagramItem = (IMultiModel)descriptor.GetValue(diagramItem);
 			}
 			// Anything that does not resolve to a series model returns null rather than an

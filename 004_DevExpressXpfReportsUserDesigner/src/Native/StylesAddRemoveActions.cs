@@ -107,16 +107,16 @@ namespace DevExpress.Xpf.Reports.UserDesigner.Native {
                         // The casts to object force a reference comparison, so the same style
                         // instance is matched and no overloaded equality is used.
                         if((object)control.Styles.Style == (object)style) {
-                            restoreInfos.Add(CreateRestoryStyleInfo(xrModel, control, StyleType.Style));
+                            restoreInfos.Add(CreateRestoreStyleInfo(xrModel, control, StyleType.Style));
                         }
                         // These checks are separate ifs, not else-ifs, because one style can fill
                         // several slots of the same control, and each filled slot must be
                         // restored.
                         if((object)control.Styles.EvenStyle == (object)style) {
-                            restoreInfos.Add(CreateRestoryStyleInfo(xrModel, control, StyleType.EvenStyle));
+                            restoreInfos.Add(CreateRestoreStyleInfo(xrModel, control, StyleType.EvenStyle));
                         }
                         if((object)control.Styles.OddStyle == (object)style) {
-                            restoreInfos.Add(CreateRestoryStyleInfo(xrModel, control, StyleType.OddStyle));
+                            restoreInfos.Add(CreateRestoreStyleInfo(xrModel, control, StyleType.OddStyle));
                         }
                     }
                 }
@@ -129,7 +129,7 @@ namespace DevExpress.Xpf.Reports.UserDesigner.Native {
             items.RemoveAt(x.Index);
             return inverseOperation;
         }
-        private RestoreStylesInfo CreateRestoryStyleInfo(XRDiagram.XtraReportDiagramItem reportModel, DevExpress.XtraReports.UI.XRControl xrControl, StyleType styleType) {
+        private RestoreStylesInfo CreateRestoreStyleInfo(XRDiagram.XtraReportDiagramItem reportModel, DevExpress.XtraReports.UI.XRControl xrControl, StyleType styleType) {
             // The finder is built from the control's diagram model, so undo can find the control
             // again later.
             var diagramItemFinder = new DiagramItemFinder(reportModel.Factory.GetModel(xrControl));

@@ -25,9 +25,9 @@ namespace DevExpress.Xpf.Reports.UserDesigner.ReportWizard {
             // most derived type wins and one keyed by a shared base type serves as fallback.
             for(Type type = item.GetType(); type != null; type = type.BaseType) {
                 // The container must be a FrameworkElement, otherwise the cast throws.
-                DataTemplate dt = (DataTemplate)((FrameworkElement)container).TryFindResource(type);
-                if(dt != null)
-                    return dt;
+                DataTemplate template = (DataTemplate)((FrameworkElement)container).TryFindResource(type);
+                if(template != null)
+                    return template;
             }
             return null;
         }

@@ -24,10 +24,10 @@ namespace DevExpress.Xpf.Reports.UserDesigner.XRDiagram {
 		static readonly DependencyPropertyKey PanelTextPropertyKey;
 		public static readonly DependencyProperty PanelTextProperty;
 		static XRPanelDiagramItem() {
-			var dProp = DependencyPropertyRegistrator<XRPanelDiagramItem>.New();
+			var registrator = DependencyPropertyRegistrator<XRPanelDiagramItem>.New();
 			// The default value is the placeholder text, so a new panel shows it before its Items
 			// collection first changes.
-			dProp.RegisterReadOnly(d => d.PanelText, out PanelTextPropertyKey, out PanelTextProperty, EmptyPanelText)
+			registrator.RegisterReadOnly(d => d.PanelText, out PanelTextPropertyKey, out PanelTextProperty, EmptyPanelText)
 					.OverrideDefaultStyleKey();
 		}
 		public readonly ReportElementLayoutProperties LayoutProperties;

@@ -28,9 +28,9 @@ namespace DevExpress.Xpf.Reports.UserDesigner.ReportWizard.Pages
             // The data source is committed before the column page is created, so that page sees
             // the finished data source.
             OnFinish(e);
-            var model2 = ((ReportDataSourceWizardModel)(model)).ReportWizardModel;
-            var service = model2.GetRequiredService<IWizardService>();
-            service.Navigate(SelectColumnsPage.Create(model2));
+            var reportWizardModel = ((ReportDataSourceWizardModel)(model)).ReportWizardModel;
+            var service = reportWizardModel.GetRequiredService<IWizardService>();
+            service.Navigate(SelectColumnsPage.Create(reportWizardModel));
         }
 
         public override bool CanFinish {

@@ -36,7 +36,7 @@ namespace DevExpress.Xpf.Reports.UserDesigner.Native {
 		/// Only the shape is set here. DisplayName stays at its default value and Icon stays null.
 		/// </summary>
 		public WrappedRotatedShape(ShapeBase shapeBase) {
-			rotatedShape = new RotatedShape((ShapeBase)shapeBase);
+			rotatedShape = new RotatedShape(shapeBase);
 		}
 		public WrappedRotatedShape(ShapeId shapeId) {
 			displayName = shapeId;

@@ -87,8 +87,8 @@ namespace DevExpress.Xpf.Reports.UserDesigner.XRDiagram.Layout {
             });
             registrator.Register(d => d.PaperKind, out PaperKindProperty, PaperKind.Letter, (d, o, n) => d.OnPaperKindChanged(o, n));
             registrator.Register(d => d.Landscape, out LandscapeProperty, false, (d, o, n) => d.OnLandscapeChanged(o, n));
-            registrator.Register(d => d.PageWidthF, out PageWidthFProperty, (int)0, (d, oldValue, newValue) => d.OnPageWidthFChanged(oldValue, newValue));
-            registrator.Register(d => d.PageHeightF, out PageHeightFProperty, (int)0, (d, _, value) => d.Page = d.Page.SetPageHeight(value));
+            registrator.Register(d => d.PageWidthF, out PageWidthFProperty, 0, (d, oldValue, newValue) => d.OnPageWidthFChanged(oldValue, newValue));
+            registrator.Register(d => d.PageHeightF, out PageHeightFProperty, 0, (d, _, value) => d.Page = d.Page.SetPageHeight(value));
             // The default is the default page width converted at 100 DPI.
             registrator.Register(d => d.PageWidth, out PageWidthProperty, (double)BoundsConverter.ToDouble(Page.Default.PageWidth, 100), d => d.UpdateDiagramPageSize());
             registrator.Register(d => d.PageMarginF, out PageMarginFProperty, new Margins(0, 0, 0, 0), (d, o, n) => d.OnMarginsFChanged(o, n));

@@ -12,7 +12,7 @@ namespace DevExpress.Xpf.Reports.UserDesigner.ReportWizard.Pages.Common {
 			Layout = layout;
 			Image = image;
 			// A null or empty display name falls back to the layout's own ToString text.
-			DisplayName = string.IsNullOrEmpty(displayName) ? ((object)Layout).ToString() : displayName;
+			DisplayName = string.IsNullOrEmpty(displayName) ? Layout.ToString() : displayName;
 		}
 	}
 	/// <summary>

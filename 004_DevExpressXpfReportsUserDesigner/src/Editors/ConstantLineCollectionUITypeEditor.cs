@@ -21,8 +21,7 @@ namespace DevExpress.Xpf.Reports.UserDesigner.Editors {
 			XRChartDiagramItem chart = GetOwnerByType<XRChartDiagramItem>(DiagramItemPropertiesProviderHelper<IDiagramItem>.GetMainComponent(EditValue));
 			// The name is whatever GetDisplayPropertyName gives for "ConstantLine". The owning
 			// chart's factory wraps the line so it belongs to that chart.
-			var result = chart.ItemFactory(new ConstantLine() { Name = GetDisplayPropertyName("ConstantLine") });
-			return result;
+			return chart.ItemFactory(new ConstantLine() { Name = GetDisplayPropertyName("ConstantLine") });
 		}
 	}
 }

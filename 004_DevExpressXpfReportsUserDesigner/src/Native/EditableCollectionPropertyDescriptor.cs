@@ -26,9 +26,8 @@ namespace DevExpress.Xpf.Reports.UserDesigner.Native
         /// </summary>
         protected AttributeCollection GetAttributes()
         {
-            var attributeCollection = AttributeCollection.FromExisting(base.Attributes, new DevExpress.Diagram.Core.Native.UseCollectionEditorAttribute(),
+            return AttributeCollection.FromExisting(base.Attributes, new DevExpress.Diagram.Core.Native.UseCollectionEditorAttribute(),
                 new DisplayAttribute() { AutoGenerateField = false});
-            return attributeCollection;
         }
     }
 }

@@ -23,8 +23,7 @@ namespace DevExpress.Xpf.Reports.UserDesigner.Native {
 		}
 		public Method Method { get { return method; } }
 		static string[] GetParamTypes(Method method) {
-			var arr = method.Parameters.OfType<Param>().Select(x => x.ParamType).ToArray();
-			return arr;
+			return method.Parameters.OfType<Param>().Select(x => x.ParamType).ToArray();
 		}
 		/// <summary>
 		/// Signatures match when the parameter counts agree and each pair of type names matches by
@@ -99,8 +98,7 @@ namespace DevExpress.Xpf.Reports.UserDesigner.Native {
 		}
 		static ParserBase GetParser(ScriptLanguage scriptLanguage) {
 			var parserLanguageID = ScriptLanguageToParserLanguageID(scriptLanguage);
-			var parser = ParserFactory.CreateParser(parserLanguageID, ParserVersion.VS2012);
-			return parser;
+			return ParserFactory.CreateParser(parserLanguageID, ParserVersion.VS2012);
 		}
 		static ParserLanguageID ScriptLanguageToParserLanguageID(ScriptLanguage scriptLanguage) {
 			switch(scriptLanguage) {

@@ -52,11 +52,10 @@ namespace DevExpress.Xpf.Reports.UserDesigner.Native {
 		/// its own.
 		/// </summary>
 		protected AttributeCollection GetAttributes() {
-			AttributeCollection newAttributes = AttributeCollection.FromExisting(base.Attributes,
+			return AttributeCollection.FromExisting(base.Attributes,
 				new DisplayAttribute() {
 					AutoGenerateField = false
 				});
-			return newAttributes;
 		}
 	}
 

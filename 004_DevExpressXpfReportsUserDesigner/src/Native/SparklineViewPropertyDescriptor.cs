@@ -43,14 +43,13 @@ namespace DevExpress.Xpf.Reports.UserDesigner.Native {
 			}
 		}
 		protected AttributeCollection GetAttributes() {
-			AttributeCollection newAttributes = AttributeCollection.FromExisting(base.Attributes,
+			return AttributeCollection.FromExisting(base.Attributes,
 				new PropertyGridEditorAttribute() {
 					TemplateKey = new PropertyGridEditorThemeKeyExtension("DevExpress_Xpf_Reports_UserDesigner_PropertyGrid_PropertyDefinitions_SparklineViewData_PropertyGridEditor")
 				},
 				new DisplayAttribute() {
 					AutoGenerateField = false
 				});
-			return newAttributes;
 		}
 		public override int GetHashCode() {
 			// Name is added to equality so this descriptor is not treated as the same as one that

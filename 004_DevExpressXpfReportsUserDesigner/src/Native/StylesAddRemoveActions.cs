@@ -133,8 +133,7 @@ namespace DevExpress.Xpf.Reports.UserDesigner.Native {
             // The finder is built from the control's diagram model, so undo can find the control
             // again later.
             var diagramItemFinder = new DiagramItemFinder(reportModel.Factory.GetModel(xrControl));
-            var restoreStyle = new RestoreStylesInfo(diagramItemFinder, styleType);
-            return restoreStyle;
+            return new RestoreStylesInfo(diagramItemFinder, styleType);
         }
     }
 }

@@ -151,8 +151,7 @@ namespace DevExpress.Xpf.Reports.UserDesigner.Native {
 			if(diagramPropertyByXRControlNames.TryGetValue(propertyName, out diagramPropertyName))
 				propertyName = diagramPropertyName;
 			PropertyDescriptorCollection properties = PropertyDescriptorHelper.GetPropertyDescriptors(diagramItem);
-			PropertyDescriptor descriptor = properties[propertyName];
-			return descriptor;
+			return properties[propertyName];
 		}
 		IDiagramItem GetDiagramItem(IComponent component) {
 			// The report maps to the report model; every other component maps to the model the

@@ -47,10 +47,9 @@ namespace DevExpress.Xpf.Reports.UserDesigner.XRDiagram
             // Label and view are exposed through a controller, so replacing either assigns it back
             // through the controller.
             var seriesController = new SeriesBaseController(XRObject);
-            var elements = ListAdapter<ChartElement>.FromTwoLists(
+            return ListAdapter<ChartElement>.FromTwoLists(
                 ListAdapter<SeriesLabelBase>.FromObject(() => seriesController.Label, x => seriesController.Label = x),
                 ListAdapter<SeriesViewBase>.FromObject(() => seriesController.View, x => seriesController.View = x));
-            return elements;
         }
 
         /// <summary>

@@ -10,8 +10,7 @@ namespace DevExpress.Xpf.Reports.UserDesigner.XRDiagram {
 	public class ChartSwiftPlotDiagramAxisYDiagramItem : XRChartElementDiagramContainer {
 		public new SwiftPlotDiagramAxisY XRObject { get { return (SwiftPlotDiagramAxisY)base.XRObject; } }
 		internal override IList<ChartElement> CreateElements() {
-			var result = ListAdapter<ChartElement>.FromObjectList(XRObject.ConstantLines);
-			return result;
+			return ListAdapter<ChartElement>.FromObjectList(XRObject.ConstantLines);
 		}
 	}
 }

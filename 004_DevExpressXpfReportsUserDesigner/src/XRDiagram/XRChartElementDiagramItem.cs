@@ -125,29 +125,25 @@ namespace DevExpress.Xpf.Reports.UserDesigner.XRDiagram {
 	}
 	public class ChartAxisXDiagramItem : XRChartElementDiagramContainer {
 		internal override IList<ChartElement> CreateElements() {
-			IList<ChartElement> elements = ListAdapter<ChartElement>.FromObjectList(((Axis2D)XRObject).ConstantLines);
-			return elements;
+			return ListAdapter<ChartElement>.FromObjectList(((Axis2D)XRObject).ConstantLines);
 		}
 		public new AxisX XRObject { get { return (AxisX)base.XRObject; } }
 	}
 	public class ChartAxisYDiagramItem : XRChartElementDiagramContainer {
 		internal override IList<ChartElement> CreateElements() {
-			IList<ChartElement> elements = ListAdapter<ChartElement>.FromObjectList(((Axis2D)XRObject).ConstantLines);
-			return elements;
+			return ListAdapter<ChartElement>.FromObjectList(((Axis2D)XRObject).ConstantLines);
 		}
 		public new AxisY XRObject { get { return (AxisY)base.XRObject; } }
 	}
 	public class ChartSecondaryAxisXDiagramItem : XRChartElementDiagramContainer {
 		internal override IList<ChartElement> CreateElements() {
-			IList<ChartElement> elements = ListAdapter<ChartElement>.FromObjectList(((Axis2D)XRObject).ConstantLines);
-			return elements;
+			return ListAdapter<ChartElement>.FromObjectList(((Axis2D)XRObject).ConstantLines);
 		}
 		public new SecondaryAxisX XRObject { get { return (SecondaryAxisX)base.XRObject; } }
 	}
 	public class ChartSecondaryAxisYDiagramItem : XRChartElementDiagramContainer {
 		internal override IList<ChartElement> CreateElements() {
-			IList<ChartElement> elements = ListAdapter<ChartElement>.FromObjectList(((Axis2D)XRObject).ConstantLines);
-			return elements;
+			return ListAdapter<ChartElement>.FromObjectList(((Axis2D)XRObject).ConstantLines);
 		}
 		public new SecondaryAxisY XRObject { get { return (SecondaryAxisY)base.XRObject; } }
 	}
@@ -156,19 +152,17 @@ namespace DevExpress.Xpf.Reports.UserDesigner.XRDiagram {
 			// The two radar axes appear as a fixed two-item list, AxisX first, then AxisY. Setting
 			// either slot throws NotSupportedException, so neither axis can be replaced through
 			// this list.
-			IList<ChartElement> elements = ListAdapter<ChartElement>.FromTwoLists(
+			return ListAdapter<ChartElement>.FromTwoLists(
 				ListAdapter<RadarAxisX>.FromObject(() => XRObject.AxisX, _ => { throw new NotSupportedException(); }),
 				ListAdapter<RadarAxisY>.FromObject(() => XRObject.AxisY, _ => { throw new NotSupportedException(); })
 				);
-			return elements;
 		}
 		public new RadarDiagram XRObject { get { return (RadarDiagram)base.XRObject; } }
 	}
 	public class XYDiagram2DSeriesViewBaseDiagramItem : XRChartElementDiagramContainer {
 		public new XYDiagram2DSeriesViewBase XRObject { get { return (XYDiagram2DSeriesViewBase)base.XRObject; } }
 		internal override IList<ChartElement> CreateElements() {
-			IList<ChartElement> elements = ListAdapter<ChartElement>.FromObjectList(XRObject.Indicators);
-			return elements;
+			return ListAdapter<ChartElement>.FromObjectList(XRObject.Indicators);
 		}
 	}
 }

@@ -18,13 +18,10 @@ using DevExpress.XtraReports.UI;
 using DevExpress.Xpf.Diagram;
 using DevExpress.Xpf.Reports.UserDesigner.Native;
 using DevExpress.XtraReports.UserDesigner;
-using System.Windows.Threading;
 using DevExpress.Xpf.Data;
-using System.Windows.Media.Animation;
 using DevExpress.XtraReports.Design.Commands;
 using DevExpress.XtraReports.UserDesigner.Native;
 using DevExpress.XtraReports.Design.Serialization.Tools;
-using System.ComponentModel;
 using System.Drawing.Design;
 
 namespace DevExpress.Xpf.Reports.UserDesigner.XRDiagram {

@@ -20,7 +20,6 @@ using DevExpress.XtraReports;
 using DevExpress.XtraReports.Localization;
 using DevExpress.XtraReports.UI;
 using DevExpress.Xpf.Reports.UserDesigner.Native.ReportExtensions;
-using DevExpress.Xpf.Reports.UserDesigner.Native.ReportExtensions;
 using System.Windows.Media;
 
 namespace DevExpress.Xpf.Reports.UserDesigner.XRDiagram {

@@ -39,7 +39,7 @@ namespace Tests {
             Assert.Null(CriteriaOperator.GetCustomFunction("GetFortnight"));
         }
 
-        // Job 1: Evaluate of each function.
+        // Evaluate of each function.
         [Fact]
         public void EvaluateGivesEachFunctionsValue() {
             byte[] bytes = { 1, 2, 3 };
@@ -75,7 +75,7 @@ namespace Tests {
             Assert.Throws<FormatException>(() => F(FunctionOperatorTypeEx.ToDateTime).Evaluate("not a date"));
         }
 
-        // Job 2: result type inference.
+        // Result type inference.
         [Theory]
         [InlineData(FunctionOperatorTypeEx.GetDateHour, typeof(DateTime), typeof(DateTime))]
         [InlineData(FunctionOperatorTypeEx.GetDateMonthYear, typeof(DateTime?), typeof(DateTime?))]
@@ -99,7 +99,7 @@ namespace Tests {
             Assert.Throws<ArgumentException>(() => F(FunctionOperatorTypeEx.GetQuarter).ResultType(typeof(DateTime), typeof(DateTime)));
         }
 
-        // Job 3: compiled expressions give Evaluate's values.
+        // Compiled expressions give Evaluate's values.
         [Theory]
         [InlineData(FunctionOperatorTypeEx.GetDateHour)]
         [InlineData(FunctionOperatorTypeEx.GetQuarter)]
@@ -144,7 +144,7 @@ namespace Tests {
             Assert.Null(((ICustomFunctionOperatorConvertibleToExpression)hour).Convert(null, Expression.Constant(D)));
         }
 
-        // Job 4: the expression-editor description.
+        // The expression-editor description.
         [Fact]
         public void DescribesEachFunctionToTheEditor() {
             foreach(FunctionOperatorTypeEx type in Enum.GetValues(typeof(FunctionOperatorTypeEx))) {
@@ -174,7 +174,7 @@ namespace Tests {
             Assert.Equal(valid, F(type).IsValidOperandType(0, 1, operand));
         }
 
-        // Job 5: SQL formatting through the registered formatter.
+        // SQL formatting through the registered formatter.
         class ProviderA { }
         class Formatter : ISqlGeneratorFormatterEx {
             public string FormatFunctionEx(FunctionOperatorTypeEx operatorType, params string[] operands) {

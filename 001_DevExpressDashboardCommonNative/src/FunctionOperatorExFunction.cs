@@ -298,8 +298,7 @@ namespace DevExpress.DashboardCommon.Native {
                     }
                     else {
                         // A non-nullable input yields a bool result, as ResultType reports.
-                        Expression result = Expression.Call(typeof(Convert).GetMethod("ToBoolean", new Type[] {firstArg.Type}), firstArg);
-                        return result;
+                        return Expression.Call(typeof(Convert).GetMethod("ToBoolean", new Type[] {firstArg.Type}), firstArg);
                     }
                 case FunctionOperatorTypeEx.ToByteArray:
                     if(firstArg.Type == typeof(object))

@@ -51,7 +51,7 @@ namespace Tests {
             public int Offset { get { return 0; } }
         }
 
-        // Job 6: picking a choice sets Period and raises PeriodChanged.
+        // Picking a choice sets Period and raises PeriodChanged.
         [Theory]
         [InlineData("cePrevious", 0, false, DateTimeInterval.Year, -1, DateTimeInterval.Year, 0)]
         [InlineData("ceThis", 0, false, DateTimeInterval.Year, 0, DateTimeInterval.Year, 1)]
@@ -81,7 +81,7 @@ namespace Tests {
             }
         }
 
-        // Job 7: Initialize shows a given period.
+        // Initialize shows a given period.
         [Fact]
         public void InitializeShowsTheGivenPeriod() {
             using(Host host = new Host(DateTimeInterval.Day, DateTimeInterval.Year)) {
@@ -125,7 +125,7 @@ namespace Tests {
             }
         }
 
-        // Job 8: captions per interval, to-date only where offered.
+        // Captions per interval, to-date only where offered.
         [Theory]
         [InlineData(DateTimeInterval.Day, DateTimeInterval.Year, "Previous year|This year|Next year|Last years|Next years|This year to date")]
         [InlineData(DateTimeInterval.Second, DateTimeInterval.Month, "Previous month|This month|Next month|Last months|Next months|This month to date")]

@@ -61,11 +61,11 @@ namespace DevExpress.DashboardWin.Native {
             try {
                 IDateTimePeriodLimit start = period.Start;
                 IDateTimePeriodLimit end = period.End;
-                bool startIsNull = start == null || start != null && !start.Relative;
-                bool endIsNull = end == null || end != null && !end.Relative;
+                bool startNotRelative = start == null || start != null && !start.Relative;
+                bool endNotRelative = end == null || end != null && !end.Relative;
                 // A missing or non-relative limit cannot be shown by this control, so the
                 // current-period choice is used instead.
-                if(startIsNull || endIsNull) {
+                if(startNotRelative || endNotRelative) {
                     ceThis.Checked = true;
                     UpdateCheckedState(ceThis);
                 } else {

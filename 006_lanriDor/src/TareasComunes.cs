@@ -114,13 +114,11 @@ namespace lanriDor
         public static System.Drawing.Image BytestoImagen(byte[] imagen)
         {
             System.IO.MemoryStream ms;
-            System.Drawing.Image imagenOut;
 
             // The stream is left open on purpose. GDI+ needs its source stream to stay alive for
             // as long as the returned Image is used.
             ms = new System.IO.MemoryStream(imagen);
-            imagenOut = Image.FromStream(ms);
-            return imagenOut;
+            return Image.FromStream(ms);
         }
 
         public static byte[] downloadDataToByteArray(string url)
@@ -222,7 +220,7 @@ namespace lanriDor
         /// </summary>
         public static void systemBusy(short Accion, String Mensaje)
         {
-            if (Accion == (short)1)        // Activa 
+            if (Accion == 1)        // Activa 
             {
 
                 if (String.IsNullOrEmpty(Mensaje))
@@ -231,7 +229,7 @@ namespace lanriDor
                     System.Diagnostics.Process.Start(Application.StartupPath + @"\BarraEstado.exe", Mensaje.Trim());
             }
 
-            if (Accion == (short)2)
+            if (Accion == 2)
             {
                 try
                 {

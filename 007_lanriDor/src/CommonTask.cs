@@ -199,8 +199,8 @@ namespace lanriDor
                     }
                     if (ctl is RadioGroup)
                     {
-                        DevExpress.XtraEditors.RadioGroup rddown = (DevExpress.XtraEditors.RadioGroup)ctl;
-                        rddown.ReadOnly = !action;
+                        DevExpress.XtraEditors.RadioGroup radio = (DevExpress.XtraEditors.RadioGroup)ctl;
+                        radio.ReadOnly = !action;
                     }
                     if (ctl is TokenEdit)
                     {
@@ -386,8 +386,7 @@ namespace lanriDor
             else
             {
                 MemoryStream ms = new MemoryStream(imagen);
-                Image returnImage = Image.FromStream(ms);
-                return returnImage;
+                return Image.FromStream(ms);
             }
         }
 
@@ -473,7 +472,7 @@ namespace lanriDor
 
         public static void systemBusy(short Accion, string Mensaje)
         {
-            if (Accion == (short)1)
+            if (Accion == 1)
             {
                 if (string.IsNullOrEmpty(Mensaje))
                     Process.Start(Application.StartupPath + "\\BarraEstado.exe");
@@ -481,7 +480,7 @@ namespace lanriDor
                     Process.Start(Application.StartupPath + "\\BarraEstado.exe", Mensaje.Trim());
                     
             }
-            else if (Accion == (short)2)
+            else if (Accion == 2)
             {
                 try
                 {
@@ -555,16 +554,16 @@ namespace lanriDor
             // ya sea que falte un 0 o sobren numeros, los acomodamos.
 
 
-            string decss = "";
+            string centavos = "";
             if (decs.Length > 1)
             {
                 if (decs[1].Length == 1)
-                    decss = decs[1].ToString().PadRight(2, '0').ToString();
+                    centavos = decs[1].ToString().PadRight(2, '0').ToString();
                 else
-                    decss = decs[1].Substring(0, 2).ToString().PadRight(2, '0').ToString();
+                    centavos = decs[1].Substring(0, 2).ToString().PadRight(2, '0').ToString();
             }
             else
-                decss = "00";
+                centavos = "00";
 
 
             // ------------------------ Parte de la izquierda del separador decimal -----------
@@ -621,7 +620,7 @@ namespace lanriDor
                 res.Append("**CERO ");
 
             res.Append(leyenda + " ");
-            res.Append(decss).Append("/100 ");
+            res.Append(centavos).Append("/100 ");
 
             return res.ToString();
         }
@@ -661,10 +660,10 @@ namespace lanriDor
                 res.Append(strMatrizCentena[getDigitAt(number, 2) - 1]);
 
             // Decena y unidad
-            var temp = Convert.ToInt32(getDigitAt(number, 1).ToString() + getDigitAt(number, 0).ToString());
-            if (temp <= 20)
-                res.Append(strMatrizUnidad[temp]);
-            else if (temp > 30 && getDigitAt(number, 0) != 0)
+            var lastTwoDigits = Convert.ToInt32(getDigitAt(number, 1).ToString() + getDigitAt(number, 0).ToString());
+            if (lastTwoDigits <= 20)
+                res.Append(strMatrizUnidad[lastTwoDigits]);
+            else if (lastTwoDigits > 30 && getDigitAt(number, 0) != 0)
                 res.Append(strMatrizDecena[getDigitAt(number, 1) - 2]).Append("Y ").Append(strMatrizUnidad[getDigitAt(number, 0)]);
             else
                 res.Append(strMatrizDecena[getDigitAt(number, 1) - 2]).Append(strMatrizUnidad[getDigitAt(number, 0)]);

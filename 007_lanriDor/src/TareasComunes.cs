@@ -31,16 +31,16 @@ namespace lanriDor
 
             // The logo is loaded from the program's folder, whatever the working directory;
             // Image.FromFile throws if the file is absent.
-            Bitmap value = Image.FromFile(Path.Combine(Application.StartupPath, "pymaLogoSys48.png")) as Bitmap;
-            CellObject cell1 = new CellObject();
-            cell1.Value = "Este documento ha sido generado desde SAI System, powered by lanriDor";
+            Bitmap img = Image.FromFile(Path.Combine(Application.StartupPath, "pymaLogoSys48.png")) as Bitmap;
+            CellObject cell = new CellObject();
+            cell.Value = "Este documento ha sido generado desde SAI System, powered by lanriDor";
             XlFormattingObject formatting = new XlFormattingObject();
             var alignment = new XlCellAlignment();
             formatting.Font = new XlCellFont() { Bold = true, Size = 10, Name = "Segoe UI" };
             alignment.HorizontalAlignment = XlHorizontalAlignment.Left;
             alignment.VerticalAlignment = XlVerticalAlignment.Center;
             formatting.Alignment = alignment;
-            cell1.Formatting = formatting;
+            cell.Formatting = formatting;
 
             // A blank first row reserves the space the 48x48 logo is drawn over, so the caption
             // lands below the image.
@@ -48,9 +48,9 @@ namespace lanriDor
 
             Size size = new Size(48, 48);
 
-            e.ExportContext.InsertImage(value, size);
+            e.ExportContext.InsertImage(img, size);
 
-            e.ExportContext.AddRow(new CellObject[] { cell1 }); // add a new row with values in cells
+            e.ExportContext.AddRow(new CellObject[] { cell }); // add a new row with values in cells
             e.ExportContext.AddRow(); // add an empty row
             // Cell positions here are zero-based column and row indexes, so this merges columns B
             // through F on the second row, giving the caption room to span several columns.
@@ -69,11 +69,11 @@ namespace lanriDor
             // DataAware export keeps grid data as typed spreadsheet cells; it is set globally, so
             // later exports elsewhere in the process also use this mode.
             ExportSettings.DefaultExportType = DevExpress.Export.ExportType.DataAware;
-            XlsxExportOptionsEx options2 = new XlsxExportOptionsEx();
+            XlsxExportOptionsEx options = new XlsxExportOptionsEx();
 
-            // options2 carries the branded header handler and the grid-line setting, and is the
+            // options carries the branded header handler and the grid-line setting, and is the
             // one passed to ExportToXlsx.
-            options2.CustomizeSheetHeader += options_CustomizeSheetHeader;
+            options.CustomizeSheetHeader += options_CustomizeSheetHeader;
             GridView view = myGrid.MainView as GridView;
 
             // These print options are read through view before the null check below, so a MainView
@@ -87,8 +87,8 @@ namespace lanriDor
 
                 try
                 {
-                    options2.ShowGridLines = false;
-                    view.ExportToXlsx(string.Format("{0}\\{1}.xlsx", path, resultFile), options2);
+                    options.ShowGridLines = false;
+                    view.ExportToXlsx(string.Format("{0}\\{1}.xlsx", path, resultFile), options);
                 }
                 catch (Exception ex)
                 {
@@ -152,8 +152,8 @@ namespace lanriDor
                     }
                     if (control is MemoEdit)
                     {
-                        MemoEdit textBox = (MemoEdit)control;
-                        textBox.EditValue = string.Empty;
+                        MemoEdit memo = (MemoEdit)control;
+                        memo.EditValue = string.Empty;
                     }
                     if (control is CheckEdit)
                     {
@@ -174,13 +174,13 @@ namespace lanriDor
                     }
                     if (control is ToggleSwitch)
                     {
-                        ToggleSwitch numbox = (ToggleSwitch)control;
-                        numbox.IsOn = false;
+                        ToggleSwitch toggle = (ToggleSwitch)control;
+                        toggle.IsOn = false;
                     }
                     if (control is TokenEdit)
                     {
-                        TokenEdit numbox = (TokenEdit)control;
-                        numbox.EditValue = string.Empty;
+                        TokenEdit tokens = (TokenEdit)control;
+                        tokens.EditValue = string.Empty;
                     }
                     if (control is CalcEdit)
                     {
@@ -409,17 +409,15 @@ namespace lanriDor
             }
             else
             {
-                var d = imagen.Length;
                 // Arrays of two bytes or fewer are treated as having no picture.
-                if (d <= 2)
+                if (imagen.Length <= 2)
                     return null;
                 else
                 {
                     MemoryStream Ms = new MemoryStream(imagen);
                     // The stream is left open because GDI+ requires the source stream to remain
                     // open for the lifetime of the Image.
-                    Image x = Image.FromStream(Ms);
-                    return x;
+                    return Image.FromStream(Ms);
                 }
 
             }
@@ -675,14 +673,14 @@ namespace lanriDor
             if (getDigitAt(number, 2) != 0)
                 sb.Append(strCentena[getDigitAt(number, 2) - 1]);
 
-            // k holds the last two digits, 0 to 99. Values 0 to 20 are spelled directly from the
+            // lastTwoDigits runs from 0 to 99. Values 0 to 20 are spelled directly from the
             // units table, since these have irregular words.
-            int k = Convert.ToInt32(getDigitAt(number, 1).ToString() + getDigitAt(number, 0).ToString());
+            int lastTwoDigits = Convert.ToInt32(getDigitAt(number, 1).ToString() + getDigitAt(number, 0).ToString());
 
-            if (k <= 20)
-                sb.Append(strUnidades[k]);
+            if (lastTwoDigits <= 20)
+                sb.Append(strUnidades[lastTwoDigits]);
             else
-                if (k > 30 && getDigitAt(number, 0) != 0)
+                if (lastTwoDigits > 30 && getDigitAt(number, 0) != 0)
                     sb.Append(strDecenas[getDigitAt(number, 1) - 2]).Append("Y ").Append(strUnidades[getDigitAt(number, 0)]);
                 else
                     sb.Append(strDecenas[getDigitAt(number, 1) - 2]).Append(strUnidades[getDigitAt(number, 0)]);

@@ -5,9 +5,9 @@ namespace lanriDor
     /// </summary>
     public class get_id_delete
     {
-        private long r;
+        private long _id_to_erase;
 
-        public long id_to_erase { get { return r; } set { r = value; } }
+        public long id_to_erase { get { return _id_to_erase; } set { _id_to_erase = value; } }
     }
 
 }

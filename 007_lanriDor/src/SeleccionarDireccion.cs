@@ -210,9 +210,6 @@ namespace lanriDor
       )
         {
             id_direccion = _Myid_direccion;
-            // The parameter is a ushort while the property is a uint, so callers can pass place
-            // ids only up to 65535 through this constructor, though the property setter itself
-            // accepts larger values.
             id_lugar = _Myid_lugar;
             id_clienteproveedor = _Myid_clienteproveedor;
             calle = _Mycalle;

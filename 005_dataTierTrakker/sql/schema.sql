@@ -3,7 +3,7 @@
 -- declares the parameters it uses, by the names the class sends. Loaded with the mysql client into
 -- a fresh database (see test.sh).
 
--- == issue 4: users, roles and permissions, internal mail, notifications, settings ==
+-- == users, roles and permissions, internal mail, notifications, settings ==
 
 CREATE TABLE usuarios (
   id_usuario SMALLINT NOT NULL AUTO_INCREMENT PRIMARY KEY,
@@ -537,7 +537,7 @@ END$$
 
 DELIMITER ;
 
--- == issue 5: lookup catalogues, item master and pricing, NOM certificates ==
+-- == lookup catalogues, item master and pricing, NOM certificates ==
 -- Tables are named after the classes. Keys 0 on registrar/saveData insert a new row (AUTO_INCREMENT).
 
 CREATE TABLE Country (
@@ -1020,7 +1020,7 @@ DELIMITER ;
 
 DELIMITER $$
 
--- NewTable (item master). Balances come from the pedimento details (tblPedimentoDetail, issue 6).
+-- NewTable (item master). Balances come from the pedimento details (tblPedimentoDetail).
 
 -- A new item takes all its data; saving an item that exists leaves its extended data (maintenance,
 -- watts, hertz, volts, color, conductor) as it is: consultar does not load it, updateExtends writes it.
@@ -1270,7 +1270,7 @@ END$$
 
 DELIMITER ;
 
--- == issue 6: pedimentos (Pedimento, PedimentoDetail, PedimentoContribution, PedimentoAttachment) ==
+-- == pedimentos (Pedimento, PedimentoDetail, PedimentoContribution, PedimentoAttachment) ==
 -- Pedimento status_id: 5 = imported (set by import_julian_pedimento), 8 = closed (BackFlush.cerrarPedimentos:
 -- nothing left to discharge), 9 = cancelled (Pedimento.cancelar). An open pedimento is any other status.
 
@@ -1536,7 +1536,7 @@ END$$
 
 DELIMITER ;
 
--- == issue 6: pedimento import logs (Interfaz_logs) ==
+-- == pedimento import logs (Interfaz_logs) ==
 
 CREATE TABLE tblInterfaz_logs (
   id BIGINT NOT NULL AUTO_INCREMENT PRIMARY KEY,
@@ -1572,7 +1572,7 @@ END$$
 
 DELIMITER ;
 
--- == issue 6: inventory adjustment (InventoryAdjust, AjustarInventario, AjusteInventario) ==
+-- == inventory adjustment (InventoryAdjust, AjustarInventario, AjusteInventario) ==
 -- AjusteInventario.type_movement: 1 = entry (adds the quantity to the pedimento detail's balance),
 -- 2 = exit (takes it off); any other value only records the move.
 
@@ -1675,7 +1675,7 @@ END$$
 
 DELIMITER ;
 
--- == issue 6: shipping (Shipset, ShipsetDetail, BackFlush, ShipTo, TblShipToAddress) ==
+-- == shipping (Shipset, ShipsetDetail, BackFlush, ShipTo, TblShipToAddress) ==
 -- A shipset's status is OPEN until Shipset.export makes it EXPORTED. BackFlush.descargar spreads a shipped
 -- line over the oldest open pedimento details of its item that still have balance (first in, first out) and
 -- records the pending discharge; update_balance takes the pending discharges of the line off the balances;
@@ -1985,7 +1985,7 @@ END$$
 
 DELIMITER ;
 
--- == issue 6: invoice feed staging (tmp_iso_invoice, tmp_po_invoice) ==
+-- == invoice feed staging (tmp_iso_invoice, tmp_po_invoice) ==
 -- An ISO feed is one manifest (manifest_number) and a PO feed one order (ordernumber): getHeader lists the
 -- manifests (all of them with filter 0, the unprocessed ones otherwise), getLines gives the lines of one
 -- with the item master's data, procesar marks it processed and eliminar deletes it.

@@ -15,8 +15,7 @@ namespace dataTierTrakker
 			}
 			set
 			{
-				bool flag = this._ID_Warehouse == value;
-				if (!flag)
+				if (this._ID_Warehouse != value)
 				{
 					this._ID_Warehouse = value;
 				}
@@ -30,8 +29,7 @@ namespace dataTierTrakker
 			}
 			set
 			{
-				bool flag = this._WarehouseVar == value;
-				if (!flag)
+				if (this._WarehouseVar != value)
 				{
 					this._WarehouseVar = value;
 				}
@@ -49,8 +47,7 @@ namespace dataTierTrakker
 			this.parametrosMySQL();
 			this.myConn.definirComando(this.myClass, this.myMetod, this.myParameterSP);
 			DataTable dataTable = this.myConn.llenarTabla();
-			bool flag = dataTable.Rows.Count > 0;
-			if (flag)
+			if (dataTable.Rows.Count > 0)
 			{
 				this.ID_Warehouse = Convert.ToInt64(dataTable.Rows[0]["ID_Warehouse"].ToString());
 				this.WarehouseVar = dataTable.Rows[0]["Warehouse"].ToString();

@@ -14,8 +14,7 @@ namespace dataTierTrakker
 			}
 			set
 			{
-				bool flag = this._id_usuario == value;
-				if (!flag)
+				if (this._id_usuario != value)
 				{
 					this._id_usuario = value;
 				}
@@ -29,8 +28,7 @@ namespace dataTierTrakker
 			}
 			set
 			{
-				bool flag = this._id_rol == value;
-				if (!flag)
+				if (this._id_rol != value)
 				{
 					this._id_rol = value;
 				}
@@ -44,8 +42,7 @@ namespace dataTierTrakker
 			}
 			set
 			{
-				bool flag = this._Usuario == value;
-				if (!flag)
+				if (this._Usuario != value)
 				{
 					this._Usuario = value;
 				}
@@ -59,8 +56,7 @@ namespace dataTierTrakker
 			}
 			set
 			{
-				bool flag = this._Password == value;
-				if (!flag)
+				if (this._Password != value)
 				{
 					this._Password = value;
 				}
@@ -74,8 +70,7 @@ namespace dataTierTrakker
 			}
 			set
 			{
-				bool flag = this._Nombre == value;
-				if (!flag)
+				if (this._Nombre != value)
 				{
 					this._Nombre = value;
 				}
@@ -89,8 +84,7 @@ namespace dataTierTrakker
 			}
 			set
 			{
-				bool flag = this._ApellidoPaterno == value;
-				if (!flag)
+				if (this._ApellidoPaterno != value)
 				{
 					this._ApellidoPaterno = value;
 				}
@@ -104,8 +98,7 @@ namespace dataTierTrakker
 			}
 			set
 			{
-				bool flag = this._ApellidoMaterno == value;
-				if (!flag)
+				if (this._ApellidoMaterno != value)
 				{
 					this._ApellidoMaterno = value;
 				}
@@ -119,8 +112,7 @@ namespace dataTierTrakker
 			}
 			set
 			{
-				bool flag = this._CorreoElectronico == value;
-				if (!flag)
+				if (this._CorreoElectronico != value)
 				{
 					this._CorreoElectronico = value;
 				}
@@ -134,8 +126,7 @@ namespace dataTierTrakker
 			}
 			set
 			{
-				bool flag = this._Cuenta_bloqueada == value;
-				if (!flag)
+				if (this._Cuenta_bloqueada != value)
 				{
 					this._Cuenta_bloqueada = value;
 				}
@@ -149,8 +140,7 @@ namespace dataTierTrakker
 			}
 			set
 			{
-				bool flag = this._PosicionOrganizacional == value;
-				if (!flag)
+				if (this._PosicionOrganizacional != value)
 				{
 					this._PosicionOrganizacional = value;
 				}
@@ -164,8 +154,7 @@ namespace dataTierTrakker
 			}
 			set
 			{
-				bool flag = this._UsuarioWeb == value;
-				if (!flag)
+				if (this._UsuarioWeb != value)
 				{
 					this._UsuarioWeb = value;
 				}
@@ -179,8 +168,7 @@ namespace dataTierTrakker
 			}
 			set
 			{
-				bool flag = this._Password1 == value;
-				if (!flag)
+				if (this._Password1 != value)
 				{
 					this._Password1 = value;
 				}
@@ -194,8 +182,7 @@ namespace dataTierTrakker
 			}
 			set
 			{
-				bool flag = this._Password2 == value;
-				if (!flag)
+				if (this._Password2 != value)
 				{
 					this._Password2 = value;
 				}
@@ -209,8 +196,7 @@ namespace dataTierTrakker
 			}
 			set
 			{
-				bool flag = this._Password3 == value;
-				if (!flag)
+				if (this._Password3 != value)
 				{
 					this._Password3 = value;
 				}
@@ -224,8 +210,7 @@ namespace dataTierTrakker
 			}
 			set
 			{
-				bool flag = this._Password4 == value;
-				if (!flag)
+				if (this._Password4 != value)
 				{
 					this._Password4 = value;
 				}
@@ -239,8 +224,7 @@ namespace dataTierTrakker
 			}
 			set
 			{
-				bool flag = this._Password5 == value;
-				if (!flag)
+				if (this._Password5 != value)
 				{
 					this._Password5 = value;
 				}
@@ -254,8 +238,7 @@ namespace dataTierTrakker
 			}
 			set
 			{
-				bool flag = this._Expira_password == value;
-				if (!flag)
+				if (this._Expira_password != value)
 				{
 					this._Expira_password = value;
 				}
@@ -269,8 +252,7 @@ namespace dataTierTrakker
 			}
 			set
 			{
-				bool flag = this._RegistroActivo == value;
-				if (!flag)
+				if (this._RegistroActivo != value)
 				{
 					this._RegistroActivo = value;
 				}
@@ -284,8 +266,7 @@ namespace dataTierTrakker
 			}
 			set
 			{
-				bool flag = this._AdvertenciaparaGrabar == value;
-				if (!flag)
+				if (this._AdvertenciaparaGrabar != value)
 				{
 					this._AdvertenciaparaGrabar = value;
 				}
@@ -299,8 +280,7 @@ namespace dataTierTrakker
 			}
 			set
 			{
-				bool flag = this._CaducidadPassword == value;
-				if (!flag)
+				if (this._CaducidadPassword != value)
 				{
 					this._CaducidadPassword = value;
 				}
@@ -314,8 +294,7 @@ namespace dataTierTrakker
 			}
 			set
 			{
-				bool flag = this._Vigencia == value;
-				if (!flag)
+				if (this._Vigencia != value)
 				{
 					this._Vigencia = value;
 				}
@@ -329,8 +308,7 @@ namespace dataTierTrakker
 			}
 			set
 			{
-				bool flag = this._Foto == value;
-				if (!flag)
+				if (this._Foto != value)
 				{
 					this._Foto = value;
 				}
@@ -344,8 +322,7 @@ namespace dataTierTrakker
 			}
 			set
 			{
-				bool flag = this._id_empresa == value;
-				if (!flag)
+				if (this._id_empresa != value)
 				{
 					this._id_empresa = value;
 				}
@@ -359,8 +336,7 @@ namespace dataTierTrakker
 			}
 			set
 			{
-				bool flag = this._notifications == value;
-				if (!flag)
+				if (this._notifications != value)
 				{
 					this._notifications = value;
 				}
@@ -388,16 +364,15 @@ namespace dataTierTrakker
 		}
 		public bool CredencialesValidas()
 		{
-			short num = 0;
+			short idUsuario = 0;
 			this.myMetod = TareasComunes.getClassMetod(this.myClass);
 			this.parametrosSQL();
 			this.myConn.definirComando(this.myClass, this.myMetod, this.myParameterSP);
-			num = this.myConn.ejecutarEscalar().Value;
-			bool flag = num > 0;
+			idUsuario = this.myConn.ejecutarEscalar().Value;
 			bool result;
-			if (flag)
+			if (idUsuario > 0)
 			{
-				this.id_usuario = Convert.ToInt16(num);
+				this.id_usuario = idUsuario;
 				this.Cuenta_bloqueada = this.UsuarioBloqueado();
 				result = true;
 			}
@@ -409,19 +384,17 @@ namespace dataTierTrakker
 		}
 		private bool UsuarioBloqueado()
 		{
-			bool flag = false;
 			this.myMetod = TareasComunes.getClassMetod(this.myClass);
 			this.parametrosSQL();
 			this.myConn.definirComando(this.myClass, this.myMetod, this.myParameterSP);
-			bool flag2 = this.myConn.ejecutarEscalar().Value > 0;
 			bool result;
-			if (flag2)
+			if (this.myConn.ejecutarEscalar().Value > 0)
 			{
 				result = true;
 			}
 			else
 			{
-				result = flag;
+				result = false;
 			}
 			return result;
 		}
@@ -455,8 +428,7 @@ namespace dataTierTrakker
 			this.parametrosSQL();
 			this.myConn.definirComando(this.myClass, this.myMetod, this.myParameterSP);
 			DataTable dataTable = this.myConn.llenarTabla();
-			bool flag = dataTable.Rows.Count > 0;
-			if (flag)
+			if (dataTable.Rows.Count > 0)
 			{
 				this.id_usuario = Convert.ToInt16(dataTable.Rows[0]["id_usuario"]);
 				this.id_rol = Convert.ToInt16(dataTable.Rows[0]["id_rol"]);
@@ -483,19 +455,16 @@ namespace dataTierTrakker
 		}
 		public bool cambiarCredenciales(string passwordUno, string passwordDos)
 		{
-			bool flag = false;
-			bool flag2 = passwordUno != passwordDos;
-			bool flag4;
-			if (flag2)
+			bool result;
+			if (passwordUno != passwordDos)
 			{
-				flag4 = false;
+				result = false;
 			}
 			else
 			{
-				bool flag3 = passwordUno == this.Password || passwordUno == this.Password1 || passwordUno == this.Password2 || passwordUno == this.Password3 || passwordUno == this.Password4 || passwordUno == this.Password5;
-				if (flag3)
+				if (passwordUno == this.Password || passwordUno == this.Password1 || passwordUno == this.Password2 || passwordUno == this.Password3 || passwordUno == this.Password4 || passwordUno == this.Password5)
 				{
-					flag4 = false;
+					result = false;
 				}
 				else
 				{
@@ -506,15 +475,15 @@ namespace dataTierTrakker
 						this.parametrosSQL();
 						this.myConn.definirComando(this.myClass, this.myMetod, this.myParameterSP);
 						this.myConn.ejecutarComando();
-						flag4 = !flag;
+						result = true;
 					}
 					catch (Exception)
 					{
-						flag4 = false;
+						result = false;
 					}
 				}
 			}
-			return flag4;
+			return result;
 		}
 		public void cambiarFotoPerfil(string rutaFoto)
 		{

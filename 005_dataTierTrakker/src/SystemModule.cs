@@ -24,7 +24,7 @@ namespace dataTierTrakker
             set
             {
                 // Compares references, so assigning the same instance again does nothing.
-                if ((object)_MiConexion == (object)value) return;
+                if (_MiConexion == value) return;
                 _MiConexion = value;
             }
         }

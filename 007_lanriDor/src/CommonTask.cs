@@ -558,9 +558,9 @@ namespace lanriDor
             if (decs.Length > 1)
             {
                 if (decs[1].Length == 1)
-                    centavos = decs[1].ToString().PadRight(2, '0').ToString();
+                    centavos = decs[1].PadRight(2, '0');
                 else
-                    centavos = decs[1].Substring(0, 2).ToString().PadRight(2, '0').ToString();
+                    centavos = decs[1].Substring(0, 2).PadRight(2, '0');
             }
             else
                 centavos = "00";

@@ -573,9 +573,9 @@ namespace lanriDor
                 // Decimals are truncated to two digits, not rounded: 12.5 gives "50", while 12.999
                 // gives "99".
                 if (splitedNumber[1].Length == 1)
-                    DecPartNumber = splitedNumber[1].ToString().PadRight(2, '0').ToString();
+                    DecPartNumber = splitedNumber[1].PadRight(2, '0');
                 else
-                    DecPartNumber = splitedNumber[1].Substring(0, 2).ToString().PadRight(2, '0').ToString();
+                    DecPartNumber = splitedNumber[1].Substring(0, 2).PadRight(2, '0');
             }
             else
                 DecPartNumber = "00";

@@ -22,4 +22,5 @@ if [ -f 005_dataTierTrakker/sql/schema.sql ]; then
   mysql --protocol=socket -uroot "$DB" < 005_dataTierTrakker/sql/schema.sql
 fi
 export MONO_IOMAP=all
-xvfb-run -a dotnet test "${@:-Trakker.slnx}"
+# A test that hangs ends the run after five minutes and is named, instead of holding it open.
+xvfb-run -a dotnet test --blame-hang-timeout 5m "${@:-Trakker.slnx}"

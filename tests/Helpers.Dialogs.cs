@@ -18,6 +18,10 @@ namespace Tests
         public HelpersDialogs()
         {
             Directory.CreateDirectory(carpeta);
+            // Mono's open dialog starts in the folder it saved last (~/.mono/mwf_config) or, when
+            // that folder is gone (an earlier clone's), in the desktop folder, and it refuses a
+            // typed path while that one is missing too, as on a machine without a desktop.
+            Directory.CreateDirectory(Environment.GetFolderPath(Environment.SpecialFolder.DesktopDirectory));
         }
 
         public void Dispose()
